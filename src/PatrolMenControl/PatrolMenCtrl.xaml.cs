@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using K9PatrolManage.PatrolServices;
+using MapGISClientControl;
+
+namespace K9PatrolManage.PatrolMenControl
+{
+    public partial class PatrolMenCtrl : UserControl
+    {
+        PatrolServices.PatrolServiceClient patrolService = null;
+        public PatrolMenCtrl()
+        {
+            InitializeComponent();
+            // The request is sent before the control is loaded; the tree stays empty until the
+            // reply arrives.
+            GetPatrolMen();
+           
+            this.Loaded += new RoutedEventHandler(PatrolMenCtrl_Loaded);
+        }
+# region 数据绑定
+        private void PatrolMenCtrl_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Tag must hold the host BoxPage before Loaded fires, or this throws. The scroll area
+            // is kept 90 px shorter and 65 px narrower than the popup.
+            this.scvDetail.Height = (this.Tag as GDev.PopupBox.BoxPage).ActualHeight - 90;
+            this.scvDetail.Width = (this.Tag as GDev.PopupBox.BoxPage).ActualWidth - 65;
+        }
+        //获取巡警数据源
+        void GetPatrolMen()
+        {
+            patrolService = WcfServiceClientFactory<PatrolServices.PatrolServiceClient, PatrolServices.IPatrolService>.CreateServiceClient(new Uri(SessionManage.Session.PatrolServerURL + "/" + "PatrolService.svc"));
+            patrolService.GetPatrolMenCompleted += new EventHandler<PatrolServices.GetPatrolMenCompletedEventArgs>(patrolService_GetPatrolMenCompleted);
+            patrolService.GetPatrolMenAsync();
+        }
+        void patrolService_GetPatrolMenCompleted(object sender, GetPatrolMenCompletedEventArgs e)
+        {
+            try
+            {
+                // The tree is filled only for a Success result with a non-null list. Any exception
+                // while building it is discarded, leaving whatever items were already added.
+                if (e.Result == PatrolServices.ErrorMsg.Success)
+                {
+                    if (e.patrolmens != null)
+                    {
+                        showPatrolFlg(e.patrolmens);
+                    }
+                }
+            }
+            catch { }
+        }
+        /// <summary>
+        /// Department nodes are added as siblings of the company node, not as its children. People
+        /// are then placed under their department node.
+        /// </summary>
+        void showPatrolFlg(List<PatrolMenMod> men)
+        {
+            if (men.Count > 0)
+            {
+                C1.Silverlight.C1TreeViewItem item = new C1.Silverlight.C1TreeViewItem();
+                ItemHeader itemheader = new ItemHeader();
+                if (!string.IsNullOrEmpty(SessionManage.Session.CompanyName))
+                {
+                    itemheader.Text = SessionManage.Session.CompanyName;
+                }
+                else
+                {
+                    itemheader.Text = "公司";
+                }
+                itemheader.ShowCheckBox = false;
+                itemheader.self = item;
+                item.Header = itemheader;
+                this.patrolMenTree.Items.Add(item);
+                List<string> departstr = new List<string> { };
+                foreach (PatrolMenMod m in men)
+                {
+                    // One node per department, even when many people share it.
+                    if (!departstr.Contains(m.strPTMen_Dept) )
+                    {
+                        // Non-admins see a department only if its name is a substring of their
+                        // DepartName.
+                        if (SessionManage.Session.UserInfo.IsAdmin || SessionManage.Session.UserInfo.DepartName.Contains(m.strPTMen_Dept))
+                        {
+                            departstr.Add(m.strPTMen_Dept);
+                            C1.Silverlight.C1TreeViewItem item2 = new C1.Silverlight.C1TreeViewItem();
+                            ItemHeader itemheader2 = new ItemHeader();
+                            item2.Tag = "部门";
+                            itemheader2.Text = m.strPTMen_Dept;
+                            itemheader2.ShowCheckBox = false;
+                            itemheader2.self = item2;
+                            item2.Header = itemheader2;
+                            item2.IsExpanded = true;
+                            this.patrolMenTree.Items.Add(item2);
+                        }
+                    }
+                }
+                // This second pass also visits the company node; only items tagged 部门 receive
+                // people.
+                foreach (C1.Silverlight.C1TreeViewItem item2 in this.patrolMenTree.Items)
+                {
+                    ItemHeader itemheader2 = (ItemHeader)item2.Header;
+                    foreach (PatrolMenMod m in men)
+                    {
+                        if (m.strPTMen_Dept == itemheader2.Text && item2.Tag.ToString() == "部门")
+                        {
+                            C1.Silverlight.C1TreeViewItem item3 = new C1.Silverlight.C1TreeViewItem();
+                            ItemHeader manHeader = new ItemHeader();
+                            item3.Tag = "人员";
+                            manHeader.Text = m.strPTMen_Name;
+
+                            // A person with no stored flag defaults to shown. The flags live in
+                            // the session, so a rebuilt tree keeps the user's choices.
+                            if (SessionManage.Session.PatrolMenShowFlg == null || !(SessionManage.Session.PatrolMenShowFlg.Keys.Contains(m.nPTMen_ID)))
+                            {
+                                SessionManage.Session.PatrolMenShowFlg.Add(m.nPTMen_ID, true);
+                            }
+                            manHeader.ShowCheckBox = true;
+                            manHeader.HeaderCheckBox.IsChecked = SessionManage.Session.PatrolMenShowFlg[m.nPTMen_ID];
+                            manHeader.self = item3;
+
+                            item3.Header = manHeader;
+                            // Before C# 5 the foreach variable is shared by all iterations, so
+                            // capturing m would leave every handler with the last person's id.
+                            // This local copy gives each handler its own id.
+                            int id = m.nPTMen_ID;
+                            manHeader.HeaderCheckBox.Click += (s, e) =>
+                            {
+                                // Store the new state, then redraw the patrol men so the map
+                                // follows the checkbox.
+                                SessionManage.Session.PatrolMenShowFlg[id] = manHeader.IsChecked;
+                                TraceManager.patrolmen.Show();
+                            };
+                            item2.Items.Add(item3);
+                        }
+                    }
+                }
+            }
+        }
+    }
+        #endregion
+}

@@ -1,0 +1,147 @@
+using System;
+using K9PatrolManage.Util;
+
+
+namespace K9PatrolManage
+{
+    /// <summary>
+    /// Static helpers for trace thinning and segment crossing tests.
+    /// </summary>
+    public class PatrolTraceOpr
+    {
+        /// <summary>
+        /// 剔除轨迹点
+        /// </summary>
+        /// <param name="traceStr">文字化的轨迹点</param>
+        /// <param name="angle">轨迹剔除夹角阀值</param>
+        /// <returns>剔除了坐标点的轨迹类容</returns>
+        public static string CutTrace(string traceStr, double angle)
+        {
+            string mTraceString = traceStr;
+
+            // Layers are separated by '*', points by '|', and each point is "tag,x,y" parsed with
+            // the current culture. Each output layer keeps its first point, ends with "|*", and
+            // any exception returns what was built so far.
+            string[] traceLayers = mTraceString.Split(new char[] { '*' });
+
+            string retStrings = string.Empty;
+            try
+            {
+                for (int i = 0; i < traceLayers.Length; i++)
+                {
+                    if (!string.IsNullOrEmpty(traceLayers[i]))
+                    {
+                        string[] traces = traceLayers[i].Split(new char[] { '|' });
+                        retStrings += (traces[0]) + "|";
+                        int j = 0;
+                        while (j < traces.Length - 3)
+                        {
+                            double[] cc = new double[2];
+                            double[] nn = new double[2];
+                            double[] dd = new double[2];
+
+                            cc[0] = Convert.ToDouble((traces[j].Split(new char[] { ',' })[1]));
+                            cc[1] = Convert.ToDouble((traces[j].Split(new char[] { ',' })[2]));
+                            string tag = (traces[j].Split(new char[] { ',' })[0]);
+
+                            nn[0] = Convert.ToDouble((traces[j + 1].Split(new char[] { ',' })[1]));
+                            nn[1] = Convert.ToDouble((traces[j + 1].Split(new char[] { ',' })[2]));
+                            string ntag = (traces[j + 1].Split(new char[] { ',' })[0]);
+
+                            dd[0] = Convert.ToDouble((traces[j + 2].Split(new char[] { ',' })[1]));
+                            dd[1] = Convert.ToDouble((traces[j + 2].Split(new char[] { ',' })[2]));
+                            string dtag = (traces[j + 2].Split(new char[] { ',' })[0]);
+                           
+                           // A middle point is dropped when the slope angle changes by less than
+                           // angle degrees, or when it repeats the previous point. Example with
+                           // angle 10: (0,0),(1,0),(2,0.1) turns about 5.7°, so (1,0) is dropped.
+                           if (Math.Abs(Math.Atan((nn[1] - cc[1]) / ((nn[0] - cc[0]))) - Math.Atan((dd[1] - nn[1]) / (dd[0] - nn[0]))) < (angle * Math.PI / 180) ||
+                                                                                                                       (nn[0] == cc[0] && nn[1] == cc[1]))
+                            {
+                            }
+                            else
+                            {
+                                retStrings += ntag + "," + nn[0] + "," + nn[1] + "|";
+                            }
+                            j = j + 1;
+                        }
+                        // Length - 2 is the last point because the trailing '|' leaves an empty
+                        // final element.
+                        retStrings += (traces[traces.Length - 2]) + "|" + "*";
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }           
+            return retStrings;
+        }
+
+        /// <summary>
+        /// 判定一个点(x,y)在两点确定的一条直线的左右侧 
+        /// </summary>
+        /// <param name="ptStart">直线上一点</param> 
+        /// <param name="ptEnd">直线上另外一点</param> 
+        /// <param name="ptTest">要测试的点</param> 
+        /// <returns> 
+        /// 如果 判定一个点(x,y)在两点确定的一条直线的左右侧 
+        ///1:表示点在线的左边 
+        ///0.则表示这这条线段上（包括起点和终点） 
+        ///-1:在线的右边 
+        /// </returns> 
+        public static int PointAtLineLeftRight(Point ptStart, Point ptEnd, Point ptTest)
+        {      
+           // Shifting both ends by the test point makes the cross product below measure the test
+           // point's side. For example, start (0,0), end (1,0), test (0.5,1) gives 1, meaning
+           // left.
+           ptStart.X -= ptTest.X;
+           ptStart.Y -= ptTest.Y;
+           ptEnd.X -= ptTest.X;
+           ptEnd.Y  -= ptTest.Y;
+
+            // Convert.ToInt32 rounds to even, so a cross product of 0.5 or less in magnitude
+            // reports 0. Values beyond the Int32 range throw.
+            int iTemp = Convert.ToInt32(ptStart.X * ptEnd.Y - ptStart.Y * ptEnd.X); 
+            if (0 == iTemp) 
+                return 0; 
+            else if (iTemp > 0) 
+                return 1; 
+            else if (iTemp < 0) 
+                return -1; 
+            else 
+                return 0; 
+        }
+
+        /// <summary>
+        /// 判定两条线段是否有交点
+        /// </summary>
+        /// <param name="ptLine1Start"></param>线段1的的起始点
+        /// <param name="ptLine1End"></param>线段1的的结束点
+        /// <param name="ptLine2Start"></param>线段2的的起始点
+        /// <param name="ptLine2End"></param>线段2的的结束点
+        /// <returns></returns>
+        public static bool IsTwoLineIntersect(Point ptLine1Start,Point ptLine1End,Point ptLine2Start,Point ptLine2End)
+        {
+            //跨立实验
+            int nTemp1 = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1Start);
+            int nTemp2 = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1End);
+            // A product above zero means both endpoints lie strictly on one side. A zero means an
+            // endpoint touches the line, and it counts as intersecting.
+            if (nTemp1 * nTemp2 > 0)
+            {
+                return false;
+            }
+            else
+            {
+                int nTemp3 = PointAtLineLeftRight(ptLine1Start, ptLine1End, ptLine2Start);
+                int nTemp4 = PointAtLineLeftRight(ptLine1Start, ptLine1End, ptLine2End);
+                if (nTemp3 * nTemp4 > 0)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+    }
+}
