@@ -7,7 +7,7 @@ namespace K9PatrolManage.PatrolServices {
     public class GetPatrolMetaTypesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         /// <summary>
-        /// Results are positional: [0] is the ErrorMsg status and [1] is the meta type array. The
+        /// Results are positional: [0] is the meta type list and [1] is the ErrorMsg status. The
         /// getters below depend on this order.
         /// </summary>
         private object[] results;
@@ -28,7 +28,7 @@ namespace K9PatrolManage.PatrolServices {
                 // Throws if the call failed or was cancelled, so Result must be read inside a try
                 // or after checking Error and Cancelled.
                 this.RaiseExceptionIfNecessary();
-                return ((K9PatrolManage.PatrolServices.ErrorMsg)(this.results[0]));
+                return ((K9PatrolManage.PatrolServices.ErrorMsg)(this.results[1]));
             }
         }
         
@@ -38,12 +38,12 @@ namespace K9PatrolManage.PatrolServices {
 		/// -or-
 		/// <para>The asynchronous operation was canceled. </para>
 		/// </exception>
-		public K9PatrolManage.PatrolServices.K9PatrolMetaType[] K9MetaTypes {
+		public System.Collections.Generic.List<K9PatrolManage.PatrolServices.K9PatrolMetaType> K9MetaTypes {
             get {
                 this.RaiseExceptionIfNecessary();
-                // Performs the same check as Result. The shown caller reads the array only after
+                // Performs the same check as Result. The shown caller reads the list only after
                 // the status is Success.
-                return ((K9PatrolManage.PatrolServices.K9PatrolMetaType[])(this.results[1]));
+                return ((System.Collections.Generic.List<K9PatrolManage.PatrolServices.K9PatrolMetaType>)(this.results[0]));
             }
         }
     }
@@ -54,7 +54,7 @@ namespace K9PatrolManage.PatrolServices {
     public class DropPlanTypeByNameCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         /// <summary>
-        /// Results are positional: [0] is the ErrorMsg status and [1] is the dropped flag.
+        /// Results are positional: [0] is the dropped flag and [1] is the ErrorMsg status.
         /// </summary>
         private object[] results;
         
@@ -72,7 +72,7 @@ namespace K9PatrolManage.PatrolServices {
 		public K9PatrolManage.PatrolServices.ErrorMsg Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((K9PatrolManage.PatrolServices.ErrorMsg)(this.results[0]));
+                return ((K9PatrolManage.PatrolServices.ErrorMsg)(this.results[1]));
             }
         }
         
@@ -85,9 +85,9 @@ namespace K9PatrolManage.PatrolServices {
 		public bool IsDroped {
             get {
                 this.RaiseExceptionIfNecessary();
-                // Unboxes to bool, so results[1] must hold a boxed bool or the cast throws
+                // Unboxes to bool, so results[0] must hold a boxed bool or the cast throws
                 // InvalidCastException.
-                return ((bool)(this.results[1]));
+                return ((bool)(this.results[0]));
             }
         }
     }

@@ -67,9 +67,9 @@ namespace K9PatrolManage.PatrolServices {
         private void OnGetPlanListItemFromTableByIDCompleted(object state) {
             // Subscribers are checked when the call completes, not when it starts. If no handler
             // is attached at that moment, the result and any error are dropped without notice.
-            if ((this.GetPlanListItemFromTableByIDCompleted != null)) {
+            if ((this.getPlanListItemFromTableByIDCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetPlanListItemFromTableByIDCompleted(this, new K9PatrolManage.PatrolServices.GetPlanListItemFromTableByIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getPlanListItemFromTableByIDCompleted(this, new K9PatrolManage.PatrolServices.GetPlanListItemFromTableByIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -128,9 +128,9 @@ namespace K9PatrolManage.PatrolServices {
         }
         
         private void OnGetMetaTypePlansCompleted(object state) {
-            if ((this.GetMetaTypePlansCompleted != null)) {
+            if ((this.getMetaTypePlansCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetMetaTypePlansCompleted(this, new K9PatrolManage.PatrolServices.GetMetaTypePlansCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getMetaTypePlansCompleted(this, new K9PatrolManage.PatrolServices.GetMetaTypePlansCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -181,9 +181,9 @@ namespace K9PatrolManage.PatrolServices {
         }
         
         private void OnGetRowPlanDetailCompleted(object state) {
-            if ((this.GetRowPlanDetailCompleted != null)) {
+            if ((this.getRowPlanDetailCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetRowPlanDetailCompleted(this, new K9PatrolManage.PatrolServices.GetRowPlanDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getRowPlanDetailCompleted(this, new K9PatrolManage.PatrolServices.GetRowPlanDetailCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -235,9 +235,9 @@ namespace K9PatrolManage.PatrolServices {
         }
         
         private void OnGetRowPlanFeedBackCompleted(object state) {
-            if ((this.GetRowPlanFeedBackCompleted != null)) {
+            if ((this.getRowPlanFeedBackCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetRowPlanFeedBackCompleted(this, new K9PatrolManage.PatrolServices.GetRowPlanFeedBackCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getRowPlanFeedBackCompleted(this, new K9PatrolManage.PatrolServices.GetRowPlanFeedBackCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -5,8 +5,6 @@ namespace K9PatrolManage.PatrolServices {
     using System.Collections.Generic;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class PatrolServiceClient : System.ServiceModel.ClientBase<IPatrolService>, IPatrolService {
         
         public void GetCurrentUserDeptAsync(int userID, object userState) {
