@@ -1,0 +1,26 @@
+// Part of the replacement for the module's server: the one place where the SOAP services and the
+// handler classes of their operations are registered. A later part adds its handler objects to
+// the list of the service they belong to (or adds a service with its contract).
+using K9PatrolManage.EventService;
+using K9PatrolManage.PatrolServices;
+using PatrolServer.Patrol;
+using PatrolServer.Soap;
+
+namespace PatrolServer
+{
+    public static class Services
+    {
+        public static SoapServices Create(PatrolDb db)
+        {
+            SoapServices soap = new SoapServices();
+            soap.Add("PatrolService.svc", typeof(IPatrolService),
+                new PlanTypes(db),
+                new Plans(db),
+                new AreaPlans(db),
+                new Flows(db),
+                new EventLinks(db));
+            soap.Add("EventService.svc", typeof(IEventService));
+            return soap;
+        }
+    }
+}

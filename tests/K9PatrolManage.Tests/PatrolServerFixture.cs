@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using K9PatrolManage.PatrolServices;
+using MapGISClientControl;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Data.Sqlite;
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>The replacement server on a free loopback port with a database of its own.</summary>
+    public sealed class PatrolServerFixture : IDisposable
+    {
+        readonly WebApplication app;
+        readonly string database = Path.Combine(Path.GetTempPath(), "patrol-" + Guid.NewGuid().ToString("N") + ".db");
+
+        public PatrolServerFixture()
+        {
+            app = PatrolServer.Program.Build(new[] { "--urls", "http://127.0.0.1:0", "--Database", database });
+            app.StartAsync().GetAwaiter().GetResult();
+            PatrolServerUrl = app.Urls.First() + "/patrol";
+        }
+
+        /// <summary>Like the host's Session.PatrolServerURL: with an application path.</summary>
+        public string PatrolServerUrl { get; private set; }
+
+        /// <summary>Calls the module's proxy, made as the module makes it, and waits for its completion.</summary>
+        public Task<T> Call<T>(Action<PatrolServiceClient, TaskCompletionSource<T>> call)
+        {
+            PatrolServiceClient client = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>
+                .CreateServiceClient(new Uri(PatrolServerUrl + "/PatrolService.svc"));
+            TaskCompletionSource<T> done = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+            call(client, done);
+            return done.Task.WaitAsync(TimeSpan.FromSeconds(60));
+        }
+
+        public void Dispose()
+        {
+            app.StopAsync().GetAwaiter().GetResult();
+            ((IDisposable)app).Dispose();
+            SqliteConnection.ClearAllPools();
+            File.Delete(database);
+        }
+    }
+}
