@@ -74,6 +74,7 @@ namespace PatrolServer.Patrol
         {
             DateTime? end = PatrolDb.Date(Get(r, "计划结束时间"));
             bool arrived = PatrolDb.Flag(Get(r, "是否到位"));
+            bool normal = PatrolDb.Flag(Get(r, "是否常规"));
             return new PatrolPieceModel
             {
                 NID = PatrolDb.Int(r["ID"]),
@@ -94,11 +95,12 @@ namespace PatrolServer.Patrol
                 DtmArriveTime = PatrolDb.Date(Get(r, "到位时间")),
                 BIsFeeded = PatrolDb.Flag(Get(r, "是否反馈")),
                 DtmFeedTime = PatrolDb.Date(Get(r, "反馈时间")),
-                // Overdue: marked so, or its time ran out before it was reached.
-                BIsOverTime = PatrolDb.Flag(Get(r, "是否超期")) || (!arrived && end.HasValue && end.Value < DateTime.Now),
+                // Overdue: marked so, or a one-off plan whose time ran out before it was reached
+                // (a regular plan starts anew each day).
+                BIsOverTime = PatrolDb.Flag(Get(r, "是否超期")) || (!normal && !arrived && end.HasValue && end.Value < DateTime.Now),
                 StrAddMan = Get(r, "计划录入人") as string,
                 DtmAddTime = PatrolDb.Date(Get(r, "计划录入时间")),
-                BIsNormal = PatrolDb.Flag(Get(r, "是否常规")),
+                BIsNormal = normal,
                 BIsUsed = PatrolDb.Flag(Get(r, "是否启用")),
                 StrCompeteRate = rate
             };
