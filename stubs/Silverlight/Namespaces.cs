@@ -1,6 +1,31 @@
-// Stand-in for Silverlight: the namespaces that the module's using lines name. Each holds one
-// empty type of the Silverlight namespace it stands for, so that the using line resolves.
-namespace System.Windows { public class DependencyObject { } }
-namespace System.Windows.Controls { public class Panel { } }
-namespace System.Windows.Ink { public class Stroke { } }
-namespace System.Windows.Media.Animation { public class Timeline { } }
+// Stand-in for Silverlight namespaces that the module's using lines name but nothing in it uses:
+// System.Windows.Documents, .Ink, .Resources and .Messaging. Each holds one type of the namespace
+// it stands for, so that the using line resolves.
+namespace System.Windows.Documents
+{
+    public sealed class LineBreak : DependencyObject { }
+}
+
+namespace System.Windows.Ink
+{
+    public sealed class StylusPoint { }
+}
+
+namespace System.Windows.Resources
+{
+    public class StreamResourceInfo
+    {
+        public StreamResourceInfo(System.IO.Stream stream, string contentType) { Stream = stream; ContentType = contentType; }
+        public System.IO.Stream Stream { get; private set; }
+        public string ContentType { get; private set; }
+    }
+}
+
+namespace System.Windows.Messaging
+{
+    public sealed class LocalMessageSender
+    {
+        public LocalMessageSender(string receiverName) { ReceiverName = receiverName; }
+        public string ReceiverName { get; private set; }
+    }
+}
