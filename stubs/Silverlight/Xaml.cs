@@ -224,7 +224,7 @@ namespace System.Windows
             {
                 case "Binding":
                     Binding b = ParseBinding(arg);
-                    if (p.PropertyType.IsAssignableFrom(typeof(Binding))) { p.SetValue(obj, b); return; }
+                    if (typeof(Binding).IsAssignableFrom(p.PropertyType)) { p.SetValue(obj, b); return; }
                     FrameworkElement fe = obj as FrameworkElement;
                     if (fe != null) { fe.SetBinding(DependencyProperty.ForClr(obj.GetType(), p.Name), b); return; }
                     throw Fail(at, "A binding needs a FrameworkElement target");
