@@ -23,7 +23,7 @@ namespace System.Windows.Data
         public string StringFormat { get; set; }
 
         /// <summary>The value the path reads from the source (Source when set); null where a step is missing.</summary>
-        public object Evaluate(object dataContext)
+        internal object Evaluate(object dataContext)
         {
             object v = Source ?? dataContext;
             string path = Path == null ? "" : Path.Path;
