@@ -23,7 +23,7 @@ namespace K9PatrolManage.Tests
                 client.ExecuteCreateProcessCompleted += (s, e) => done.SetResult(e);
                 client.ExecuteCreateProcessAsync(name, baseName, "点范围", "消防栓", 4, false, true,
                     new List<EventLinkWord> { new EventLinkWord { TableName = name, Word = "位置" } },
-                    new List<FeedBackRow> { new FeedBackRow { Word = "是否漏水", DataType = "bool", MetaTableName = name, ActiveCondition = "", EventWord = "" } },
+                    new List<PatrolServices.FeedBackRow> { new PatrolServices.FeedBackRow { Word = "是否漏水", DataType = "bool", MetaTableName = name, ActiveCondition = "", EventWord = "" } },
                     columns);
             });
         }
