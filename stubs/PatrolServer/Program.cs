@@ -30,8 +30,10 @@ namespace PatrolServer
             });
             WebApplication app = builder.Build();
             string database = Path.GetFullPath(app.Configuration["Database"] ?? "patrol.db", AppContext.BaseDirectory);
-            Soap.SoapServices soap = Services.Create(new PatrolDb(database));
+            PatrolDb db = new PatrolDb(database);
+            Soap.SoapServices soap = Services.Create(db);
             app.MapWhen(context => soap.Serves(context.Request), branch => branch.Run(soap.Handle));
+            app.MapWhen(context => Events.EventMedia.Serves(context.Request), branch => branch.Run(context => Events.EventMedia.Handle(context, db)));
             return app;
         }
     }

@@ -3,6 +3,7 @@
 // the list of the service they belong to (or adds a service with its contract).
 using K9PatrolManage.EventService;
 using K9PatrolManage.PatrolServices;
+using PatrolServer.Events;
 using PatrolServer.Patrol;
 using PatrolServer.Soap;
 
@@ -19,7 +20,9 @@ namespace PatrolServer
                 new AreaPlans(db),
                 new Flows(db),
                 new EventLinks(db));
-            soap.Add("EventService.svc", typeof(IEventService));
+            soap.Add("EventService.svc", typeof(IEventService),
+                new Cases(db),
+                new Handover(db));
             return soap;
         }
     }
