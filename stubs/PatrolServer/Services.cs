@@ -20,6 +20,7 @@ namespace PatrolServer
                 new Flows(db),
                 new EventLinks(db));
             soap.Add("EventService.svc", typeof(IEventService));
+            soap.Add("MemberService.svc", typeof(MapGISClientControl.MemberRuntime.IMemberService), new Member.Members(db));
             return soap;
         }
     }
