@@ -1,5 +1,6 @@
 // Replacement for the module's server: PatrolService.svc and EventService.svc (SOAP 1.1, as
-// BasicHttpBinding sends it) under any application path, on SQLite.
+// BasicHttpBinding sends it) under any application path, on SQLite; MemberService.svc and the
+// inspector photo handler (Handler.ashx, PatrolManPhoto/) beside them.
 // Start: dotnet run --project stubs/PatrolServer -- --urls http://127.0.0.1:5080 [--Database file]
 // The module's Session.PatrolServerURL is then e.g. http://127.0.0.1:5080/patrol.
 using System;
@@ -30,8 +31,11 @@ namespace PatrolServer
             });
             WebApplication app = builder.Build();
             string database = Path.GetFullPath(app.Configuration["Database"] ?? "patrol.db", AppContext.BaseDirectory);
-            Soap.SoapServices soap = Services.Create(new PatrolDb(database));
+            PatrolDb db = new PatrolDb(database);
+            Soap.SoapServices soap = Services.Create(db);
             app.MapWhen(context => soap.Serves(context.Request), branch => branch.Run(soap.Handle));
+            Patrol.PhotoHandler photos = new Patrol.PhotoHandler(db);
+            app.MapWhen(context => photos.Serves(context.Request), branch => branch.Run(photos.Handle));
             return app;
         }
     }

@@ -19,6 +19,7 @@ namespace PatrolServer
                 new AreaPlans(db),
                 new Flows(db),
                 new EventLinks(db));
+            soap.Add("PatrolService.svc", typeof(IPatrolService), new Inspectors(db), new Phones(db), new Traces(db), new Abnormities(db), new Statistics(db));
             soap.Add("EventService.svc", typeof(IEventService));
             soap.Add("MemberService.svc", typeof(MapGISClientControl.MemberRuntime.IMemberService), new Member.Members(db));
             return soap;
