@@ -1,6 +1,7 @@
 // Replacement for the module's server: PatrolService.svc and EventService.svc (SOAP 1.1, as
 // BasicHttpBinding sends it) under any application path, on SQLite; MemberService.svc and the
-// inspector photo handler (Handler.ashx, PatrolManPhoto/) beside them.
+// inspector photo handler (Handler.ashx, PatrolManPhoto/) beside them; the map service under any
+// path with a segment containing "MapService" (Session.MapServiceUrl e.g. http://127.0.0.1:5080/patrol/MapService).
 // Start: dotnet run --project stubs/PatrolServer -- --urls http://127.0.0.1:5080 [--Database file]
 // The module's Session.PatrolServerURL is then e.g. http://127.0.0.1:5080/patrol.
 using System;
@@ -37,6 +38,8 @@ namespace PatrolServer
             app.MapWhen(context => Events.EventMedia.Serves(context.Request), branch => branch.Run(context => Events.EventMedia.Handle(context, db)));
             Patrol.PhotoHandler photos = new Patrol.PhotoHandler(db);
             app.MapWhen(context => photos.Serves(context.Request), branch => branch.Run(photos.Handle));
+            Maps.MapService maps = new Maps.MapService();
+            app.MapWhen(context => maps.Serves(context.Request), branch => branch.Run(maps.Handle));
             return app;
         }
     }
