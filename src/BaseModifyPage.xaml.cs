@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using K9PatrolManage.BaseModify;
 using SessionManage;
 using C1.Silverlight;
 using K9PatrolManage.PatrolServices;

@@ -8,7 +8,6 @@ using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Zondy.MapGIS.CIVClient.Geometry;
-using K9PatrolManage.PatrolWebReference;
 using MapGISClientControl;
 using Zondy.MapGIS.CIVClient.Symbols;
 using Zondy.MapGIS.CIVClient;

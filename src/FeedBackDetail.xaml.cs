@@ -19,7 +19,7 @@ namespace K9PatrolManage
         private string tableName;
         private int pointID;
         bool IsEditable=true;
-        List<FeedBackRow> feedbackRows;
+        List<PatrolServices.FeedBackRow> feedbackRows;
         public FeedBackDetail(string tableName, int pointID, bool IsEditable)
         {
             InitializeComponent();
@@ -99,7 +99,7 @@ namespace K9PatrolManage
             TreeViewItem treeViewItem = (TreeViewItem)lstQueryResult.SelectedItem;
             if (treeViewItem == null || feedbackRows == null)
                 return;
-            List<FeedBackRow> selecteds = new List<FeedBackRow>();
+            List<PatrolServices.FeedBackRow> selecteds = new List<PatrolServices.FeedBackRow>();
             foreach (var fb in feedbackRows)
             {
                 // Rows are matched to a node by exact header text. The placeholder node matches no
@@ -110,7 +110,7 @@ namespace K9PatrolManage
             GenerateResultPanel(selecteds);
         }
         //生成查询结果面板
-        protected void GenerateResultPanel(List<FeedBackRow> rows)
+        protected void GenerateResultPanel(List<PatrolServices.FeedBackRow> rows)
         {
             ctclQueryResult.Children.Clear();
             //生成表格面板内容
@@ -121,7 +121,7 @@ namespace K9PatrolManage
             }
         }
         //生成有排查状态的行
-        private StackPanel generateFeedRow(FeedBackRow row)
+        private StackPanel generateFeedRow(PatrolServices.FeedBackRow row)
         {
             StackPanel sp = new StackPanel();
             sp.Orientation = System.Windows.Controls.Orientation.Horizontal;

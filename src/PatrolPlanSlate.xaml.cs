@@ -22,6 +22,7 @@ using System.ComponentModel;
 using C1.Silverlight.DataGrid.Ria;
 using System.Windows.Data;
 using GDev.PopupBox;
+using K9PatrolManage.EventProcessor;
 
 
 namespace K9PatrolManage

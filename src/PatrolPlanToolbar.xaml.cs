@@ -20,7 +20,6 @@ using PanelManage;
 using SessionManage;
 using Zondy.MapGIS.CIVClient;
 using Zondy.MapGIS.CIVClient.Geometry;
-using Zondy.MapGIS.CIVClient.Map;
 using Zondy.MapGIS.CIVClient.Symbols;
 using Zondy.MapGIS.CIVClient.Tasks;
 using Geometry = Zondy.MapGIS.CIVClient.Geometry.Geometry;
@@ -755,7 +754,7 @@ namespace K9PatrolManage
             }
             return valueStr;
         }
-        private TableColumn CopyTableColumn(TableColumn column)
+        private TableColumn CopyTableColumn(PatrolServices.TableColumn column)
         {
             return new TableColumn()
             {

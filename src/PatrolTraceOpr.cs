@@ -78,6 +78,59 @@ namespace K9PatrolManage
         }
 
         /// <summary>
+        /// 按图幅范围截取轨迹
+        /// </summary>
+        /// <param name="positions">each entry one stretch of trace, "x,y|x,y|"</param>
+        /// <param name="times">the times of the same stretches, "time|time|", one per position</param>
+        /// <returns>
+        /// For each stretch with a point inside the extent (edges included), its pieces inside the
+        /// extent as "time,x,y|time,x,y|", each closed by '*'. A piece is a run of neighbouring
+        /// points inside, with the point just before and just after it, so the line reaches the
+        /// edge of the extent. Stretches with no point inside are left out, so nothing in the
+        /// extent gives an empty array.
+        /// </returns>
+        public static string[] SplitStr(string[] positions, string[] times, double xmin, double xmax, double ymin, double ymax)
+        {
+            System.Collections.Generic.List<string> streams = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < positions.Length && i < times.Length; i++)
+            {
+                string[] points = positions[i].Trim('|').Split('|');
+                string[] pointTimes = times[i].Trim('|').Split('|');
+                int count = Math.Min(points.Length, pointTimes.Length);
+                bool[] inside = new bool[count];
+                for (int k = 0; k < count; k++)
+                {
+                    string[] xy = points[k].Split(',');
+                    if (xy.Length < 2)
+                        continue;
+                    double x = Convert.ToDouble(xy[0]);
+                    double y = Convert.ToDouble(xy[1]);
+                    inside[k] = x >= xmin && x <= xmax && y >= ymin && y <= ymax;
+                }
+                string stream = string.Empty;
+                bool open = false;
+                for (int k = 0; k < count; k++)
+                {
+                    if (inside[k] || (k > 0 && inside[k - 1]) || (k < count - 1 && inside[k + 1]))
+                    {
+                        stream += pointTimes[k] + "," + points[k] + "|";
+                        open = true;
+                    }
+                    else if (open)
+                    {
+                        stream += "*";
+                        open = false;
+                    }
+                }
+                if (open)
+                    stream += "*";
+                if (stream.Length > 0)
+                    streams.Add(stream);
+            }
+            return streams.ToArray();
+        }
+
+        /// <summary>
         /// 判定一个点(x,y)在两点确定的一条直线的左右侧 
         /// </summary>
         /// <param name="ptStart">直线上一点</param> 

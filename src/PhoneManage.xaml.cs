@@ -13,6 +13,7 @@ using C1.Silverlight.DateTimeEditors;
 
 using K9PatrolManage.Model;
 using K9PatrolManage.PatrolServices;
+using PhoneMod = K9PatrolManage.Model.PhoneMod;
 
 using PanelManage;
 

@@ -124,7 +124,7 @@ namespace K9PatrolManage
         /// <summary>
         /// 字段显示
         /// </summary>
-        private StackPanel ColumnShow(TableColumn column)
+        private StackPanel ColumnShow(PatrolServices.TableColumn column)
         {
             TextBlock txtBlockName = new TextBlock();
             txtBlockName.Style = Application.Current.Resources["NormalTextBlockStyle"] as Style;

@@ -7,6 +7,7 @@ using K9PatrolManage.Model;
 using GDev.PopupBox;
 using MapGISClientControl;
 using K9PatrolManage.PatrolServices;
+using PatrolMenMod = K9PatrolManage.Model.PatrolMenMod;
 using C1.Silverlight;
 
 namespace K9PatrolManage

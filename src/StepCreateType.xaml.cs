@@ -15,7 +15,7 @@ namespace K9PatrolManage
     /// <summary>
     /// 巡检计划新建向导第二步：添加表类型属性列
     /// </summary>
-    public partial class StepCreateType : GDev.PopupBox.ContentPane
+    public partial class StepCreateType : ContentPane
     {
         /// <summary>
         /// Pane for the second wizard step. Columns loaded from the base table are listed with Tag

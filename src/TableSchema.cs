@@ -17,7 +17,6 @@ using Zondy.MapGIS.CIVClient.Geometry;
 using Zondy.MapGIS.CIVClient.Service;
 using Zondy.MapGIS.CIVClient.Toolkit;
 using K9PatrolManage.PatrolServices;
-using K9PatrolManage.ResourceManage;
 using SessionManage;
 using System.Windows.Resources;
 using K9PatrolManage.EventProcessor;
@@ -100,6 +99,14 @@ namespace K9PatrolManage
             get { return lx; }
             set { lx = value; }
         }
+
+        /// <summary>
+        /// The pictures and their addresses, as the service's column carries them (PatrolPlanToolbar
+        /// copies them over); ConvertToServer leaves them out.
+        /// </summary>
+        public byte[] Images { get; set; }
+
+        public List<string> ImageUrls { get; set; }
 
         /// <summary>
         /// Each attribute goes on its own line ending in "\r\n". Value is left out, so two columns

@@ -284,7 +284,7 @@ PatrolMenMod).nPTMen_ID).ToString();
             Zondy.MapGIS.CIVClient.Geometry.PointCollection pts = new Zondy.MapGIS.CIVClient.Geometry.PointCollection();
             try
             {
-                PatrolPieceModel currentplan = _dataGrid.SelectedItem as PatrolPieceModel;
+                PatrolServices.PatrolPieceModel currentplan = _dataGrid.SelectedItem as PatrolServices.PatrolPieceModel;
                 string wkt = currentplan.StrGeoArea;
                 // An unset plan date leaves the text empty. The trace button checks for this and
                 // shows its message instead of a replay.

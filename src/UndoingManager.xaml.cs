@@ -14,7 +14,8 @@ using System.Windows.Media;
 using System.Windows.Data;
 using K9PatrolManage.EventService;
 using C1.Silverlight;
-using MapGISClientControl.BaseToolBar;
+using K9PatrolManage.EventProcessor;
+using static MapGISClientControl.BaseToolBar;
 
 namespace K9PatrolManage
 {

@@ -6,6 +6,8 @@ using Xunit;
 
 namespace K9PatrolManage.Tests
 {
+    using TableColumn = K9PatrolManage.PatrolServices.TableColumn;
+
     /// <summary>Plan types and plans through the module's proxies against the replacement server.</summary>
     public class PlanServiceTests : IClassFixture<PatrolServerFixture>
     {
