@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Windows.Threading;
+using GDev.PopupBox;
+using MapGISClientControl;
+using SessionManage;
+using Xunit;
+using Zondy.MapGIS.CIVClient;
+using Zondy.MapGIS.CIVClient.Geometry;
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>Every screen the host opens, opened as the host opens it, against the replacement server.</summary>
+    public class ScreensTests : IClassFixture<PatrolServerFixture>
+    {
+        readonly PatrolServerFixture server;
+
+        public ScreensTests(PatrolServerFixture server)
+        {
+            this.server = server;
+        }
+
+        /// <summary>The host's part: session, map with its graphics layers, view manager, scale bar.</summary>
+        void Host()
+        {
+            Session.PatrolServerURL = server.PatrolServerUrl;
+            Session.MapServiceUrl = server.PatrolServerUrl + "/map";
+            Session.UserInfo = new User { UserID = 1, TrueName = "系统管理员", IsAdmin = true, DepartName = "巡检一队", GroupCode = 1 };
+            Map map = new Map { Width = 800, Height = 600 };
+            foreach (string id in new[] { "patrolTraceLayer", "patrolTimeLayer", "drawLayer" })
+                map.Layers.Add(new GraphicsLayer { ID = id });
+            map.Extent = new Envelope(0, 1000, 4000, 4000);
+            BaseToolBar.DrawMap = map;
+            BaseToolBar.BaseViewManager = new ViewManager(map) { Width = 1000, Height = 700 };
+            BaseToolBar.BaseScaleBar = new ScaleBar(map);
+            LocatePatrolMen.PatrolMenInterval = 60;
+        }
+
+        static T Find<T>(DependencyObject root, Func<T, bool> match) where T : DependencyObject
+        {
+            T self = root as T;
+            if (self != null && match(self)) return self;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(root); i++)
+            {
+                T found = Find(VisualTreeHelper.GetChild(root, i), match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Clicks the first button (or named element) found in the open windows, then waits for another window to open.</summary>
+        static void ClickOpens(string contentOrName)
+        {
+            List<UIElement> open = OpenWindows.All.ToList();
+            UIElement target = OpenWindows.All.Select(w => (UIElement)Find<FrameworkElement>(w, e => e.Name == contentOrName
+                || (e is ButtonBase && Equals(((ButtonBase)e).Content, contentOrName)))).First(e => e != null);
+            target.UserClick();
+            Assert.True(Dispatcher.RunUntil(() => OpenWindows.All.Except(open).Any(), TimeSpan.FromSeconds(20)), contentOrName);
+        }
+
+        public static IEnumerable<object[]> EntryScreens()
+        {
+            return new[] { "PatrolPlanSlate", "CreateWizard", "ModifyWizard", "FlowManageWizard", "PatrolMenManage", "PhoneManage",
+                           "TraceManager", "TraceLineComparison", "PatrolManAnalyzer", "AbnormitiesManage", "PasswordManager", "EventManager" }
+                .Select(s => new object[] { s });
+        }
+
+        [Theory]
+        [MemberData(nameof(EntryScreens))]
+        public void EntryScreenOpens(string screen)
+        {
+            Host();
+            ViewManager vm = BaseToolBar.BaseViewManager;
+            int windows = OpenWindows.All.Count;
+            switch (screen)
+            {
+                case "PatrolPlanSlate": vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown); break;
+                case "CreateWizard":
+                    new InitWizardDialog().InitCreateWizard();
+                    Assert.Equal("第一步", Find<TextBlock>(OpenWindows.All.Last(), t => t.Name == "_pageTitle").Text);   // the step's title shows
+                    break;
+                case "ModifyWizard": new InitWizardDialog().InitModifyWizard(); break;
+                case "FlowManageWizard": new InitWizardDialog().InitFlowManageWizard(); break;
+                case "PatrolMenManage": vm.OpenModalPopupBox(new PatrolMenManage(vm.ActualHeight, vm, BaseToolBar.DrawMap, new StackPanel()), "巡检员管理", false, PopupBoxEffect.FadeWhiteDown); break;
+                case "PhoneManage": vm.OpenModalPopupBox(new PhoneManage(vm.ActualHeight, vm), "手持端管理", false, PopupBoxEffect.FadeWhiteDown); break;
+                case "TraceManager": vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80); break;
+                case "TraceLineComparison": vm.OpenModalPopupBox(new TraceLineComparison(vm), "轨迹比对", false, PopupBoxEffect.FadeWhiteDown); break;
+                case "PatrolManAnalyzer": vm.OpenModalPopupBox(new PatrolManAnalyzer(), "巡检统计", false, PopupBoxEffect.FadeWhiteDown); break;
+                case "AbnormitiesManage": vm.OpenModalPopupBox(new AbnormitiesManage(), "巡检异常", false, PopupBoxEffect.FadeWhiteDown); break;
+                case "PasswordManager": vm.OpenModalPopupBox1(new PasswordManager(), "修改密码", false, PopupBoxEffect.FadeWhiteDown, 400, 300); break;
+                case "EventManager": vm.OpenModalPopupBox(new EventManager(new EventMan(Session.UserInfo)), "事件管理", false, PopupBoxEffect.FadeWhiteDown); break;
+            }
+            Assert.True(OpenWindows.All.Count > windows);
+            Dispatcher.RunUntil(null, TimeSpan.FromSeconds(1));
+            CloseAll();
+        }
+
+        public static IEnumerable<object[]> InnerScreens()
+        {
+            return new[] { "PointDetail", "LinePointsList", "FeedBackDetail", "PointAssignment", "AbnormityDetail", "PatrolMenAddandEdit",
+                           "PhoneAddandEdit", "ResultSummarylist", "AreaSet", "StepCreateType", "Markers", "Events" }
+                .Select(s => new object[] { s });
+        }
+
+        /// <summary>Screens that entry screens open, opened the same way (or by the user's act where that is cheap).</summary>
+        [Theory]
+        [MemberData(nameof(InnerScreens))]
+        public void InnerScreenOpens(string screen)
+        {
+            Host();
+            ViewManager vm = BaseToolBar.BaseViewManager;
+            int windows = OpenWindows.All.Count;
+            switch (screen)
+            {
+                case "PointDetail": vm.OpenModalPopupBox1(new PointDetail(1, "阀门巡检", "点范围", null), "查看详情", false, PopupBoxEffect.FadeWhiteDown, 640, 600); break;
+                case "LinePointsList":
+                    vm.OpenModalPopupBox1(new PointDetail(1, "管线巡检", "线范围", null), "查看详情", false, PopupBoxEffect.FadeWhiteDown, 640, 600);
+                    ClickOpens("hybtLocations");
+                    break;
+                case "FeedBackDetail": vm.OpenModalPopupBox1(new FeedBackDetail("阀门巡检", 1, false), "反馈详情", true, PopupBoxEffect.FlyDown, 600, 640); break;
+                case "PointAssignment": vm.OpenModalPopupBox1(new PointAssignment("点范围", 1, "阀门巡检", new List<int> { 1 }), "分配阀门巡检", false, PopupBoxEffect.FadeWhiteDown, 400, 500); break;
+                case "AbnormityDetail": vm.OpenModalPopupBox1(new AbnormityDetail(new PatrolAbnormity { ID = 1, PatrolManName = "王五" }, true, new AbnormitiesManage()), "异常取消", false, PopupBoxEffect.MaterialDesign, 500, 520); break;
+                case "PatrolMenAddandEdit": vm.OpenModalPopupBox1(new PatrolMenAddandEdit(new PatrolMenManage(700, vm, BaseToolBar.DrawMap, new StackPanel())), "添加巡检员", false, PopupBoxEffect.ScanVertical, 480, 360); break;
+                case "PhoneAddandEdit": vm.OpenModalPopupBox1(new PhoneAddandEdit(new PhoneManage(700, vm)), "添加手持端", false, PopupBoxEffect.ScanVertical, 480, 360); break;
+                case "ResultSummarylist":
+                    Zondy.MapGIS.CIVClient.Tasks.FeatureSet features = new Zondy.MapGIS.CIVClient.Tasks.FeatureSet();
+                    Graphic valve = new Graphic { Geometry = new MapPoint(100, 200) };
+                    valve.Attributes.Add("名称", "A1");
+                    features.Features.Add(valve);
+                    vm.OpenModalPopupBox1(new ResultSummarylist(new Zondy.MapGIS.CIVClient.Tasks.QueryTaskResult { FeatureSet = features, LayerID = 1, LayerName = "阀门" },
+                        new Zondy.MapGIS.CIVClient.Tasks.Query()), "阀门巡检点过滤", false, PopupBoxEffect.FadeWhiteDown, 400, 500);
+                    break;
+                case "AreaSet": new AreaSet(null, new Polygon(), "区范围").Show(); break;
+                case "StepCreateType":
+                    WizardDialog wizard = new WizardDialog();
+                    wizard.Pages.Add(new StepCreateType());
+                    wizard.ShowModal();
+                    break;
+                case "Markers":
+                    TraceManager.patrolmen = null;
+                    vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
+                    Find<Image>(OpenWindows.All.Last(), i => i.Name == "imgShowMen").UserClick();
+                    Assert.True(Dispatcher.RunUntil(() => Session.CanvasPatrolmen.Children.Count > 0, TimeSpan.FromSeconds(20)));
+                    PatrolMen marker = (PatrolMen)Session.CanvasPatrolmen.Children[0];
+                    foreach (string button in new[] { "InfoBtn", "CallBtn", "EventBtn" })
+                    {
+                        int before = OpenWindows.All.Count;
+                        Button shown = Find<Button>(marker, b => b.Name == button);
+                        shown.Visibility = Visibility.Visible;          // as the pointer entering the marker shows them
+                        shown.UserClick();
+                        Assert.True(OpenWindows.All.Count > before, button);
+                    }
+                    Button trace = Find<Button>(marker, b => b.Name == "TraceBtn");
+                    trace.Visibility = Visibility.Visible;
+                    trace.UserClick();
+                    Assert.True(Dispatcher.RunUntil(() => ((GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics.Count > 0, TimeSpan.FromSeconds(20)));
+                    break;
+                case "Events":
+                    vm.OpenModalPopupBox(new EventManager(new EventMan(Session.UserInfo)), "事件管理", false, PopupBoxEffect.FadeWhiteDown);
+                    Assert.True(Dispatcher.RunUntil(() => Find<HyperlinkButton>(OpenWindows.All.Last(), b => Equals(b.Content, "移交")) != null, TimeSpan.FromSeconds(20)));
+                    ClickOpens("移交");
+                    ClickOpens("详情");
+                    ClickOpens("imgAdd");
+                    break;
+            }
+            Assert.True(OpenWindows.All.Count > windows);
+            Dispatcher.RunUntil(null, TimeSpan.FromSeconds(1));
+            CloseAll();
+        }
+
+        static void CloseAll()
+        {
+            foreach (UIElement w in OpenWindows.All.ToList())
+            {
+                if (w is BoxPage) ((BoxPage)w).Close();
+                else if (w is C1.Silverlight.C1Window) ((C1.Silverlight.C1Window)w).Close();
+                else if (w is ChildWindow) ((ChildWindow)w).Close();
+            }
+        }
+    }
+}
