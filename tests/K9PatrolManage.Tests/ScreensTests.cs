@@ -103,7 +103,7 @@ namespace K9PatrolManage.Tests
         public static IEnumerable<object[]> InnerScreens()
         {
             return new[] { "PointDetail", "LinePointsList", "FeedBackDetail", "PointAssignment", "AbnormityDetail", "PatrolMenAddandEdit",
-                           "PhoneAddandEdit", "ResultSummarylist", "AreaSet", "StepCreateType", "Markers", "Events" }
+                           "PhoneAddandEdit", "ResultSummarylist", "StepCreateType", "PatrolPlanToolbar", "Markers", "Events" }
                 .Select(s => new object[] { s });
         }
 
@@ -135,11 +135,23 @@ namespace K9PatrolManage.Tests
                     vm.OpenModalPopupBox1(new ResultSummarylist(new Zondy.MapGIS.CIVClient.Tasks.QueryTaskResult { FeatureSet = features, LayerID = 1, LayerName = "阀门" },
                         new Zondy.MapGIS.CIVClient.Tasks.Query()), "阀门巡检点过滤", false, PopupBoxEffect.FadeWhiteDown, 400, 500);
                     break;
-                case "AreaSet": new AreaSet(null, new Polygon(), "区范围").Show(); break;
                 case "StepCreateType":
                     WizardDialog wizard = new WizardDialog();
                     wizard.Pages.Add(new StepCreateType());
                     wizard.ShowModal();
+                    break;
+                case "PatrolPlanToolbar":
+                    vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
+                    TreeView plans = Find<TreeView>(OpenWindows.All.Last(), t => t.Name == "TreeOfLife");
+                    Assert.True(Dispatcher.RunUntil(() => plans.Items.Count == 3, TimeSpan.FromSeconds(20)));
+                    ((TreeViewItem)((TreeViewItem)plans.Items[2]).Items[0]).IsSelected = true;     // 区域巡检
+                    ClickOpens("ImgQueryAddPlan");
+                    Find<Button>(OpenWindows.All.Last(), b => b.Name == "BtnStartDrawing").UserClick();
+                    List<UIElement> opened = OpenWindows.All.ToList();
+                    Polygon area = new Polygon();
+                    area.Rings.Add(new PointCollection { new MapPoint(1000, 2000), new MapPoint(1500, 2000), new MapPoint(1500, 2500), new MapPoint(1000, 2000) });
+                    Assert.True(BaseToolBar.DrawObject.UserDraw(area));
+                    Assert.True(OpenWindows.All.Except(opened).Single() is AreaSet);
                     break;
                 case "Markers":
                     TraceManager.patrolmen = null;
@@ -159,6 +171,7 @@ namespace K9PatrolManage.Tests
                     trace.Visibility = Visibility.Visible;
                     trace.UserClick();
                     Assert.True(Dispatcher.RunUntil(() => ((GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics.Count > 0, TimeSpan.FromSeconds(20)));
+                    ClickOpens("imgEndDelete");
                     break;
                 case "Events":
                     vm.OpenModalPopupBox(new EventManager(new EventMan(Session.UserInfo)), "事件管理", false, PopupBoxEffect.FadeWhiteDown);
@@ -166,6 +179,8 @@ namespace K9PatrolManage.Tests
                     ClickOpens("移交");
                     ClickOpens("详情");
                     ClickOpens("imgAdd");
+                    C1.Silverlight.C1TabControl tabs = Find<C1.Silverlight.C1TabControl>(OpenWindows.All.First(w => ((BoxPage)w).Content is EventManager), t => true);
+                    for (int i = 1; i < 4; i++) { tabs.SelectedIndex = i; Dispatcher.RunUntil(null, TimeSpan.FromSeconds(0.5)); }
                     break;
             }
             Assert.True(OpenWindows.All.Count > windows);
