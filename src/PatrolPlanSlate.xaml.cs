@@ -36,7 +36,7 @@ namespace K9PatrolManage
         /// <summary>
         /// 巡检计划类型
         /// </summary>
-        private List<PTMTTBL> metaList = new List<PTMTTBL>();
+        private List<PatrolServices.PTMTTBL> metaList = new List<PatrolServices.PTMTTBL>();
 
         /// <summary>
         /// One entry per reported case, rebuilt on each Event click.
@@ -483,7 +483,7 @@ namespace K9PatrolManage
                     // second-level table name. No deeper levels are built.
                     var speciaity_item = from child in meta_point where child.StrParentTabelName == "点范围" select child;
 
-                    foreach (PTMTTBL parent in speciaity_item)
+                    foreach (PatrolServices.PTMTTBL parent in speciaity_item)
                     {
                         TreeViewItem specialTreeViewItem = new TreeViewItem();
                         specialTreeViewItem.Header = parent.StrPlanTableName;
@@ -492,7 +492,7 @@ namespace K9PatrolManage
                         specialTreeViewItem.IsExpanded = true;
 
 
-                        foreach (PTMTTBL child in meta_point)
+                        foreach (PatrolServices.PTMTTBL child in meta_point)
                         {
                             if (child.StrParentTabelName == parent.StrPlanTableName)
                             {
@@ -519,7 +519,7 @@ namespace K9PatrolManage
 
                     var speciaity_item = from child in meta_line where child.StrParentTabelName == "线范围" select child;
 
-                    foreach (PTMTTBL parent in speciaity_item)
+                    foreach (PatrolServices.PTMTTBL parent in speciaity_item)
                     {
 
                         TreeViewItem specialTreeViewItem = new TreeViewItem();
@@ -529,7 +529,7 @@ namespace K9PatrolManage
                         specialTreeViewItem.IsExpanded = true;
 
 
-                        foreach (PTMTTBL child in meta_line)
+                        foreach (PatrolServices.PTMTTBL child in meta_line)
                         {
                             if (child.StrParentTabelName == parent.StrPlanTableName)
                             {
@@ -556,7 +556,7 @@ namespace K9PatrolManage
 
                     var speciaity_item = from child in meta_area where child.StrParentTabelName == "区范围" select child;
 
-                    foreach (PTMTTBL parent in speciaity_item)
+                    foreach (PatrolServices.PTMTTBL parent in speciaity_item)
                     {
 
                         TreeViewItem specialTreeViewItem = new TreeViewItem();
@@ -566,7 +566,7 @@ namespace K9PatrolManage
                         specialTreeViewItem.IsExpanded = true;
 
 
-                        foreach (PTMTTBL child in meta_area)
+                        foreach (PatrolServices.PTMTTBL child in meta_area)
                         {
                             if (child.StrParentTabelName == parent.StrPlanTableName)
                             {
@@ -595,7 +595,7 @@ namespace K9PatrolManage
 
         private void TreeOfLife_Loaded(object sender, RoutedEventArgs e)
         {
-            PTMTTBL meta = ((TreeOfLife.Items[0] as TreeViewItem).Tag as PTMTTBL);
+            PatrolServices.PTMTTBL meta = ((TreeOfLife.Items[0] as TreeViewItem).Tag as PatrolServices.PTMTTBL);
             CurrentTableName = meta.StrPlanTableName;
             tbkCurrentPlan.Text = CurrentTableName;
             CurrentTableID = meta.NMTID;
@@ -631,7 +631,7 @@ namespace K9PatrolManage
                 this.chkAll.IsChecked = false;
 
                 //得到本次选中的表名称
-                PTMTTBL meta = ((TreeOfLife.SelectedValue as TreeViewItem).Tag as PTMTTBL);
+                PatrolServices.PTMTTBL meta = ((TreeOfLife.SelectedValue as TreeViewItem).Tag as PatrolServices.PTMTTBL);
                 CurrentTableName = meta.StrPlanTableName;
                 CurrentTableID = meta.NMTID;
                 tbkCurrentPlan.Text = CurrentTableName;

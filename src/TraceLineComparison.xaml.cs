@@ -23,7 +23,7 @@ namespace K9PatrolManage
         /// <summary>
         /// 巡检计划字典表
         /// </summary>
-        List<PTMTTBL> metaList = new List<PTMTTBL>();
+        List<PatrolServices.PTMTTBL> metaList = new List<PatrolServices.PTMTTBL>();
         /// <summary>
         /// 存储地图的中心点
         /// </summary>
@@ -77,12 +77,12 @@ namespace K9PatrolManage
             {
                 string patrolmanid = (((cmbMen.SelectedItem as ComboBoxItem).Tag as
 PatrolMenMod).nPTMen_ID).ToString();
-                PTMTTBL TempMeta = (cmbMetaTracePlan.SelectedItem as ComboBoxItem).Tag as PTMTTBL;
+                PatrolServices.PTMTTBL TempMeta = (cmbMetaTracePlan.SelectedItem as ComboBoxItem).Tag as PatrolServices.PTMTTBL;
                 QueryPlanByTableName(TempMeta.StrPlanTableName, patrolmanid);
             }
             else
             {
-                PTMTTBL TempMeta = (cmbMetaTracePlan.SelectedItem as ComboBoxItem).Tag as PTMTTBL;
+                PatrolServices.PTMTTBL TempMeta = (cmbMetaTracePlan.SelectedItem as ComboBoxItem).Tag as PatrolServices.PTMTTBL;
                 QueryPlanByTableName(TempMeta.StrPlanTableName);
             }
         }
@@ -132,7 +132,7 @@ PatrolMenMod).nPTMen_ID).ToString();
                  select meta;
                 if (query != null && query.Count() > 0)
                 {
-                    foreach (PTMTTBL meta in query)
+                    foreach (PatrolServices.PTMTTBL meta in query)
                     {
                         var item = new ComboBoxItem();
                         item.Content = meta.StrPlanTableName;
@@ -158,12 +158,12 @@ PatrolMenMod).nPTMen_ID).ToString();
                 {
                     string patrolmanid = (((cmbMen.SelectedItem as ComboBoxItem).Tag as
 PatrolMenMod).nPTMen_ID).ToString();
-                    PTMTTBL TempMeta = (((sender as ComboBox).SelectedItem as ComboBoxItem).Tag as PTMTTBL);
+                    PatrolServices.PTMTTBL TempMeta = (((sender as ComboBox).SelectedItem as ComboBoxItem).Tag as PatrolServices.PTMTTBL);
                     QueryPlanByTableName(TempMeta.StrPlanTableName, patrolmanid);
                 }
                 else
                 {
-                    PTMTTBL TempMeta = (((sender as ComboBox).SelectedItem as ComboBoxItem).Tag as PTMTTBL);
+                    PatrolServices.PTMTTBL TempMeta = (((sender as ComboBox).SelectedItem as ComboBoxItem).Tag as PatrolServices.PTMTTBL);
                     QueryPlanByTableName(TempMeta.StrPlanTableName);
                 }
             }
