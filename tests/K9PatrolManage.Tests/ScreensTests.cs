@@ -25,44 +25,6 @@ namespace K9PatrolManage.Tests
             this.server = server;
         }
 
-        /// <summary>The host's part: session, map with its graphics layers, view manager, scale bar.</summary>
-        void Host()
-        {
-            Session.PatrolServerURL = server.PatrolServerUrl;
-            Session.MapServiceUrl = server.PatrolServerUrl + "/map";
-            Session.UserInfo = new User { UserID = 1, TrueName = "系统管理员", IsAdmin = true, DepartName = "巡检一队", GroupCode = 1 };
-            Map map = new Map { Width = 800, Height = 600 };
-            foreach (string id in new[] { "patrolTraceLayer", "patrolTimeLayer", "drawLayer" })
-                map.Layers.Add(new GraphicsLayer { ID = id });
-            map.Extent = new Envelope(0, 1000, 4000, 4000);
-            BaseToolBar.DrawMap = map;
-            BaseToolBar.BaseViewManager = new ViewManager(map) { Width = 1000, Height = 700 };
-            BaseToolBar.BaseScaleBar = new ScaleBar(map);
-            LocatePatrolMen.PatrolMenInterval = 60;
-        }
-
-        static T Find<T>(DependencyObject root, Func<T, bool> match) where T : DependencyObject
-        {
-            T self = root as T;
-            if (self != null && match(self)) return self;
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(root); i++)
-            {
-                T found = Find(VisualTreeHelper.GetChild(root, i), match);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        /// <summary>Clicks the first button (or named element) found in the open windows, then waits for another window to open.</summary>
-        static void ClickOpens(string contentOrName)
-        {
-            List<UIElement> open = OpenWindows.All.ToList();
-            UIElement target = OpenWindows.All.Select(w => (UIElement)Find<FrameworkElement>(w, e => e.Name == contentOrName
-                || (e is ButtonBase && Equals(((ButtonBase)e).Content, contentOrName)))).First(e => e != null);
-            target.UserClick();
-            Assert.True(Dispatcher.RunUntil(() => OpenWindows.All.Except(open).Any(), TimeSpan.FromSeconds(20)), contentOrName);
-        }
-
         public static IEnumerable<object[]> EntryScreens()
         {
             return new[] { "PatrolPlanSlate", "CreateWizard", "ModifyWizard", "FlowManageWizard", "PatrolMenManage", "PhoneManage",
@@ -74,7 +36,7 @@ namespace K9PatrolManage.Tests
         [MemberData(nameof(EntryScreens))]
         public void EntryScreenOpens(string screen)
         {
-            Host();
+            ModuleHost.Setup(server);
             ViewManager vm = BaseToolBar.BaseViewManager;
             int windows = OpenWindows.All.Count;
             switch (screen)
@@ -82,7 +44,7 @@ namespace K9PatrolManage.Tests
                 case "PatrolPlanSlate": vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown); break;
                 case "CreateWizard":
                     new InitWizardDialog().InitCreateWizard();
-                    Assert.Equal("第一步", Find<TextBlock>(OpenWindows.All.Last(), t => t.Name == "_pageTitle").Text);   // the step's title shows
+                    Assert.Equal("第一步", ModuleHost.Find<TextBlock>(OpenWindows.All.Last(), t => t.Name == "_pageTitle").Text);   // the step's title shows
                     break;
                 case "ModifyWizard": new InitWizardDialog().InitModifyWizard(); break;
                 case "FlowManageWizard": new InitWizardDialog().InitFlowManageWizard(); break;
@@ -97,7 +59,7 @@ namespace K9PatrolManage.Tests
             }
             Assert.True(OpenWindows.All.Count > windows);
             Dispatcher.RunUntil(null, TimeSpan.FromSeconds(1));
-            CloseAll();
+            ModuleHost.CloseAll();
         }
 
         public static IEnumerable<object[]> InnerScreens()
@@ -112,7 +74,7 @@ namespace K9PatrolManage.Tests
         [MemberData(nameof(InnerScreens))]
         public void InnerScreenOpens(string screen)
         {
-            Host();
+            ModuleHost.Setup(server);
             ViewManager vm = BaseToolBar.BaseViewManager;
             int windows = OpenWindows.All.Count;
             switch (screen)
@@ -120,7 +82,7 @@ namespace K9PatrolManage.Tests
                 case "PointDetail": vm.OpenModalPopupBox1(new PointDetail(1, "阀门巡检", "点范围", null), "查看详情", false, PopupBoxEffect.FadeWhiteDown, 640, 600); break;
                 case "LinePointsList":
                     vm.OpenModalPopupBox1(new PointDetail(1, "管线巡检", "线范围", null), "查看详情", false, PopupBoxEffect.FadeWhiteDown, 640, 600);
-                    ClickOpens("hybtLocations");
+                    ModuleHost.ClickOpens("hybtLocations");
                     break;
                 case "FeedBackDetail": vm.OpenModalPopupBox1(new FeedBackDetail("阀门巡检", 1, false), "反馈详情", true, PopupBoxEffect.FlyDown, 600, 640); break;
                 case "PointAssignment": vm.OpenModalPopupBox1(new PointAssignment("点范围", 1, "阀门巡检", new List<int> { 1 }), "分配阀门巡检", false, PopupBoxEffect.FadeWhiteDown, 400, 500); break;
@@ -142,11 +104,11 @@ namespace K9PatrolManage.Tests
                     break;
                 case "PatrolPlanToolbar":
                     vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
-                    TreeView plans = Find<TreeView>(OpenWindows.All.Last(), t => t.Name == "TreeOfLife");
+                    TreeView plans = ModuleHost.Find<TreeView>(OpenWindows.All.Last(), t => t.Name == "TreeOfLife");
                     Assert.True(Dispatcher.RunUntil(() => plans.Items.Count == 3, TimeSpan.FromSeconds(20)));
                     ((TreeViewItem)((TreeViewItem)plans.Items[2]).Items[0]).IsSelected = true;     // 区域巡检
-                    ClickOpens("ImgQueryAddPlan");
-                    Find<Button>(OpenWindows.All.Last(), b => b.Name == "BtnStartDrawing").UserClick();
+                    ModuleHost.ClickOpens("ImgQueryAddPlan");
+                    ModuleHost.Find<Button>(OpenWindows.All.Last(), b => b.Name == "BtnStartDrawing").UserClick();
                     List<UIElement> opened = OpenWindows.All.ToList();
                     Polygon area = new Polygon();
                     area.Rings.Add(new PointCollection { new MapPoint(1000, 2000), new MapPoint(1500, 2000), new MapPoint(1500, 2500), new MapPoint(1000, 2000) });
@@ -156,46 +118,36 @@ namespace K9PatrolManage.Tests
                 case "Markers":
                     TraceManager.patrolmen = null;
                     vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
-                    Find<Image>(OpenWindows.All.Last(), i => i.Name == "imgShowMen").UserClick();
+                    ModuleHost.Find<Image>(OpenWindows.All.Last(), i => i.Name == "imgShowMen").UserClick();
                     Assert.True(Dispatcher.RunUntil(() => Session.CanvasPatrolmen.Children.Count > 0, TimeSpan.FromSeconds(20)));
                     PatrolMen marker = (PatrolMen)Session.CanvasPatrolmen.Children[0];
                     foreach (string button in new[] { "InfoBtn", "CallBtn", "EventBtn" })
                     {
                         int before = OpenWindows.All.Count;
-                        Button shown = Find<Button>(marker, b => b.Name == button);
+                        Button shown = ModuleHost.Find<Button>(marker, b => b.Name == button);
                         shown.Visibility = Visibility.Visible;          // as the pointer entering the marker shows them
                         shown.UserClick();
                         Assert.True(OpenWindows.All.Count > before, button);
                     }
-                    Button trace = Find<Button>(marker, b => b.Name == "TraceBtn");
+                    Button trace = ModuleHost.Find<Button>(marker, b => b.Name == "TraceBtn");
                     trace.Visibility = Visibility.Visible;
                     trace.UserClick();
                     Assert.True(Dispatcher.RunUntil(() => ((GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics.Count > 0, TimeSpan.FromSeconds(20)));
-                    ClickOpens("imgEndDelete");
+                    ModuleHost.ClickOpens("imgEndDelete");
                     break;
                 case "Events":
                     vm.OpenModalPopupBox(new EventManager(new EventMan(Session.UserInfo)), "事件管理", false, PopupBoxEffect.FadeWhiteDown);
-                    Assert.True(Dispatcher.RunUntil(() => Find<HyperlinkButton>(OpenWindows.All.Last(), b => Equals(b.Content, "移交")) != null, TimeSpan.FromSeconds(20)));
-                    ClickOpens("移交");
-                    ClickOpens("详情");
-                    ClickOpens("imgAdd");
-                    C1.Silverlight.C1TabControl tabs = Find<C1.Silverlight.C1TabControl>(OpenWindows.All.First(w => ((BoxPage)w).Content is EventManager), t => true);
+                    Assert.True(Dispatcher.RunUntil(() => ModuleHost.Find<HyperlinkButton>(OpenWindows.All.Last(), b => Equals(b.Content, "移交")) != null, TimeSpan.FromSeconds(20)));
+                    ModuleHost.ClickOpens("移交");
+                    ModuleHost.ClickOpens("详情");
+                    ModuleHost.ClickOpens("imgAdd");
+                    C1.Silverlight.C1TabControl tabs = ModuleHost.Find<C1.Silverlight.C1TabControl>(OpenWindows.All.First(w => ((BoxPage)w).Content is EventManager), t => true);
                     for (int i = 1; i < 4; i++) { tabs.SelectedIndex = i; Dispatcher.RunUntil(null, TimeSpan.FromSeconds(0.5)); }
                     break;
             }
             Assert.True(OpenWindows.All.Count > windows);
             Dispatcher.RunUntil(null, TimeSpan.FromSeconds(1));
-            CloseAll();
-        }
-
-        static void CloseAll()
-        {
-            foreach (UIElement w in OpenWindows.All.ToList())
-            {
-                if (w is BoxPage) ((BoxPage)w).Close();
-                else if (w is C1.Silverlight.C1Window) ((C1.Silverlight.C1Window)w).Close();
-                else if (w is ChildWindow) ((ChildWindow)w).Close();
-            }
+            ModuleHost.CloseAll();
         }
     }
 }

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Windows.Threading;
+using GDev.PopupBox;
+using MapGISClientControl;
+using SessionManage;
+using Xunit;
+using Zondy.MapGIS.CIVClient;
+using Zondy.MapGIS.CIVClient.Geometry;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>What the GIS host does for the module's screens, and the user's view of the open windows.</summary>
+    public static class ModuleHost
+    {
+        /// <summary>The host's part: session, map with its graphics layers, view manager, scale bar.</summary>
+        public static void Setup(PatrolServerFixture server)
+        {
+            Session.PatrolServerURL = server.PatrolServerUrl;
+            Session.MapServiceUrl = server.PatrolServerUrl + "/MapService";
+            Session.UserInfo = new User { UserID = 1, TrueName = "系统管理员", IsAdmin = true, DepartName = "巡检一队", GroupCode = 1 };
+            Map map = new Map { Width = 800, Height = 600 };
+            foreach (string id in new[] { "patrolTraceLayer", "patrolTimeLayer", "drawLayer" })
+                map.Layers.Add(new GraphicsLayer { ID = id });
+            map.Extent = new Envelope(0, 1000, 4000, 4000);
+            BaseToolBar.DrawMap = map;
+            BaseToolBar.BaseViewManager = new ViewManager(map) { Width = 1000, Height = 700 };
+            BaseToolBar.BaseScaleBar = new ScaleBar(map);
+            LocatePatrolMen.PatrolMenInterval = 60;
+        }
+
+        public static T Find<T>(DependencyObject root, Func<T, bool> match) where T : DependencyObject
+        {
+            T self = root as T;
+            if (self != null && match(self)) return self;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(root); i++)
+            {
+                T found = Find(VisualTreeHelper.GetChild(root, i), match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Clicks the first button (or named element) found in the open windows, then waits for another window to open.</summary>
+        public static void ClickOpens(string contentOrName)
+        {
+            List<UIElement> open = OpenWindows.All.ToList();
+            UIElement target = OpenWindows.All.Select(w => (UIElement)Find<FrameworkElement>(w, e => e.Name == contentOrName
+                || (e is ButtonBase && Equals(((ButtonBase)e).Content, contentOrName)))).First(e => e != null);
+            target.UserClick();
+            Assert.True(Dispatcher.RunUntil(() => OpenWindows.All.Except(open).Any(), TimeSpan.FromSeconds(20)), contentOrName);
+        }
+
+        public static void CloseAll()
+        {
+            foreach (UIElement w in OpenWindows.All.ToList())
+            {
+                if (w is BoxPage) ((BoxPage)w).Close();
+                else if (w is C1.Silverlight.C1Window) ((C1.Silverlight.C1Window)w).Close();
+                else if (w is ChildWindow) ((ChildWindow)w).Close();
+            }
+        }
+    }
+}
