@@ -1,0 +1,323 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.ServiceModel;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media.Imaging;
+using System.Windows.Threading;
+using C1.Silverlight;
+using C1.Silverlight.DataGrid;
+using C1.Silverlight.Extended;
+using GDev.PopupBox;
+using K9PatrolManage.EventProcessor;
+using K9PatrolManage.EventService;
+using MapGISClientControl;
+using MapGISClientControl.MemberRuntime;
+using SessionManage;
+using Xunit;
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>The anomaly, event (case) and password jobs, from the screen the host opens to the server and back.</summary>
+    public class EventJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
+    {
+        readonly PatrolServerFixture server;
+
+        public EventJobsTests(PatrolServerFixture server)
+        {
+            this.server = server;
+            ModuleHost.Setup(server);
+            System.Windows.MessageBox.LastMessage = null;
+        }
+
+        public void Dispose()
+        {
+            ModuleHost.CloseAll();
+        }
+
+        static void Wait(Func<bool> condition, string what)
+        {
+            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
+        }
+
+        static void Says(string message)
+        {
+            Wait(() => System.Windows.MessageBox.LastMessage == message, "said: " + System.Windows.MessageBox.LastMessage);
+        }
+
+        static T Named<T>(string name) where T : FrameworkElement
+        {
+            return OpenWindows.All.Select(w => ModuleHost.Find<T>(w, e => e.Name == name)).LastOrDefault(e => e != null);
+        }
+
+        static T Opened<T>() where T : UserControl
+        {
+            T screen = null;
+            Wait(() => (screen = OpenWindows.All.OfType<BoxPage>().Select(b => b.Content).OfType<T>().LastOrDefault()) != null, typeof(T).Name);
+            return screen;
+        }
+
+        /// <summary>The row whose item matches, once the grid shows it.</summary>
+        static DataGridRow Row<T>(C1DataGrid grid, Func<T, bool> match) where T : class
+        {
+            DataGridRow row = null;
+            Wait(() => (row = grid.Rows.FirstOrDefault(r => r.DataItem is T && match((T)r.DataItem))) != null, "row in " + grid.Name);
+            return row;
+        }
+
+        static void ClickCell(DataGridRow row, C1DataGrid grid, string header)
+        {
+            ModuleHost.Find<ButtonBase>(row.GetCellPresenter(grid.Columns.First(c => Equals(c.Header, header))), b => true).UserClick();
+        }
+
+        static EventManager OpenEvents(EventMan man, string title)
+        {
+            BaseToolBar.BaseViewManager.OpenModalPopupBox(new EventManager(man), title, false, PopupBoxEffect.FadeWhiteDown);
+            return Opened<EventManager>();
+        }
+
+        /// <summary>Calls the event service through the module's proxy (its completion comes through the dispatcher).</summary>
+        T Events<T>(Action<EventServiceClient, TaskCompletionSource<T>> call)
+        {
+            EventServiceClient client = new EventServiceClient(Utility.BasicBinding, new EndpointAddress(server.PatrolServerUrl + "/EventService.svc"));
+            TaskCompletionSource<T> done = new TaskCompletionSource<T>();
+            call(client, done);
+            Wait(() => done.Task.IsCompleted, "event service");
+            return done.Task.Result;
+        }
+
+        /// <summary>A case of our own in 管线抢修 (上报 → 抢修), waiting at 上报 with the administrator.</summary>
+        string AddCase(string name)
+        {
+            Assert.Equal("事件添加成功", Events<string>((c, done) =>
+            {
+                c.AddEventCompleted += (s, e) => done.SetResult(e.Result);
+                c.AddEventAsync(new CaseInfo { UserID = 1, UserName = "系统管理员", FlowID = 2, CaseName = name, RoadName = "中山路", Content = "渗水" });
+            }));
+            return name;
+        }
+
+        List<EventInfo> ToDo(string user)
+        {
+            return Events<List<EventInfo>>((c, done) =>
+            {
+                c.GetUndoingEventsCompleted += (s, e) => done.SetResult(e.Result);
+                c.GetUndoingEventsAsync(user);
+            });
+        }
+
+        // ---- anomalies (AbnormitiesManage, AbnormityDetail) ----
+
+        [Fact]
+        public void AnomalyIsCancelledWithReason()
+        {
+            BaseToolBar.BaseViewManager.OpenModalPopupBox(new AbnormitiesManage(), "巡检异常", false, PopupBoxEffect.FadeWhiteDown);
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            DataGridRow open = Row<PatrolAbnormity>(grid, a => a.ErrDetail == "离线超过30分钟" && a.IsExist == true);
+            ClickCell(open, grid, "操作");
+            AbnormityDetail detail = Opened<AbnormityDetail>();
+            Assert.Equal("王五", Named<TextBlock>("tbkPatrolManName").Text);
+            Named<TextBox>("tbxErrReason").Text = "信号中断";
+            Named<Button>("btnSubmit").UserClick();
+            Says("异常取消成功！");
+            Wait(() => !OpenWindows.All.Contains(detail.Tag as UIElement), "detail closes");
+            Row<PatrolAbnormity>(grid, a => a.ErrDetail == "离线超过30分钟" && a.IsExist == false && a.ErrReason == "信号中断");
+        }
+
+        [Fact]
+        public void AnomaliesListedByType()
+        {
+            BaseToolBar.BaseViewManager.OpenModalPopupBox(new AbnormitiesManage(), "巡检异常", false, PopupBoxEffect.FadeWhiteDown);
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            Row<PatrolAbnormity>(grid, a => a.IsExist == true);
+            Named<ComboBox>("cmbType").SelectedIndex = 2;                  // 已处理
+            Named<Button>("btnOk").UserClick();
+            Row<PatrolAbnormity>(grid, a => a.ErrReason == "临时绕行施工路段");
+            Assert.All(grid.Rows, r => Assert.False(((PatrolAbnormity)r.DataItem).IsExist.Value));
+        }
+
+        // ---- events (EventManager and the screens it opens) ----
+
+        [Theory]
+        [InlineData("在办事件", "_dataGrid", "2024000002")]
+        [InlineData("已办事件", "dgDoing", "2024000001")]
+        [InlineData("历史事件", "dgDone", "2024000003")]
+        public void TabListsCases(string tab, string gridName, string caseNo)
+        {
+            EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1TabControl tabs = ModuleHost.Find<C1TabControl>(events, t => true);
+            C1TabItem item = tabs.Items.Cast<C1TabItem>().First(i => Equals(i.Header, tab));
+            tabs.SelectedItem = item;
+            C1DataGrid grid = ModuleHost.Find<C1DataGrid>((UIElement)item.Content, g => g.Name == gridName);
+            Wait(() => ModuleHost.Find<TextBlock>(grid, t => t.Text == caseNo) != null, tab);      // a cell shows the case number
+        }
+
+        [Fact]
+        public void CaseDetailIsEdited()
+        {
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            ClickCell(Row<EventInfo>(grid, i => i.CaseNo == "2024000001"), grid, "详情");
+            ShowDetail detail = Opened<ShowDetail>();
+            Wait(() => Named<TextBlock>("txtNo").Text == "2024000001", "detail shown");
+            Assert.Equal("人民路", Named<TextBox>("txtEVENT_ROAD").Text);
+            Named<TextBox>("txtEVENT_DETAIL").Text = "阀门已关闭，待更换";
+            Named<Button>("btnModify").UserClick();
+            Says("更新成功");
+            Assert.DoesNotContain(detail.Tag as UIElement, OpenWindows.All);
+            Row<EventInfo>(grid, i => i.CaseNo == "2024000001" && i.EVENT_DETAIL == "阀门已关闭，待更换");   // the list reloaded
+        }
+
+        [Fact]
+        public void CaseIsAddedWithMedia()
+        {
+            string photo = Path.Combine(Path.GetTempPath(), "现场" + Guid.NewGuid().ToString("N") + ".jpg");
+            File.WriteAllBytes(photo, new byte[] { 0xFF, 0xD8, 1, 2, 3 });
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            Row<EventInfo>(grid, i => true);
+            Named<Image>("imgAdd").UserClick();
+            Opened<AddEvent>();
+            Named<ComboBox>("cmbFlowNames").SelectedItem = "管线抢修";
+            Named<TextBox>("txtCaseName").Text = "中山路管线破裂";
+            Named<TextBox>("txtRoad").Text = "中山路";
+            Named<TextBox>("txtContent").Text = "路面渗水";
+            OpenFileDialog.ChooseNext(photo);
+            Named<C1FilePicker>("fbMedias").UserClick();
+            Named<Button>("btnSave").UserClick();
+            Says("事件添加成功");
+            ClickCell(Row<EventInfo>(grid, i => i.CASENAME == "中山路管线破裂"), grid, "详情");    // the list reloaded
+            Opened<ShowDetail>();
+            C1CoverFlow pictures = Named<C1CoverFlow>("cfPictures");
+            Wait(() => pictures.Items.Count == 1, "photo shown");
+            Uri shown = ((BitmapImage)((Image)((Grid)pictures.Items[0]).Children[0]).Source).UriSource;
+            using (HttpClient http = new HttpClient())
+                Assert.Equal(File.ReadAllBytes(photo), http.GetByteArrayAsync(shown).Result);
+            File.Delete(photo);
+        }
+
+        [Fact]
+        public void CaseWithoutFlowIsNotAdded()
+        {
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            Row<EventInfo>(Named<C1DataGrid>("_dataGrid"), i => true);
+            Named<Image>("imgAdd").UserClick();
+            Opened<AddEvent>();
+            Named<TextBox>("txtCaseName").Text = "无流程";
+            Named<Button>("btnSave").UserClick();
+            Says("添加失败");
+        }
+
+        [Fact]
+        public void UserWithoutFlowsCannotAdd()
+        {
+            Session.UserInfo = new User { UserID = 3, TrueName = "王五", DepartName = "巡检一队", GroupCode = 3 };   // in no flow
+            Session.UserInfo.Functions.Add("事件添加");
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            Wait(() => Named<C1DataGrid>("_dataGrid").ItemsSource != null, "list");
+            Named<Image>("imgAdd").UserClick();
+            Says("无添加事件权限,如有疑问请与管理员联系！");
+        }
+
+        [Fact]
+        public void CaseIsHandedOver()
+        {
+            string name = AddCase("和平路阀井积水");
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
+            Opened<CaseHandover>();
+            C1TreeViewItem step = (C1TreeViewItem)Named<C1TreeView>("tvUsers").Items[0];
+            Assert.Equal("抢修", ((LayerManage.ItemHeader)step.Header).Text);
+            LayerManage.ItemHeader zhang = (LayerManage.ItemHeader)((C1TreeViewItem)step.Items[0]).Header;
+            Assert.Equal("张三", zhang.Text);
+            Named<TextBox>("txtLimitTime").Text = "24";
+            zhang.HeaderCheckBox.UserClick();
+            Named<TextBox>("txtRemark").Text = "请抢修";
+            Named<Button>("btnOk").UserClick();
+            Says("移交成功");
+            EventInfo handed = Assert.Single(ToDo("2"), i => i.CASENAME == name);
+            Assert.Equal("抢修", handed.ActiveName);
+        }
+
+        [Fact]
+        public void CaseAtLastStepIsArchived()
+        {
+            string name = AddCase("建设路管线破裂");
+            EventInfo item = ToDo("1").Single(i => i.CASENAME == name);
+            Assert.Equal("", Events<string>((c, done) =>
+            {
+                c.HandoverCaseCompleted += (s, e) => done.SetResult(e.Result);
+                c.HandoverCaseAsync((int)item.ID0, 1, HandoverDirection.Forward, "", new List<ActivityAndUserPolymer> { new ActivityAndUserPolymer { ActivityID = 6, UserID = 1 } });
+            }));
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);            // Yes to 归档
+            ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
+            Says("完成事件归档！");
+            Assert.DoesNotContain(ToDo(""), i => i.CASENAME == name);
+        }
+
+        [Fact]
+        public void CaseIsDeleted()
+        {
+            string name = AddCase("胜利路误报");
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);            // Yes to 确认删除此条记录？
+            ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "删除");
+            Says("删除成功");
+            Wait(() => grid.Rows.Count > 0 && !grid.Rows.Any(r => ((EventInfo)r.DataItem).CASENAME == name), "list reloaded");
+        }
+
+        [Fact]
+        public void InspectorsCasesShownReadOnly()
+        {
+            OpenEvents(new EventMan { UserID = 2, IsAdmin = false, IsReadonly = true }, "张三上报的事件");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            ClickCell(Row<EventInfo>(grid, i => i.CaseNo == "2024000001"), grid, "详情");
+            Assert.DoesNotContain(grid.Rows, r => ((EventInfo)r.DataItem).CaseNo == "2024000002");
+            Assert.Equal(Visibility.Collapsed, Named<Image>("imgAdd").Visibility);
+            Assert.Equal(Visibility.Collapsed, grid.Columns.First(c => Equals(c.Header, "移交")).Visibility);
+            Opened<ShowDetail>();
+            Assert.Equal(Visibility.Collapsed, Named<Button>("btnModify").Visibility);
+        }
+
+        // ---- own password (PasswordManager with MemberServiceClient) ----
+
+        [Theory]
+        [InlineData("admin", "", "", "新密码不能为空！")]
+        [InlineData("admin", "abc123", "abc124", "新密码与确认密码输入不一致，请检查！")]
+        [InlineData("wrong", "abc123", "abc123", "原密码错误，请重新输入！")]
+        public void PasswordIsRefused(string old, string password, string confirm, string message)
+        {
+            PasswordManager screen = ChangePassword(old, password, confirm);
+            Says(message);
+            Assert.Contains(screen.Tag as UIElement, OpenWindows.All);
+        }
+
+        [Fact]
+        public void PasswordIsChanged()
+        {
+            PasswordManager screen = ChangePassword("admin", "k9-2024", "k9-2024");
+            Says("密码修改成功！");
+            Assert.DoesNotContain(screen.Tag as UIElement, OpenWindows.All);
+        }
+
+        static PasswordManager ChangePassword(string old, string password, string confirm)
+        {
+            BaseToolBar.BaseViewManager.OpenModalPopupBox1(new PasswordManager(), "修改密码", false, PopupBoxEffect.FadeWhiteDown, 400, 300);
+            PasswordManager screen = Opened<PasswordManager>();
+            Named<PasswordBox>("pwdOldPassword").Password = old;
+            Named<PasswordBox>("pwdNewPassword").Password = password;
+            Named<PasswordBox>("pwdConfirmPassword").Password = confirm;
+            Named<Button>("btnOk").UserClick();
+            return screen;
+        }
+    }
+}
