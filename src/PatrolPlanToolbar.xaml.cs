@@ -217,6 +217,11 @@ namespace K9PatrolManage
         /// </summary>
         private void btnQuery_Click(object sender, RoutedEventArgs e)
         {
+            if (ptgeometry == null)
+            {
+                C1.Silverlight.C1MessageBox.Show("请选择查询范围再重试");
+                return;
+            }
             LayoutRoot.Visibility = System.Windows.Visibility.Collapsed;
             ContentWindow cw = (((((this.Parent as StackPanel).Parent as ScrollViewer).Parent as Grid).Parent as Border).Parent as Grid).Parent as ContentWindow;
             cw.ShowWaitAnimation();

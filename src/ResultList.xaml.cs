@@ -59,7 +59,8 @@ namespace K9PatrolManage
             this._dataGrid.LoadedCellPresenter += new EventHandler<DataGridCellEventArgs>(_dataGrid_LoadedCellPresenter);
 
             //任务执行完成事件
-            this.results = results;
+            // A copy, so the pages read here leave every feature in the toolbar's result.
+            this.results = new QueryTaskResult { FeatureSet = results.FeatureSet, TotalRcdNum = results.TotalRcdNum, LayerID = results.LayerID, LayerName = results.LayerName, guid = results.guid };
             this.total = results.TotalRcdNum;
             this.query = query;
             queryTask = new QueryTask(SessionManage.Session.MapServiceUrl + "/" + results.LayerID);
@@ -180,16 +181,16 @@ namespace K9PatrolManage
         private void QueryTask_ExecuteCompleted(object sender, QueryEventArgs args)
         {
 
-            // results.FeatureSet is replaced by every response. The row lookups in
-            // HyperlinkButton_Click and chkItm_Checked index into it by grid row, so they read the
-            // features of the latest response.
-            results.FeatureSet = args.FeatureSet;
+            // results.FeatureSet is replaced by every page response, not by export batches. The row
+            // lookups in HyperlinkButton_Click and chkItm_Checked index into it by grid row, so they
+            // read the features of the page shown.
             results.TotalRcdNum = args.TotalRcdNum;
             results.ErrorMsg = args.ErrorMsg;
 
             if (args.UserState == null)
             {
                 //显示属性表格
+                results.FeatureSet = args.FeatureSet;
                 _dataGrid.ItemsSource = DataSourceCreator.ToDataSource(GenerateData(results));
                 _dataPager.IsEnabled = true;
             }
@@ -197,7 +198,7 @@ namespace K9PatrolManage
             {
                 //导出表格
                 int startID = (int)args.UserState;
-                results.FeatureSet.Features.ToList().ForEach(g => exportDatas.Add(g.Attributes));
+                args.FeatureSet.Features.ToList().ForEach(g => exportDatas.Add(g.Attributes));
                 // startID holds the end id of the batch just received. Once it reaches total,
                 // every batch has been collected and the file is written.
                 if (startID >= total)
@@ -316,8 +317,9 @@ namespace K9PatrolManage
 
                 var queryTemp = new Zondy.MapGIS.CIVClient.Tasks.Query();
                 // The grid holds only one page, so select-all runs a second query for every
-                // feature in the same geometry, using "all" paging.
+                // feature of the same geometry and condition, using "all" paging.
                 queryTemp.Paging = "all";
+                queryTemp.Where = query.Where;
                 queryTemp.OutFields.Add("*");
                 queryTemp.ReturnGeometry = true;
                 queryTemp.Geometry = geometry;

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Threading;
+using GDev.PopupBox;
+using K9PatrolManage.PatrolServices;
+using MapGISClientControl;
+using SessionManage;
+using Xunit;
+using Zondy.MapGIS.CIVClient;
+using Zondy.MapGIS.CIVClient.Geometry;
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>Slips found by following the jobs (issue 10): each test does the job as the user does and checks what it gives.</summary>
+    public class SlipTests : IClassFixture<PatrolServerFixture>, IDisposable
+    {
+        static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
+
+        public SlipTests(PatrolServerFixture server)
+        {
+            ModuleHost.Setup(server);
+            // As the host: the theme's image folder and the map service's layers on the map.
+            Session.CurrentThemes = new List<string> { "/Resource/Themes/Default/" };
+            BaseToolBar.DrawMap.Layers.Insert(0, new MapGISDynamicMapServiceLayer { ID = "MapService", Layers = new[] {
+                new LayerInfo { ID = 1, Name = "阀门", DefaultVisibility = true }, new LayerInfo { ID = 2, Name = "管线", DefaultVisibility = true },
+                new LayerInfo { ID = 3, Name = "消火栓", DefaultVisibility = true }, new LayerInfo { ID = 4, Name = "片区", DefaultVisibility = true } } });
+        }
+
+        public void Dispose()
+        {
+            ModuleHost.CloseAll();
+            foreach (PanelManage.ContentWindow w in OpenWindows.All.OfType<PanelManage.ContentWindow>().ToList())
+                w.IsOpen = false;
+        }
+
+        static T Shown<T>(Func<T, bool> match) where T : DependencyObject
+        {
+            return OpenWindows.All.Select(w => ModuleHost.Find(w, match)).FirstOrDefault(e => e != null);
+        }
+
+        /// <summary>Asks the server through the module's proxy; the reply comes on the dispatcher.</summary>
+        static T Ask<T>(Action<PatrolServiceClient, Action<T>> call)
+        {
+            bool answered = false;
+            T answer = default(T);
+            call(WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(Session.PatrolServerURL + "/PatrolService.svc")),
+                a => { answer = a; answered = true; });
+            Until(() => answered, "server reply");
+            return answer;
+        }
+
+        static void Until(Func<bool> condition, string what)
+        {
+            Assert.True(Dispatcher.RunUntil(condition, Wait), what);
+        }
+
+        #region Plan making (制定巡检计划)
+
+        /// <summary>The plan board, a plan type picked in its tree, 制定巡检计划: the toolbar in its window.</summary>
+        static PatrolPlanToolbar OpenToolbar(string planType)
+        {
+            ViewManager vm = BaseToolBar.BaseViewManager;
+            vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
+            TreeView tree = Shown<TreeView>(t => t.Name == "TreeOfLife");
+            Until(() => tree.Items.Count == 3, "plan tree");
+            tree.Items.Cast<TreeViewItem>().SelectMany(r => r.Items.Cast<TreeViewItem>()).First(i => Equals(i.Header, planType)).IsSelected = true;
+            ModuleHost.ClickOpens("ImgQueryAddPlan");
+            return Shown<PatrolPlanToolbar>(t => true);
+        }
+
+        static Polygon Block(double xmin, double ymin, double xmax, double ymax)
+        {
+            Polygon p = new Polygon();
+            p.Rings.Add(new PointCollection { new MapPoint(xmin, ymin), new MapPoint(xmax, ymin), new MapPoint(xmax, ymax), new MapPoint(xmin, ymax), new MapPoint(xmin, ymin) });
+            return p;
+        }
+
+        static void Click(DependencyObject root, string contentOrName)
+        {
+            ModuleHost.Find<FrameworkElement>(root, e => e.Name == contentOrName || (e is ButtonBase && Equals(((ButtonBase)e).Content, contentOrName))).UserClick();
+        }
+
+        [Fact]
+        public void QueryBeforeDrawingKeepsTheToolbar()
+        {
+            PatrolPlanToolbar toolbar = OpenToolbar("阀门巡检");
+            Click(toolbar, "查询");
+            PanelManage.ContentWindow window = (PanelManage.ContentWindow)OpenWindows.All.Single(w => ModuleHost.Find<PatrolPlanToolbar>(w, t => t == toolbar) != null);
+            Assert.Equal(Visibility.Visible, ModuleHost.Find<Grid>(toolbar, g => g.Name == "LayoutRoot").Visibility);
+            Assert.Equal(Visibility.Collapsed, ModuleHost.Find<PanelManage.Loading>(window, l => true).Visibility);
+        }
+
+        /// <summary>A polygon over every valve drawn, the condition typed, 查询, and the list of results (list.png) opened.</summary>
+        static ResultList ListValves(string condition)
+        {
+            PatrolPlanToolbar toolbar = OpenToolbar("阀门巡检");
+            Click(toolbar, "开始绘制");
+            Assert.True(BaseToolBar.DrawObject.UserDraw(Block(1000, 3000, 1600, 3600)));
+            ModuleHost.Find<TextBox>(toolbar, t => t.Name == "txtCon").Text = condition;
+            Click(toolbar, "查询");
+            Until(() => Shown<ResultSummarylist>(l => true) != null, "query results");
+            Shown<Image>(i => (i.Tag as string ?? "").EndsWith("list.png")).UserClick();
+            return Shown<ResultList>(l => true);
+        }
+
+        static List<PatrolServices.PatrolPieceModel> Plans(string planType)
+        {
+            return Ask<List<PatrolServices.PatrolPieceModel>>((client, done) =>
+            {
+                client.GetPlanListFromTableCompleted += (s, e) => done(e.pieces);
+                client.GetPlanListFromTableAsync(planType);
+            });
+        }
+
+        /// <summary>Ticks 创建计划 in the result list and returns the areas (x,y) of the plans made.</summary>
+        List<string> MakePlans(ResultList list)
+        {
+            int last = Plans("阀门巡检").Max(p => p.NID);
+            ModuleHost.Find<Image>(list, i => i.Name == "imgAdd").UserClick();
+            Until(() => Shown<PatrolPlanSlate>(s => true) != null, "the board reopens after the plans are made");
+            return Plans("阀门巡检").Where(p => p.NID > last).Select(p => p.StrGeoArea).ToList();
+        }
+
+        [Fact]
+        public void RowsTickedAfterExportAreTheRowsShown()
+        {
+            BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
+            ResultList list = ListValves("");
+            C1.Silverlight.DataGrid.C1DataGrid grid = ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true);
+            ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
+            Until(() => grid.Rows.Count == 4, "second page");
+            string export = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            SaveFileDialog.ChooseNext(export);
+            ModuleHost.Find<Image>((BoxPage)list.Tag, i => i.Name == "btnExport").UserClick();
+            Until(() => File.Exists(export) && new FileInfo(export).Length > 0, "export written");
+            File.Delete(export);
+
+            ((CheckBox)grid.Rows[0].GetCellPresenter(grid.Columns[0]).CellContent).IsChecked = true;     // the row of FM-005
+            Assert.Equal(new[] { "1050,3150" }, MakePlans(list));
+        }
+
+        [Fact]
+        public void SelectAllKeepsTheCondition()
+        {
+            ResultList list = ListValves("口径 = 'DN100'");
+            ModuleHost.Find<CheckBox>(list, c => c.Name == "chkAll").IsChecked = true;
+            Assert.Equal(4, MakePlans(list).Count);     // FM-001, FM-003, FM-007, FM-010
+        }
+
+        [Fact]
+        public void SummaryApplyAfterPagingTheListTakesEveryResult()
+        {
+            BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
+            ResultList list = ListValves("");
+            ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
+            Until(() => ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true).Rows.Count == 4, "second page");
+            ((BoxPage)list.Tag).Close();
+            int last = Plans("阀门巡检").Max(p => p.NID);
+            Shown<Image>(i => (i.Tag as string ?? "").EndsWith("apply.png")).UserClick();     // the summary's 共10条 made into plans
+            Until(() => Shown<PatrolPlanSlate>(s => true) != null, "the board reopens after the plans are made");
+            Assert.Equal(10, Plans("阀门巡检").Count(p => p.NID > last));
+        }
+
+        #endregion
+    }
+}
