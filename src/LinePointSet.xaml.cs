@@ -50,10 +50,11 @@ namespace K9PatrolManage
             //连续拾取控制参数
             MapToolBar.NoClear = true;
 
-            // The point is recorded before the window closes.
+            // The point is recorded before the window closes; without a position it stays open.
             GetInputPointInfo();
 
-            this.Close();
+            if (!string.IsNullOrEmpty(tbxPosition.Text.Trim()))
+                this.Close();
         }
 
         /*完成拾取*/
@@ -62,8 +63,8 @@ namespace K9PatrolManage
             GetInputPointInfo();
 
             // A path needs at least two points; the point just entered is already in the list when
-            // this is checked.
-            if (toolBar.linePointList != null && toolBar.linePointList.Count > 1)
+            // this is checked. Without a position the window stays open.
+            if (toolBar.linePointList != null && toolBar.linePointList.Count > 1 && !string.IsNullOrEmpty(tbxPosition.Text.Trim()))
             {
                 toolBar.CompleteLinePoinSet();
                 this.Close();

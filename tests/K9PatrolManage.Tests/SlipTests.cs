@@ -166,6 +166,36 @@ namespace K9PatrolManage.Tests
             Assert.Equal(10, Plans("阀门巡检").Count(p => p.NID > last));
         }
 
+        /// <summary>The user fills a checkpoint window (位置 and times) and presses one of its buttons.</summary>
+        static void Pick(LinePointSet window, string position, string button)
+        {
+            ModuleHost.Find<TextBox>(window, t => t.Name == "tbxPosition").Text = position;
+            ModuleHost.Find<C1.Silverlight.DateTimeEditors.C1TimeEditor>(window, t => t.Name == "tdStart").Value = TimeSpan.FromHours(8);
+            ModuleHost.Find<C1.Silverlight.DateTimeEditors.C1TimeEditor>(window, t => t.Name == "tdEnd").Value = TimeSpan.FromHours(17);
+            Click(window, button);
+        }
+
+        [Fact]
+        public void CheckpointWithoutPositionStaysOpen()
+        {
+            Click(OpenToolbar("管线巡检"), "绘制线路");
+            MessageBox.AnswerNext(MessageBoxResult.Cancel);     // 确认结束路径绘制? not yet
+            Polyline route = new Polyline();
+            route.Paths.Add(new PointCollection { new MapPoint(1100, 3100), new MapPoint(1300, 3100), new MapPoint(1300, 3300) });
+            Assert.True(BaseToolBar.DrawObject.UserDraw(route));
+            LinePointSet[] windows = OpenWindows.All.OfType<LinePointSet>().ToArray();     // one a vertex
+            Pick(windows[0], "A", "继续拾取");
+            Pick(windows[1], "", "继续拾取");
+            Assert.Contains(windows[1], OpenWindows.All);
+            Pick(windows[1], "B", "继续拾取");
+            Assert.DoesNotContain(windows[1], OpenWindows.All);
+            Pick(windows[2], "", "完成拾取");
+            Assert.Contains(windows[2], OpenWindows.All);
+            Pick(windows[2], "C", "完成拾取");
+            LinePoints confirm = Shown<LinePoints>(l => true);
+            Assert.Equal(new[] { "A", "B", "C" }, new[] { "A", "B", "C" }.Where(p => ModuleHost.Find<TextBox>(confirm, t => t.Text == p) != null));
+        }
+
         #endregion
     }
 }
