@@ -62,7 +62,7 @@ namespace K9PatrolManage
 
             C1MessageBox.Show("执行此操作将删除“" + flowNameCode.Description + "”，确认执行?", "警告", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Error, (result1) =>
             {
-                if (result1 == MessageBoxResult.Yes)
+                if (result1 == MessageBoxResult.OK)
                 { 
                     //从配置表删除
                     PatrolServiceClient patrolService = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(Session.PatrolServerURL + "/PatrolService.svc"));

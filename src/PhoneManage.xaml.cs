@@ -177,7 +177,7 @@ namespace K9PatrolManage
                     string name = string.Format(message, string.Join(",", e.DeletedRows.Select(row => (row.DataItem as PhoneMod).Phone_Number).ToArray()));
                     C1MessageBox.Show(name, "", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Question, result =>
                     {
-                        if (result == MessageBoxResult.Yes)
+                        if (result == MessageBoxResult.OK)
                         {
                             DeletedRows = e.DeletedRows;
 

@@ -197,5 +197,48 @@ namespace K9PatrolManage.Tests
         }
 
         #endregion
+
+        #region Confirmations (OK/Cancel boxes)
+
+        [Fact]
+        public void FlowDescriptionIsDeletedAfterOk()
+        {
+            new InitWizardDialog().InitFlowManageWizard();
+            ComboBox flows = Shown<ComboBox>(c => c.Name == "CombFlowType");
+            ListBox descriptions = Shown<ListBox>(l => l.Name == "LstDescription");
+            Until(() => flows.Items.Count > 0, "flows");
+            string text = "阀门锈蚀" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            flows.SelectedIndex = 0;                                // 设备维修, listed first after each reload
+            Shown<TextBox>(t => t.Name == "tbxDesciption").Text = text;
+            Click(OpenWindows.All.Last(), "添加");
+            Until(() => descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description added");
+
+            flows.SelectedIndex = 0;
+            descriptions.SelectedItem = descriptions.Items.Cast<ListBoxItem>().Single(i => Equals(i.Content, text));
+            MessageBox.AnswerNext(MessageBoxResult.OK);
+            Click(OpenWindows.All.Last(), "删除");
+            Until(() => !descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description deleted");
+        }
+
+        [Fact]
+        public void HandsetIsDeletedAfterOk()
+        {
+            string number = "139" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal(ErrorMsg.Success, Ask<ErrorMsg>((client, done) =>
+            {
+                client.AddPhoneCompleted += (s, e) => done(e.Result);
+                client.AddPhoneAsync(new PhoneMod { strPhone_Number = number, strPhone_Factory = "华为", strPhone_Model = "P1" });
+            }));
+            ViewManager vm = BaseToolBar.BaseViewManager;
+            vm.OpenModalPopupBox(new PhoneManage(1000, vm), "手持端管理", false, PopupBoxEffect.FadeWhiteDown);       // one page
+            C1.Silverlight.DataGrid.C1DataGrid grid = Shown<C1.Silverlight.DataGrid.C1DataGrid>(g => g.Name == "_dataGrid");
+            Func<C1.Silverlight.DataGrid.DataGridRow> row = () => grid.Rows.FirstOrDefault(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number);
+            Until(() => row() != null, "handset listed");
+            MessageBox.AnswerNext(MessageBoxResult.OK);
+            Click(row().GetCellPresenter(grid.Columns[5]), "删除");
+            Until(() => grid.Rows.Count > 0 && row() == null, "handset deleted");
+        }
+
+        #endregion
     }
 }
