@@ -274,6 +274,7 @@ namespace K9PatrolManage
                 this.hybtExpandeExplain.Visibility = Visibility.Visible;
                 this.txtInputTip.Text = "计划类型名称不可为数字，请另取名称!";
                 this.stpInputTip.Visibility = Visibility.Visible;
+                this.ButtonNext.IsEnabled = false;
             }
             else
             {
@@ -486,12 +487,7 @@ namespace K9PatrolManage
                     this.layerId = Convert.ToInt32(layerDetail.ID);
                     // Choosing a layer can complete the form, but Next is enabled only if the name
                     // is still acceptable.
-                    if (!JudgeNameIsExists())
-                    {
-                        this.ButtonNext.IsEnabled = true;
-                        this.txtInputTip.Text = "";
-                        this.stpInputTip.Visibility = Visibility.Collapsed;
-                    }
+                    BeginJudge();
                 }
                 else if (areaType == "区范围")
                 {

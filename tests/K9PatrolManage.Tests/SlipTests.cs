@@ -198,6 +198,34 @@ namespace K9PatrolManage.Tests
 
         #endregion
 
+        #region Plan type wizard (巡检计划类型创建向导)
+
+        /// <summary>The user picks a layer in the 设备类型 drop-down (its tree is rebuilt after each pick).</summary>
+        static void PickLayer(string name)
+        {
+            LayerManage.LayerManager layers = (LayerManage.LayerManager)Shown<C1.Silverlight.C1DropDown>(d => d.Name == "drpType").Content;
+            ModuleHost.Find<C1.Silverlight.C1TreeViewItem>(layers, i => i.Header is LayerManage.ItemHeader && ((LayerManage.ItemHeader)i.Header).Text == name).UserClick();
+            Until(() => Shown<TextBlock>(t => t.Name == "txtSelection").Text == name, "layer " + name);
+        }
+
+        [Fact]
+        public void NumericTypeNameBlocksNext()
+        {
+            new InitWizardDialog().InitCreateWizard();
+            TextBox name = Shown<TextBox>(t => t.Name == "TxtPlanTypeName");
+            Button next = Shown<Button>(b => b.Name == "_btnNext");
+            name.Text = "a1";
+            PickLayer("阀门");
+            Assert.True(next.IsEnabled);
+            name.Text = "1";
+            Assert.Equal("计划类型名称不可为数字，请另取名称!", Shown<TextBlock>(t => t.Name == "txtInputTip").Text);
+            Assert.False(next.IsEnabled);
+            PickLayer("消火栓");
+            Assert.False(next.IsEnabled);
+        }
+
+        #endregion
+
         #region Confirmations (OK/Cancel boxes)
 
         [Fact]
