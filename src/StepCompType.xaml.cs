@@ -200,6 +200,8 @@ namespace K9PatrolManage
                         WizardPageWords.EventLinkWords = null;
                         WizardPageWords.IsNewMetaTypeHasChildren = false;
                         WizardPageWords.IsNewMetaTypeNeedFeedBack = false;
+                        WizardPageWords.IsNewMetaTypeGroupFeedBack = false;
+                        WizardPageWords.GroupNames = null;
                         WizardPageWords.NewEventWordRows = null;
                         WizardPageWords.NewFeedBackRows = null;
                         WizardPageWords.NewMetaTypeAreaType = "";

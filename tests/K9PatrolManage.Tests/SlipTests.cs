@@ -224,6 +224,41 @@ namespace K9PatrolManage.Tests
             Assert.False(next.IsEnabled);
         }
 
+        /// <summary>The create wizard's first page filled in (a point type on the layer), then Next.</summary>
+        static void FirstStep(string typeName, string layer, bool feedback, bool groups)
+        {
+            new InitWizardDialog().InitCreateWizard();
+            Shown<TextBox>(t => t.Name == "TxtPlanTypeName").Text = typeName;
+            PickLayer(layer);
+            Shown<CheckBox>(c => c.Name == "ChkNeedFeedback").IsChecked = feedback;
+            Shown<CheckBox>(c => c.Name == "ChkGroupFeedback").IsChecked = groups;
+            Shown<Button>(b => b.Name == "_btnNext").UserClick();
+        }
+
+        [Fact]
+        public void NextRunStartsWithoutTheLastRunsGroups()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
+            FirstStep("分组阀门" + suffix, "阀门", true, true);
+            Button next = Shown<Button>(b => b.Name == "_btnNext");
+            next.UserClick();                                               // 详情 and event fields as preset
+            Shown<TextBox>(t => t.Name == "tbxGroupName").Text = "外观";
+            Click(OpenWindows.All.Last(), "添加");
+            next.UserClick();
+            next.UserClick();                                               // no feedback fields
+            Button execute = Shown<Button>(b => b.Name == "BtnExcuteSQL");
+            execute.UserClick();
+            Until(() => execute.Visibility == Visibility.Collapsed, "wizard executed");
+            Assert.StartsWith("新巡检类型名称：分组阀门", Shown<TextBlock>(t => t.Name == "tbkResult").Text);
+            ModuleHost.CloseAll();
+
+            FirstStep("阀门" + suffix, "阀门", false, false);
+            next = Shown<Button>(b => b.Name == "_btnNext");
+            next.UserClick();
+            Assert.False(Shown<TextBox>(t => t.Name == "tbxGroupName").IsEnabled);
+            Assert.Equal("*您的计划已设置反馈不分组，请点击“下一步”继续.", Shown<TextBlock>(t => t.Name == "txtInputTip").Text);
+        }
+
         #endregion
 
         #region Confirmations (OK/Cancel boxes)
