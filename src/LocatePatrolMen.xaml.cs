@@ -273,6 +273,7 @@ namespace K9PatrolManage
                 K9PatrolManage.Model.PatrolMenMod copiedMan = new K9PatrolManage.Model.PatrolMenMod();
                 copiedMan.PTMen_ID = patrolMan.nPTMen_ID;
                 copiedMan.PTMen_Name = patrolMan.strPTMen_Name;
+                copiedMan.StrPTMen_Logname = patrolMan.strPTMen_Logname;
                 copiedMan.PTMen_Dept = patrolMan.strPTMen_Dept;
                 copiedMan.PTMen_Detail = patrolMan.strPTMen_Detail;
                 copiedMan.PTMen_PhoneNum = patrolMan.strPTMen_PhoneNum;

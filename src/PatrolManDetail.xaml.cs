@@ -54,8 +54,8 @@ namespace K9PatrolManage
             ServiceUrl = Session.PatrolServerURL + "/PatrolService.svc"; //巡检服务URL            
             PatrolServices.PatrolServiceClient patrolService = WcfServiceClientFactory<PatrolServices.PatrolServiceClient, PatrolServices.IPatrolService>.CreateServiceClient(new Uri(ServiceUrl));
             patrolService.DownloadPatrolManPhotoCompleted += new EventHandler<PatrolServices.DownloadPatrolManPhotoCompletedEventArgs>(patrolService_DownloadPatrolManPhotoCompleted);
-            // The service takes the inspector ID as a string.
-            patrolService.DownloadPatrolManPhotoAsync(man.PTMen_ID + "");
+            // The service takes the login name, under which the photo was uploaded.
+            patrolService.DownloadPatrolManPhotoAsync(man.StrPTMen_Logname);
         }
         void patrolService_DownloadPatrolManPhotoCompleted(object sender, PatrolServices.DownloadPatrolManPhotoCompletedEventArgs e)
         {

@@ -114,12 +114,11 @@ namespace K9PatrolManage.Tests
                 client.UploadPatrolManPhotoAsync("wangwu", guid);
             }));
 
-            // PatrolManDetail asks by the inspector's ID and joins the path to the application root.
-            string id = (await WangWu()).ToString();
+            // PatrolManDetail asks by the login name and joins the path to the application root.
             var download = await server.Call<DownloadPatrolManPhotoCompletedEventArgs>((client, done) =>
             {
                 client.DownloadPatrolManPhotoCompleted += (s, e) => done.SetResult(e);
-                client.DownloadPatrolManPhotoAsync(id);
+                client.DownloadPatrolManPhotoAsync("wangwu");
             });
             Assert.Equal(ErrorMsg.Success, download.Result);
             string[] parts = server.PatrolServerUrl.Split('/');

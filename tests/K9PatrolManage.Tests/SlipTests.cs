@@ -261,6 +261,52 @@ namespace K9PatrolManage.Tests
 
         #endregion
 
+        #region Inspector photo
+
+        [Fact]
+        public void PhotoUploadedOnEditShowsInTheDetail()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllBytes(file, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 });
+            ViewManager vm = BaseToolBar.BaseViewManager;
+            vm.OpenModalPopupBox(new PatrolMenManage(700, vm, BaseToolBar.DrawMap, new StackPanel()), "巡检员管理", false, PopupBoxEffect.FadeWhiteDown);
+            C1.Silverlight.DataGrid.C1DataGrid grid = Shown<C1.Silverlight.DataGrid.C1DataGrid>(g => g.Name == "_dataGrid");
+            Func<C1.Silverlight.DataGrid.DataGridRow> wang = () => grid.Rows.FirstOrDefault(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == "王五");
+            Until(() => wang() != null, "inspectors listed");
+            Click(wang().GetCellPresenter(grid.Columns[6]), "编辑");
+            PatrolMenAddandEdit edit = Shown<PatrolMenAddandEdit>(e => true);
+            OpenFileDialog.ChooseNext(file);
+            Click(edit, "btChooseFile");
+            Click(edit, "btnUpload");
+            Button choose = ModuleHost.Find<Button>(edit, b => b.Name == "btChooseFile");
+            Until(() => ((System.Windows.Media.SolidColorBrush)choose.Foreground).Color == System.Windows.Media.Colors.Green, "photo posted");
+            Click(edit, "btnSubInfo");
+            Until(() => Shown<PatrolMenAddandEdit>(e => true) == null, "edit done");
+            File.Delete(file);
+
+            Until(() => wang() != null, "inspectors listed again");
+            Click(wang().GetCellPresenter(grid.Columns[0]), "王五");
+            C1.Silverlight.Imaging.C1Image photo = Shown<C1.Silverlight.Imaging.C1Image>(i => i.Name == "photo");
+            Until(() => photo.Source != null || photo.Width == 0, "photo asked for");
+            Assert.NotNull(photo.Source);
+            ModuleHost.CloseAll();
+
+            // The same detail from 王五's marker on the map (信息).
+            TraceManager.patrolmen = null;
+            vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
+            Shown<Image>(i => i.Name == "imgShowMen").UserClick();
+            Until(() => Session.CanvasPatrolmen.Children.OfType<PatrolMen>().Any(m => m.thisMan.PTMen_Name == "王五"), "markers");
+            Button info = ModuleHost.Find<Button>(Session.CanvasPatrolmen.Children.OfType<PatrolMen>().First(m => m.thisMan.PTMen_Name == "王五"), b => b.Name == "InfoBtn");
+            info.Visibility = Visibility.Visible;           // as the pointer entering the marker shows it
+            info.UserClick();
+            photo = Shown<C1.Silverlight.Imaging.C1Image>(i => i.Name == "photo");
+            Until(() => photo.Source != null || photo.Width == 0, "photo asked for");
+            Assert.NotNull(photo.Source);
+            TraceManager.patrolmen.Close();
+        }
+
+        #endregion
+
         #region Confirmations (OK/Cancel boxes)
 
         [Fact]

@@ -181,16 +181,15 @@ namespace PatrolServer.Patrol
 
         /// <summary>
         /// The address of the inspector's photo under the application path
-        /// ("PatrolManPhoto/guid.ext"). The inspector is named by login name or, as the detail
-        /// screen sends it, by its ID; Failed when it has no photo.
+        /// ("PatrolManPhoto/guid.ext"). The inspector is named by login name; Failed when it has no
+        /// photo.
         /// </summary>
         public ErrorMsg DownloadPatrolManPhoto(string userlogname, out string path)
         {
             using (SqliteConnection connection = db.Open())
             {
                 path = PatrolDb.Scalar(connection,
-                    "SELECT i.照片 FROM 巡检员 i JOIN 用户 u ON u.ID = i.用户ID WHERE u.登录名 = @p0 " +
-                    "UNION ALL SELECT 照片 FROM 巡检员 WHERE CAST(用户ID AS TEXT) = @p0 LIMIT 1", userlogname ?? "") as string;
+                    "SELECT i.照片 FROM 巡检员 i JOIN 用户 u ON u.ID = i.用户ID WHERE u.登录名 = @p0", userlogname ?? "") as string;
             }
             if (string.IsNullOrEmpty(path))
             {
