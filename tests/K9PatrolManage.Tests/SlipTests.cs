@@ -117,11 +117,11 @@ namespace K9PatrolManage.Tests
             });
         }
 
-        /// <summary>Ticks 创建计划 in the result list and returns the areas (x,y) of the plans made.</summary>
-        List<string> MakePlans(ResultList list)
+        /// <summary>The areas (x,y) of the valve plans the user's act makes (the board reopens after them).</summary>
+        static List<string> PlansMadeBy(Action act)
         {
             int last = Plans("阀门巡检").Max(p => p.NID);
-            ModuleHost.Find<Image>(list, i => i.Name == "imgAdd").UserClick();
+            act();
             Until(() => Shown<PatrolPlanSlate>(s => true) != null, "the board reopens after the plans are made");
             return Plans("阀门巡检").Where(p => p.NID > last).Select(p => p.StrGeoArea).ToList();
         }
@@ -141,7 +141,7 @@ namespace K9PatrolManage.Tests
             File.Delete(export);
 
             ((CheckBox)grid.Rows[0].GetCellPresenter(grid.Columns[0]).CellContent).IsChecked = true;     // the row of FM-005
-            Assert.Equal(new[] { "1050,3150" }, MakePlans(list));
+            Assert.Equal(new[] { "1050,3150" }, PlansMadeBy(() => Click(list, "imgAdd")));
         }
 
         [Fact]
@@ -149,7 +149,7 @@ namespace K9PatrolManage.Tests
         {
             ResultList list = ListValves("口径 = 'DN100'");
             ModuleHost.Find<CheckBox>(list, c => c.Name == "chkAll").IsChecked = true;
-            Assert.Equal(4, MakePlans(list).Count);     // FM-001, FM-003, FM-007, FM-010
+            Assert.Equal(4, PlansMadeBy(() => Click(list, "imgAdd")).Count);     // FM-001, FM-003, FM-007, FM-010
         }
 
         [Fact]
@@ -160,10 +160,8 @@ namespace K9PatrolManage.Tests
             ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
             Until(() => ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true).Rows.Count == 4, "second page");
             ((BoxPage)list.Tag).Close();
-            int last = Plans("阀门巡检").Max(p => p.NID);
-            Shown<Image>(i => (i.Tag as string ?? "").EndsWith("apply.png")).UserClick();     // the summary's 共10条 made into plans
-            Until(() => Shown<PatrolPlanSlate>(s => true) != null, "the board reopens after the plans are made");
-            Assert.Equal(10, Plans("阀门巡检").Count(p => p.NID > last));
+            // The summary's 共10条 made into plans.
+            Assert.Equal(10, PlansMadeBy(() => Shown<Image>(i => (i.Tag as string ?? "").EndsWith("apply.png")).UserClick()).Count);
         }
 
         /// <summary>The user fills a checkpoint window (位置 and times) and presses one of its buttons.</summary>
@@ -192,8 +190,8 @@ namespace K9PatrolManage.Tests
             Pick(windows[2], "", "完成拾取");
             Assert.Contains(windows[2], OpenWindows.All);
             Pick(windows[2], "C", "完成拾取");
-            LinePoints confirm = Shown<LinePoints>(l => true);
-            Assert.Equal(new[] { "A", "B", "C" }, new[] { "A", "B", "C" }.Where(p => ModuleHost.Find<TextBox>(confirm, t => t.Text == p) != null));
+            LinePoints confirm = Shown<LinePoints>(l => true);                // 确认路径到位点信息
+            Assert.All(new[] { "A", "B", "C" }, p => Assert.NotNull(ModuleHost.Find<TextBox>(confirm, t => t.Text == p)));
         }
 
         #endregion
@@ -263,6 +261,14 @@ namespace K9PatrolManage.Tests
 
         #region Inspector photo
 
+        /// <summary>Whether the inspector detail shows the photo once the server has answered (it collapses the box otherwise).</summary>
+        static bool PhotoShown()
+        {
+            C1.Silverlight.Imaging.C1Image photo = Shown<C1.Silverlight.Imaging.C1Image>(i => i.Name == "photo");
+            Until(() => photo.Source != null || photo.Width == 0, "photo asked for");
+            return photo.Source != null;
+        }
+
         [Fact]
         public void PhotoUploadedOnEditShowsInTheDetail()
         {
@@ -286,9 +292,7 @@ namespace K9PatrolManage.Tests
 
             Until(() => wang() != null, "inspectors listed again");
             Click(wang().GetCellPresenter(grid.Columns[0]), "王五");
-            C1.Silverlight.Imaging.C1Image photo = Shown<C1.Silverlight.Imaging.C1Image>(i => i.Name == "photo");
-            Until(() => photo.Source != null || photo.Width == 0, "photo asked for");
-            Assert.NotNull(photo.Source);
+            Assert.True(PhotoShown());
             ModuleHost.CloseAll();
 
             // The same detail from 王五's marker on the map (信息).
@@ -299,9 +303,7 @@ namespace K9PatrolManage.Tests
             Button info = ModuleHost.Find<Button>(Session.CanvasPatrolmen.Children.OfType<PatrolMen>().First(m => m.thisMan.PTMen_Name == "王五"), b => b.Name == "InfoBtn");
             info.Visibility = Visibility.Visible;           // as the pointer entering the marker shows it
             info.UserClick();
-            photo = Shown<C1.Silverlight.Imaging.C1Image>(i => i.Name == "photo");
-            Until(() => photo.Source != null || photo.Width == 0, "photo asked for");
-            Assert.NotNull(photo.Source);
+            Assert.True(PhotoShown());
             TraceManager.patrolmen.Close();
         }
 
