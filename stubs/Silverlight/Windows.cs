@@ -358,8 +358,12 @@ namespace System.Windows
             return Show(messageBoxText, string.Empty, MessageBoxButton.OK);
         }
 
+        /// <summary>The text of the last box shown (C1MessageBox boxes included), or null.</summary>
+        public static string LastMessage;
+
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)
         {
+            LastMessage = messageBoxText;
             if (button == MessageBoxButton.OK) return MessageBoxResult.OK;
             lock (answers) return answers.Count > 0 ? answers.Dequeue() : MessageBoxResult.OK;
         }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Runtime.Serialization.Json;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -30,10 +33,26 @@ namespace K9PatrolManage.Tests
             foreach (string id in new[] { "patrolTraceLayer", "patrolTimeLayer", "drawLayer" })
                 map.Layers.Add(new GraphicsLayer { ID = id });
             map.Extent = new Envelope(0, 1000, 4000, 4000);
+            map.Layers.Insert(0, new MapGISDynamicMapServiceLayer { ID = "MapService", Layers = ServiceLayers(Session.MapServiceUrl) });
+            Session.CurrentThemes = new List<string> { "/Resource/Themes/Default/" };
             BaseToolBar.DrawMap = map;
             BaseToolBar.BaseViewManager = new ViewManager(map) { Width = 1000, Height = 700 };
             BaseToolBar.BaseScaleBar = new ScaleBar(map);
             LocatePatrolMen.PatrolMenInterval = 60;
+        }
+
+        /// <summary>The map service's layers as the host lists them: those of IDs 0-15 that describe themselves, all visible.</summary>
+        static LayerInfo[] ServiceLayers(string mapServiceUrl)
+        {
+            List<LayerInfo> layers = new List<LayerInfo>();
+            using (HttpClient http = new HttpClient())
+                for (int id = 0; id < 16; id++)
+                {
+                    byte[] json = http.GetByteArrayAsync(mapServiceUrl + "/" + id + "?f=json").GetAwaiter().GetResult();
+                    FeatureLayer layer = (FeatureLayer)new DataContractJsonSerializer(typeof(FeatureLayer)).ReadObject(new MemoryStream(json));
+                    if (!string.IsNullOrEmpty(layer.Name)) layers.Add(new LayerInfo { ID = id, Name = layer.Name, DefaultVisibility = true });
+                }
+            return layers.ToArray();
         }
 
         public static T Find<T>(DependencyObject root, Func<T, bool> match) where T : DependencyObject
