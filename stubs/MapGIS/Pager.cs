@@ -1,6 +1,6 @@
 // Stand-in for the GIS host's MapGISClientControl.Pager: pages an IPagedCollectionView (such as
 // PagedCollectionView). Setting PageIndex (what the user does with its buttons) moves the view to
-// that page and raises PageIndexChanged.
+// that page and raises PageIndexChanged; so does setting a source that has items (the first page).
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -20,6 +20,8 @@ namespace MapGISClientControl
                 source = value;
                 IPagedCollectionView view = value as IPagedCollectionView;
                 if (view != null && view.PageIndex > 0) view.MoveToFirstPage();
+                // The page shown goes from none to the first, as when the user pages.
+                if (view != null && view.PageIndex == 0 && PageIndexChanged != null) PageIndexChanged(this, EventArgs.Empty);
             }
         }
 

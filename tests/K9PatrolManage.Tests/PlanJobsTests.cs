@@ -88,7 +88,7 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = ModuleHost.Find<C1DataGrid>(board, g => g.Name == "_dataGrid");
             object before = grid.ItemsSource;
             leaf.IsSelected = true;
-            Wait(() => grid.ItemsSource != before && grid.Rows.Count > 0, type + " plans");
+            Wait(() => grid.ItemsSource != before, type + " plans");
             return grid;
         }
 
@@ -338,6 +338,223 @@ namespace K9PatrolManage.Tests
             Assert.Equal("反馈详情", ((BoxPage)OpenWindows.All.Last()).Title);
             Assert.True(ModuleHost.Find<CheckBox>(rows.Children[0], c => true).IsChecked);
             Assert.Equal("压力 1.2", Shown(rows.Children[1]));
+        }
+
+        /// <summary>Picks the type on the board and opens the plan toolbar (制定巡检计划).</summary>
+        static PatrolPlanToolbar OpenToolbar(string type)
+        {
+            PatrolPlanSlate board = OpenBoard();
+            Pick(board, type);
+            ModuleHost.Find<Image>(board, i => i.Name == "ImgQueryAddPlan").UserClick();
+            return Find<PatrolPlanToolbar>(t => true);
+        }
+
+        static Zondy.MapGIS.CIVClient.Geometry.Polygon Area(double x0, double y0, double x1, double y1)
+        {
+            Zondy.MapGIS.CIVClient.Geometry.Polygon area = new Zondy.MapGIS.CIVClient.Geometry.Polygon();
+            area.Rings.Add(new Zondy.MapGIS.CIVClient.Geometry.PointCollection {
+                new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x0, y0), new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x1, y0),
+                new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x1, y1), new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x0, y1),
+                new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x0, y0) });
+            return area;
+        }
+
+        static void ClickTitleButton(string icon)
+        {
+            Find<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + icon)).UserClick();
+        }
+
+        bool BoardOpen
+        {
+            get { return OpenWindows.All.Any(w => w is BoxPage && ((BoxPage)w).Content is PatrolPlanSlate); }
+        }
+
+        [Fact]
+        public void EquipmentPlansFromPickedRows()
+        {
+            int before = Plans("阀门巡检").Count(p => p.StrGeoArea == "1310,3390");
+            PatrolPlanToolbar toolbar = OpenToolbar("阀门巡检");
+            Assert.False(BoardOpen);
+            Click("开始绘制");
+            Assert.True(BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450)));     // valves 1, 2 and 3
+            Click("设置条件");
+            ComboBox fields = Named<ComboBox>("cmbField");
+            Wait(() => fields.Items.Count > 0, "layer fields");
+            fields.SelectedItem = fields.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, "口径"));
+            Named<TextBox>("txtValue").Text = "DN100";
+            Click("确定");
+            Assert.Equal("口径 = 'DN100'", ModuleHost.Find<TextBox>(toolbar, t => t.Name == "txtCon").Text);
+            Click("查询");
+            TextBlock found = null;
+            Wait(() => (found = Named<TextBlock>("txtMsg")) != null && found.Text == "共2条", "filtered result");
+            ClickTitleButton("list.png");
+            C1DataGrid rows = Find<C1DataGrid>(g => g.Name == "_dataGrid");
+            Wait(() => rows.Rows.Count == 2, "result rows");
+            Tick(rows, Row(rows, "编号", "FM-003"));
+            Find<Image>(i => i.Name == "imgAdd").UserClick();
+            Shows("成功制定1条巡检计划！");
+            Wait(() => BoardOpen, "board reopened");
+            Assert.Equal(before + 1, Plans("阀门巡检").Count(p => p.StrGeoArea == "1310,3390"));
+        }
+
+        [Fact]
+        public void EquipmentPlanCreateWithNoRowTicked()
+        {
+            OpenToolbar("阀门巡检");
+            Click("开始绘制");
+            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
+            Click("查询");
+            Wait(() => Find<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + "list.png")) != null, "results");
+            ClickTitleButton("list.png");
+            Find<Image>(i => i.Name == "imgAdd").UserClick();
+            Assert.Equal("请选择查询结果以创建计划！", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void EquipmentFilterBeforeDrawing()
+        {
+            OpenToolbar("阀门巡检");
+            Click("设置条件");
+            Assert.Equal("请选择查询范围再重试", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void MakePlansWithNoTypePicked()
+        {
+            ModuleHost.Find<Image>(OpenBoard(), i => i.Name == "ImgQueryAddPlan").UserClick();
+            Assert.Equal("请在左侧树中选择巡检类型", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void MakeEquipmentPlansOfTypeWithoutLayer()
+        {
+            Assert.Equal(ErrorMsg.Success, Server<ErrorMsg>((c, done) =>
+            {
+                c.ExecuteCreateProcessCompleted += (s, e) => done.SetResult(e.Result);
+                c.ExecuteCreateProcessAsync("无图层巡检", "点范围", "点范围", "", 0, false, false, new List<EventLinkWord>(),
+                    new List<PatrolServices.FeedBackRow>(), new List<PatrolServices.TableColumn>());
+            }));
+            PatrolPlanSlate board = OpenBoard();
+            Pick(board, "无图层巡检");
+            ModuleHost.Find<Image>(board, i => i.Name == "ImgQueryAddPlan").UserClick();
+            Assert.Equal("设备不在图层中，请修正并确认巡检设备!", System.Windows.MessageBox.LastMessage);
+        }
+
+        static Zondy.MapGIS.CIVClient.Geometry.Polyline Line(params double[] xy)
+        {
+            Zondy.MapGIS.CIVClient.Geometry.PointCollection points = new Zondy.MapGIS.CIVClient.Geometry.PointCollection();
+            for (int i = 0; i < xy.Length; i += 2) points.Add(new Zondy.MapGIS.CIVClient.Geometry.MapPoint(xy[i], xy[i + 1]));
+            Zondy.MapGIS.CIVClient.Geometry.Polyline line = new Zondy.MapGIS.CIVClient.Geometry.Polyline();
+            line.Paths.Add(points);
+            return line;
+        }
+
+        /// <summary>The user fills in a checkpoint window (设定到位点信息).</summary>
+        static void SetCheckpoint(LinePointSet window, string position)
+        {
+            ModuleHost.Find<TextBox>(window, t => t.Name == "tbxPosition").Text = position;
+            ModuleHost.Find<C1.Silverlight.DateTimeEditors.C1TimeEditor>(window, t => t.Name == "tdStart").Value = new TimeSpan(8, 0, 0);
+            ModuleHost.Find<C1.Silverlight.DateTimeEditors.C1TimeEditor>(window, t => t.Name == "tdEnd").Value = new TimeSpan(9, 30, 0);
+        }
+
+        [Fact]
+        public void RoutePlanFromDrawnLine()
+        {
+            OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);        // 确认结束路径绘制: yes
+            Assert.True(BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100, 1200, 3300)));
+            Assert.Equal("确认结束路径绘制,进入下一步操作?", System.Windows.MessageBox.LastMessage);
+            LinePointSet[] windows = OpenWindows.All.OfType<LinePointSet>().ToArray();
+            Assert.Equal(3, windows.Length);
+            string[] names = { "南门", "转角井", "北门" };
+            for (int i = 0; i < 3; i++)
+            {
+                SetCheckpoint(windows[i], names[i]);
+                Click("继续拾取", windows[i]);
+            }
+            Wait(() => Find<LinePoints>(l => true) != null, "checkpoints to confirm");
+            Click("确定");
+            Shows("成功添加3个路径到位点！");
+            Wait(() => BoardOpen, "board reopened");
+            PatrolServices.PatrolPieceModel route = Plans("管线巡检").Last();
+            Assert.Equal(3, route.StrGeoArea.Split('|').Length);
+            List<LinePoint> points = Server<List<LinePoint>>((c, done) =>
+            {
+                c.GetLinePointsCompleted += (s, e) => done.SetResult(e.linePoints);
+                c.GetLinePointsAsync("管线巡检", route.NID);
+            });
+            Assert.Equal(names, points.Select(p => p.Position));
+            Assert.Equal(1200, points[2].CoordernateX);
+        }
+
+        [Fact]
+        public void RouteCheckpointWithoutPosition()
+        {
+            PatrolPlanToolbar toolbar = OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
+            Click("继续拾取", OpenWindows.All.OfType<LinePointSet>().First());
+            Assert.Equal("请输入坐标点位置信息！", System.Windows.MessageBox.LastMessage);
+            Assert.Empty(toolbar.linePointList);
+        }
+
+        [Fact]
+        public void RouteFinishedWithOneCheckpoint()
+        {
+            OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
+            LinePointSet first = OpenWindows.All.OfType<LinePointSet>().First();
+            SetCheckpoint(first, "南门");
+            Click("完成拾取", first);
+            Assert.Equal("到位点个数不足以生成巡检路径，请继续选择地图中的点！", System.Windows.MessageBox.LastMessage);
+        }
+
+        List<PatrolArea> Areas()
+        {
+            return Server<List<PatrolArea>>((c, done) =>
+            {
+                c.GetAreaPlanListCompleted += (s, e) => done.SetResult(e.areas);
+                c.GetAreaPlanListAsync();
+            });
+        }
+
+        /// <summary>Draws the area with the toolbar and names it in the area window (设定区域信息).</summary>
+        static void DrawArea(Zondy.MapGIS.CIVClient.Geometry.Polygon area, string name)
+        {
+            OpenToolbar("区域巡检");
+            Click("开始绘制");
+            Assert.True(BaseToolBar.DrawObject.UserDraw(area));
+            AreaSet window = OpenWindows.All.OfType<AreaSet>().Single();
+            ModuleHost.Find<TextBox>(window, t => t.Name == "tbxName").Text = name;
+            Click("完成", window);
+        }
+
+        [Fact]
+        public void AreaPlanFromDrawnPolygon()
+        {
+            DrawArea(Area(2200, 3000, 2300, 3100), "三号片区");
+            Shows("成功制定一条区域巡检计划！");
+            Wait(() => BoardOpen, "board reopened");
+            Assert.Contains(Areas(), a => a.AreaName == "三号片区" && a.CircumRectangle == "2200,3000,2300,3100");
+        }
+
+        [Fact]
+        public void AreaPlanWithoutName()
+        {
+            DrawArea(Area(2400, 3000, 2500, 3100), "");
+            Assert.Equal("请输入区域名称！", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void AreaPlanCrossingAnother()
+        {
+            DrawArea(Area(1050, 3050, 1150, 3150), "交叉片区");
+            Shows("计划制定失败，区域存在交叉!");
+            Assert.DoesNotContain(Areas(), a => a.AreaName == "交叉片区");
         }
     }
 }
