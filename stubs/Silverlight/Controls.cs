@@ -251,6 +251,11 @@ namespace System.Windows.Controls
     }
 
     [ContentProperty("Content")]
+    /// <summary>
+    /// Shows an element as its content. As in Silverlight, where the presenter takes new content into
+    /// the tree in its next layout pass, content given while the presenter is shown is its child at
+    /// once but gets Loaded only when the dispatcher next runs (after the handler that set it).
+    /// </summary>
     public class ContentPresenter : FrameworkElement
     {
         private object content;
@@ -262,7 +267,17 @@ namespace System.Windows.Controls
                 if (content == value) return;
                 DetachChild(content as UIElement);
                 content = null;
-                AttachChild(value as UIElement);
+                UIElement child = value as UIElement;
+                if (child != null && IsLoaded && child.parent == null)
+                {
+                    child.parent = this;
+                    children.Add(child);
+                    System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(() =>
+                    {
+                        if (child.parent == this && IsLoaded && !child.IsLoaded) child.RaiseLoaded();
+                    });
+                }
+                else AttachChild(child);
                 content = value;
             }
         }

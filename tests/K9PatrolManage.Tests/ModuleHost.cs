@@ -84,6 +84,7 @@ namespace K9PatrolManage.Tests
                 if (w is BoxPage) ((BoxPage)w).Close();
                 else if (w is C1.Silverlight.C1Window) ((C1.Silverlight.C1Window)w).Close();
                 else if (w is ChildWindow) ((ChildWindow)w).Close();
+                else if (w is PanelManage.ContentWindow) ((PanelManage.ContentWindow)w).IsOpen = false;
             }
         }
     }

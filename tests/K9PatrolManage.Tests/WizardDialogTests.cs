@@ -74,7 +74,8 @@ namespace K9PatrolManage.Tests
                 Assert.Null(first.WizardDialog);
                 // The first page still hears the dialog's events but has left the tree, so it is not activated again.
                 Assert.Equal(1, first.Activations);
-                Assert.True(second.Activations > 0);
+                // It is loaded (and activated) when the dispatcher next runs, as after Silverlight's layout pass.
+                Assert.True(System.Windows.Threading.Dispatcher.RunUntil(() => second.Activations > 0, TimeSpan.FromSeconds(5)));
             }
             finally { dlg.Close(); }
         }

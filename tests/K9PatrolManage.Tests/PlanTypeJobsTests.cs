@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Threading;
+using C1.Silverlight;
+using K9PatrolManage.PatrolServices;
+using Xunit;
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>The plan-type wizards (create, delete, workflow descriptions), opened as the host opens them.</summary>
+    public class PlanTypeJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
+    {
+        readonly PatrolServerFixture server;
+
+        public PlanTypeJobsTests(PatrolServerFixture server)
+        {
+            this.server = server;
+            ModuleHost.Setup(server);
+            MessageBox.LastMessage = null;
+        }
+
+        public void Dispose()
+        {
+            ModuleHost.CloseAll();
+        }
+
+        static void Wait(Func<bool> condition, string what)
+        {
+            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
+        }
+
+        static void Shows(string message)
+        {
+            Wait(() => MessageBox.LastMessage == message, message + " (last: " + MessageBox.LastMessage + ")");
+        }
+
+        static WizardDialog Wizard
+        {
+            get { return OpenWindows.All.OfType<WizardDialog>().Last(); }
+        }
+
+        static T Named<T>(string name) where T : FrameworkElement
+        {
+            return ModuleHost.Find<T>(Wizard, e => e.Name == name);
+        }
+
+        static void Click(string content)
+        {
+            ModuleHost.Find<ButtonBase>(Wizard, b => Equals(b.Content, content) && b.Visibility == Visibility.Visible).UserClick();
+        }
+
+        /// <summary>The user goes to the next step, once it shows (the dispatcher has run).</summary>
+        static void Next()
+        {
+            Click("下一步");
+            bool ran = false;
+            Dispatcher.CurrentDispatcher.BeginInvoke(() => ran = true);
+            Wait(() => ran, "next step");
+        }
+
+        static void Choose(Selector list, string content)
+        {
+            Wait(() => list.Items.Cast<ContentControl>().Any(i => Equals(i.Content, content)), content);
+            list.SelectedItem = list.Items.Cast<ContentControl>().First(i => Equals(i.Content, content));
+        }
+
+        T Server<T>(Action<PatrolServiceClient, TaskCompletionSource<T>> call)
+        {
+            TaskCompletionSource<T> reply = null;
+            server.Call<T>((c, done) => { reply = done; call(c, done); });
+            Wait(() => reply.Task.IsCompleted, "server reply");
+            return reply.Task.Result;
+        }
+
+        List<K9PatrolMetaType> MetaTypes()
+        {
+            return Server<List<K9PatrolMetaType>>((c, done) =>
+            {
+                c.GetPatrolMetaTypesCompleted += (s, e) => done.SetResult(e.K9MetaTypes);
+                c.GetPatrolMetaTypesAsync();
+            });
+        }
+
+        /// <summary>The first step's tip after the user types the name.</summary>
+        static string TipForName(string name)
+        {
+            new InitWizardDialog().InitCreateWizard();
+            Named<TextBox>("TxtPlanTypeName").Text = name;
+            return Named<TextBlock>("txtInputTip").Text;
+        }
+
+        /// <summary>The user picks the equipment layer in the first step's layer tree and waits for its description.</summary>
+        static void PickLayer(string layer)
+        {
+            C1TreeView tree = ModuleHost.Find<C1TreeView>(Named<C1DropDown>("drpType"), t => true);
+            C1TreeViewItem item = tree.Items.Cast<C1TreeViewItem>().SelectMany(i => i.Items.Cast<C1TreeViewItem>())
+                .Single(i => ((LayerManage.ItemHeader)i.Header).Text == layer);
+            item.UserClick();
+            Wait(() => Named<TextBlock>("txtSelection").Text != "", "layer description");
+        }
+
+        [Fact]
+        public void CreatePlanTypeWithWizard()
+        {
+            new InitWizardDialog().InitCreateWizard();
+            Assert.Equal("巡检计划类型创建向导", Wizard.Header);
+            Named<TextBox>("TxtPlanTypeName").Text = "消火栓巡检";
+            PickLayer("消火栓");
+            Assert.Equal("消火栓", Named<TextBlock>("txtSelection").Text);
+            Named<CheckBox>("ChkNeedFeedback").UserClick();
+            Assert.True(Named<Button>("_btnNext").IsEnabled);
+            Next();
+
+            ListBox fields = Named<ListBox>("LstFields");
+            Choose(fields, "型号");
+            ModuleHost.Find<Button>(Wizard, b => b.Name == "BtnAddETColumn").UserClick();
+            Assert.Equal("成功添加事件附属字段“型号”.", Named<TextBlock>("txtInputTip").Text);
+            Next();
+            Next();
+
+            Named<TextBox>("TxtName").Text = "是否损坏";
+            Named<CheckBox>("ChkActiveEvent").UserClick();
+            Choose(Named<ComboBox>("CombFlowType"), "设备维修");
+            Choose(Named<ComboBox>("CombFlowDescription"), "阀门损坏");
+            Choose(Named<ComboBox>("CombConditionValue"), "是");
+            Click("添加");
+            Assert.Equal(1, Named<ListBox>("LstFdBk").Items.Count);
+            Next();
+
+            Assert.Contains("消火栓巡检", Named<TextBlock>("tbkResult").Text);
+            Click("执行");
+            Shows("创建成功：“消火栓巡检”！");
+            Wait(() => Named<TextBlock>("tbkResult").Text.StartsWith("新巡检类型名称：消火栓巡检"), "result summary");
+            Assert.Equal("关闭", Named<Button>("_btnCancel").Content);
+
+            K9PatrolMetaType created = MetaTypes().Single(t => t.MetaTypeName == "消火栓巡检");
+            Assert.Equal(("点范围", "消火栓", 3, true), (created.MetaDataBaseType, created.Equipment, created.LayerID, created.NeedFeedBack));
+            List<PatrolServices.TableColumn> columns = Server<List<PatrolServices.TableColumn>>((c, done) =>
+            {
+                c.GetTableColumnsCompleted += (s, e) => done.SetResult(e.Columns);
+                c.GetTableColumnsAsync("消火栓巡检");
+            });
+            Assert.Contains(columns, c => c.Name == "型号");
+            List<EventLinkWord> words = Server<List<EventLinkWord>>((c, done) =>
+            {
+                c.GetAllEventLinkWordsCompleted += (s, e) => done.SetResult(e.linkWords);
+                c.GetAllEventLinkWordsAsync("消火栓巡检");
+            });
+            Assert.Equal(new[] { "位置", "横座标", "纵座标", "型号" }, words.Select(w => w.Word));
+        }
+
+        [Fact]
+        public void CreateWizardEmptyName()
+        {
+            TipForName("a");
+            Named<TextBox>("TxtPlanTypeName").Text = "";
+            PickLayer("消火栓");        // the name is checked again once the layer's description arrives
+            Assert.Equal("计划名称为空，请填写名称!", Named<TextBlock>("txtInputTip").Text);
+            Assert.False(Named<Button>("_btnNext").IsEnabled);
+        }
+
+        /// <summary>Only the tip: Next staying enabled is slip 2 of issue 10, mended on branch slips.</summary>
+        [Fact]
+        public void CreateWizardNumericName()
+        {
+            Assert.Equal("计划类型名称不可为数字，请另取名称!", TipForName("123"));
+        }
+
+        [Fact]
+        public void CreateWizardTakenName()
+        {
+            TipForName("阀");
+            TextBox name = Named<TextBox>("TxtPlanTypeName");
+            // The types arrive from the server after the step shows; the check runs as the user types.
+            Wait(() => { name.Text = name.Text == "阀门巡检" ? "阀门巡检 " : "阀门巡检"; return Named<TextBlock>("txtInputTip").Text == "计划类型已存在，请另取名称!"; }, "taken name");
+            Assert.False(Named<Button>("_btnNext").IsEnabled);
+        }
+
+        ErrorMsg CreateType(string name, string parent, bool hasChildren)
+        {
+            return Server<ErrorMsg>((c, done) =>
+            {
+                c.ExecuteCreateProcessCompleted += (s, e) => done.SetResult(e.Result);
+                c.ExecuteCreateProcessAsync(name, parent, "点范围", "阀门", 1, hasChildren, false, new List<EventLinkWord>(),
+                    new List<PatrolServices.FeedBackRow>(), new List<PatrolServices.TableColumn>());
+            });
+        }
+
+        [Fact]
+        public void DeletePlanTypeWithChildren()
+        {
+            Assert.Equal(ErrorMsg.Success, CreateType("待删父类", "点范围", true));
+            Assert.Equal(ErrorMsg.Success, CreateType("待删子类", "待删父类", false));
+            new InitWizardDialog().InitModifyWizard();
+            Assert.Equal("巡检计划类型删除", Wizard.Header);
+            TextBlock row = null;
+            Wait(() => (row = ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "待删父类")) != null, "type list");
+            Assert.Null(ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "区域巡检"));
+            StackPanel line = (StackPanel)((FrameworkElement)row.Parent).Parent;
+            ModuleHost.Find<HyperlinkButton>(line, b => Equals(b.Content, "删除")).UserClick();
+            Assert.Equal("执行此操作将删除“待删父类”，确认执行?", MessageBox.LastMessage);
+            Shows("“待删父类”有子类巡检计划，是否级联删除?");
+            Shows("删除成功!");
+            Assert.DoesNotContain(MetaTypes(), t => t.MetaTypeName.StartsWith("待删"));
+        }
+
+        /// <summary>Opens the workflow description page and waits for its flows.</summary>
+        static ComboBox OpenFlowDescriptions()
+        {
+            new InitWizardDialog().InitFlowManageWizard();
+            Assert.Equal("工作流程字段描述管理", Wizard.Header);
+            ComboBox flows = Named<ComboBox>("CombFlowType");
+            Wait(() => flows.Items.Count > 0, "flows");
+            return flows;
+        }
+
+        List<string> Descriptions(string flow)
+        {
+            return Server<List<FlowNameCode>>((c, done) =>
+            {
+                c.GetFlowNameCodeListCompleted += (s, e) => done.SetResult(e.flows);
+                c.GetFlowNameCodeListAsync(1);
+            }).Where(f => f.FlowName == flow).Select(f => f.Description).ToList();
+        }
+
+        [Fact]
+        public void AddFlowDescription()
+        {
+            Choose(OpenFlowDescriptions(), "设备维修");
+            Named<TextBox>("tbxDesciption").Text = "阀门锈蚀";
+            Click("添加");
+            Shows("操作成功!");
+            ComboBox flows = Named<ComboBox>("CombFlowType");
+            Wait(() => flows.SelectedIndex == -1, "flows reloaded");
+            Choose(flows, "设备维修");
+            Assert.Contains(Named<ListBox>("LstDescription").Items.Cast<ListBoxItem>(), i => Equals(i.Content, "阀门锈蚀"));
+            Assert.Contains("阀门锈蚀", Descriptions("设备维修"));
+        }
+
+        /// <summary>Expects slip 1 of issue 10 mended (branch slips): as shipped the OK of this OK/Cancel box is taken for no.</summary>
+        [Fact]
+        public void DeleteFlowDescription()
+        {
+            Assert.Equal(ErrorMsg.Success, Server<ErrorMsg>((c, done) =>
+            {
+                c.ModifyFlowDescriptionCompleted += (s, e) => done.SetResult(e.Result);
+                c.ModifyFlowDescriptionAsync(new FlowNameCode { FlowID = 2, Description = "待删描述" }, "add");
+            }));
+            Choose(OpenFlowDescriptions(), "管线抢修");
+            Choose(Named<ListBox>("LstDescription"), "待删描述");
+            Click("删除");
+            Assert.Equal("执行此操作将删除“待删描述”，确认执行?", MessageBox.LastMessage);
+            Shows("操作成功!");
+            Assert.DoesNotContain("待删描述", Descriptions("管线抢修"));
+        }
+
+        [Fact]
+        public void AddFlowDescriptionWithoutText()
+        {
+            Choose(OpenFlowDescriptions(), "设备维修");
+            Click("添加");
+            Assert.Equal("请输入流程描述字段名称!", MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void AddFlowDescriptionWithoutFlow()
+        {
+            OpenFlowDescriptions();
+            Named<TextBox>("tbxDesciption").Text = "阀门锈蚀";
+            Click("添加");
+            Assert.Equal("请选择流程，如果无流程，请在工作流中进行创建!", MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void DeleteFlowDescriptionWithoutChoosingOne()
+        {
+            Choose(OpenFlowDescriptions(), "设备维修");
+            Click("删除");
+            Assert.Equal("请选择右侧流程描述字段!", MessageBox.LastMessage);
+        }
+    }
+}
