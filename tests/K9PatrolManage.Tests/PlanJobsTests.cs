@@ -80,7 +80,7 @@ namespace K9PatrolManage.Tests
             return board;
         }
 
-        /// <summary>The user picks the type in the tree; returns the plan grid once it has rows.</summary>
+        /// <summary>The user picks the type in the tree; returns the plan grid once its list has come.</summary>
         static C1DataGrid Pick(PatrolPlanSlate board, string type)
         {
             TreeView tree = ModuleHost.Find<TreeView>(board, t => t.Name == "TreeOfLife");
@@ -395,6 +395,26 @@ namespace K9PatrolManage.Tests
             Shows("成功制定1条巡检计划！");
             Wait(() => BoardOpen, "board reopened");
             Assert.Equal(before + 1, Plans("阀门巡检").Count(p => p.StrGeoArea == "1310,3390"));
+        }
+
+        [Fact]
+        public void EquipmentPlansFromSummaryLessExcluded()
+        {
+            Func<string, int> count = at => Plans("阀门巡检").Count(p => p.StrGeoArea == at);
+            int[] before = { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") };
+            OpenToolbar("阀门巡检");
+            Click("开始绘制");
+            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
+            Click("查询");
+            C1DataGrid summary = null;
+            Wait(() => (summary = Find<C1DataGrid>(g => g.Name == "detailsDataGrid")) != null && summary.Rows.Count == 3, "summary");
+            DataGridRow valve2 = summary.Rows.Single(r => Cell(summary, r, "要素").Contains("FM-002"));
+            summary.SelectedIndex = valve2.Index;
+            ClickInRow(summary, valve2, "排除");
+            Assert.NotNull(ModuleHost.Find<ButtonBase>(summary.Rows[valve2.Index].GetCellPresenter(summary.Columns[1]), b => Equals(b.Content, "加入")));
+            ClickTitleButton("apply.png");
+            Shows("成功制定2条巡检计划！");
+            Assert.Equal(new[] { before[0] + 1, before[1], before[2] + 1 }, new[] { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") });
         }
 
         [Fact]
