@@ -487,7 +487,12 @@ namespace K9PatrolManage
                     this.layerId = Convert.ToInt32(layerDetail.ID);
                     // Choosing a layer can complete the form, but Next is enabled only if the name
                     // is still acceptable.
-                    BeginJudge();
+                    if (!JudgeNameIsExists() && !double.TryParse(this.TxtPlanTypeName.Text, NumberStyles.Any, CultureInfo.CurrentCulture.NumberFormat, out double parsedNum))
+                    {
+                        this.ButtonNext.IsEnabled = true;
+                        this.txtInputTip.Text = "";
+                        this.stpInputTip.Visibility = Visibility.Collapsed;
+                    }
                 }
                 else if (areaType == "区范围")
                 {

@@ -230,7 +230,16 @@ namespace K9PatrolManage.Tests
             PickLayer(layer);
             Shown<CheckBox>(c => c.Name == "ChkNeedFeedback").IsChecked = feedback;
             Shown<CheckBox>(c => c.Name == "ChkGroupFeedback").IsChecked = groups;
-            Shown<Button>(b => b.Name == "_btnNext").UserClick();
+            Step(Shown<Button>(b => b.Name == "_btnNext"));
+        }
+
+        /// <summary>Next, then the dispatcher runs once, as the next step shows after the layout pass.</summary>
+        static void Step(Button next)
+        {
+            next.UserClick();
+            bool ran = false;
+            Dispatcher.CurrentDispatcher.BeginInvoke(() => ran = true);
+            Until(() => ran, "next step");
         }
 
         [Fact]
@@ -239,11 +248,11 @@ namespace K9PatrolManage.Tests
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
             FirstStep("分组阀门" + suffix, "阀门", true, true);
             Button next = Shown<Button>(b => b.Name == "_btnNext");
-            next.UserClick();                                               // 详情 and event fields as preset
+            Step(next);                                               // 详情 and event fields as preset
             Shown<TextBox>(t => t.Name == "tbxGroupName").Text = "外观";
             Click(OpenWindows.All.Last(), "添加");
-            next.UserClick();
-            next.UserClick();                                               // no feedback fields
+            Step(next);
+            Step(next);                                               // no feedback fields
             Button execute = Shown<Button>(b => b.Name == "BtnExcuteSQL");
             execute.UserClick();
             Until(() => execute.Visibility == Visibility.Collapsed, "wizard executed");
@@ -252,7 +261,7 @@ namespace K9PatrolManage.Tests
 
             FirstStep("阀门" + suffix, "阀门", false, false);
             next = Shown<Button>(b => b.Name == "_btnNext");
-            next.UserClick();
+            Step(next);
             Assert.False(Shown<TextBox>(t => t.Name == "tbxGroupName").IsEnabled);
             Assert.Equal("*您的计划已设置反馈不分组，请点击“下一步”继续.", Shown<TextBlock>(t => t.Name == "txtInputTip").Text);
         }

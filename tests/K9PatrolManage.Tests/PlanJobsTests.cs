@@ -1,0 +1,580 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Threading;
+using C1.Silverlight.DataGrid;
+using GDev.PopupBox;
+using K9PatrolManage.PatrolServices;
+using MapGISClientControl;
+using Xunit;
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>The plan board's jobs, each driven from the board the host opens, as the user gives input.</summary>
+    public class PlanJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
+    {
+        readonly PatrolServerFixture server;
+
+        public PlanJobsTests(PatrolServerFixture server)
+        {
+            this.server = server;
+            ModuleHost.Setup(server);
+            System.Windows.MessageBox.LastMessage = null;
+        }
+
+        public void Dispose()
+        {
+            ModuleHost.CloseAll();
+        }
+
+        static void Wait(Func<bool> condition, string what)
+        {
+            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
+        }
+
+        /// <summary>Waits for the message box with this text.</summary>
+        static void Shows(string message)
+        {
+            Wait(() => System.Windows.MessageBox.LastMessage == message, message + " (last: " + System.Windows.MessageBox.LastMessage + ")");
+        }
+
+        /// <summary>Runs what is queued on the dispatcher now (e.g. a message box's answer).</summary>
+        static void Flush()
+        {
+            bool ran = false;
+            Dispatcher.CurrentDispatcher.BeginInvoke(() => ran = true);
+            Wait(() => ran, "dispatcher");
+        }
+
+        static T Find<T>(Func<T, bool> match) where T : DependencyObject
+        {
+            return OpenWindows.All.Reverse().Select(w => ModuleHost.Find(w, match)).FirstOrDefault(e => e != null);
+        }
+
+        static T Named<T>(string name) where T : FrameworkElement
+        {
+            return Find<T>(e => e.Name == name);
+        }
+
+        /// <summary>Clicks the first button or link showing this content in the open windows (the last opened first).</summary>
+        static void Click(string content, DependencyObject within = null)
+        {
+            Func<ButtonBase, bool> match = b => Equals(b.Content, content) && b.Visibility == Visibility.Visible;
+            ButtonBase button = within == null ? Find(match) : ModuleHost.Find(within, match);
+            Assert.True(button != null, content);
+            button.UserClick();
+        }
+
+        /// <summary>The plan board as the host opens it, with its type tree loaded.</summary>
+        static PatrolPlanSlate OpenBoard()
+        {
+            ViewManager vm = BaseToolBar.BaseViewManager;
+            PatrolPlanSlate board = new PatrolPlanSlate(vm, new PanelManage.PanelManage());
+            vm.OpenModalPopupBox(board, "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
+            TreeView tree = ModuleHost.Find<TreeView>(board, t => t.Name == "TreeOfLife");
+            Wait(() => tree.Items.Count == 3, "type tree");
+            return board;
+        }
+
+        /// <summary>The user picks the type in the tree; returns the plan grid once its list has come.</summary>
+        static C1DataGrid Pick(PatrolPlanSlate board, string type)
+        {
+            TreeView tree = ModuleHost.Find<TreeView>(board, t => t.Name == "TreeOfLife");
+            TreeViewItem leaf = tree.Items.Cast<TreeViewItem>().SelectMany(r => r.Items.Cast<TreeViewItem>()).Single(i => (string)i.Header == type);
+            C1DataGrid grid = ModuleHost.Find<C1DataGrid>(board, g => g.Name == "_dataGrid");
+            object before = grid.ItemsSource;
+            leaf.IsSelected = true;
+            Wait(() => grid.ItemsSource != before, type + " plans");
+            return grid;
+        }
+
+        static string Cell(C1DataGrid grid, DataGridRow row, string header)
+        {
+            DataGridColumn column = grid.Columns.FirstOrDefault(c => Equals(c.Header, header));
+            Assert.True(column != null, header + " not in " + string.Join("|", grid.Columns.Select(c => c.Header)));
+            FrameworkElement content = row.GetCellPresenter(column).CellContent;
+            return content is TextBlock ? ((TextBlock)content).Text : Convert.ToString(((ToggleButton)content).IsChecked);
+        }
+
+        static DataGridRow Row(C1DataGrid grid, string header, string value)
+        {
+            return grid.Rows.First(r => Cell(grid, r, header) == value);
+        }
+
+        /// <summary>Ticks the row's check box (the grid's first column).</summary>
+        static void Tick(C1DataGrid grid, DataGridRow row)
+        {
+            ((CheckBox)row.GetCellPresenter(grid.Columns[0]).CellContent).UserClick();
+        }
+
+        static void ClickInRow(C1DataGrid grid, DataGridRow row, string link)
+        {
+            Click(link, row.GetCellPresenter(grid.Columns.First(c => ModuleHost.Find<ButtonBase>(row.GetCellPresenter(c), b => Equals(b.Content, link)) != null)));
+        }
+
+        /// <summary>Calls the server through the module's proxy, running the dispatcher meanwhile.</summary>
+        T Server<T>(Action<PatrolServiceClient, TaskCompletionSource<T>> call)
+        {
+            TaskCompletionSource<T> reply = null;
+            server.Call<T>((c, done) => { reply = done; call(c, done); });
+            Wait(() => reply.Task.IsCompleted, "server reply");
+            return reply.Task.Result;
+        }
+
+        List<PatrolServices.PatrolPieceModel> Plans(string table)
+        {
+            return Server<List<PatrolServices.PatrolPieceModel>>((c, done) =>
+            {
+                c.GetPlanListFromTableCompleted += (s, e) => done.SetResult(e.pieces);
+                c.GetPlanListFromTableAsync(table);
+            });
+        }
+
+        /// <summary>A valve plan entered by this name (as the plan toolbar writes one); returns its ID.</summary>
+        int AddValvePlan(string addedBy)
+        {
+            Assert.Equal(ErrorMsg.Success, Server<ErrorMsg>((c, done) =>
+            {
+                c.ImportRowPlanToTableCompleted += (s, e) => done.SetResult(e.Result);
+                c.ImportRowPlanToTableAsync("阀门巡检", "INSERT INTO 阀门巡检 ( 区域,位置,是否启用,计划录入人,计划录入时间 ) VALUES ( '1000,3000','测试路',1,'" + addedBy + "',GETDATE() )");
+            }));
+            return Plans("阀门巡检").Last(p => p.StrAddMan == addedBy).NID;
+        }
+
+        [Fact]
+        public void BrowsePlansByType()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            TreeView tree = ModuleHost.Find<TreeView>(board, t => t.Name == "TreeOfLife");
+            Assert.Equal(new[] { "设备巡检", "路径巡检", "区域巡检" }, tree.Items.Cast<TreeViewItem>().Select(i => (string)i.Header));
+            Assert.Equal("阀门巡检", ((TreeViewItem)tree.Items.Cast<TreeViewItem>().First().Items[0]).Header);
+
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            Assert.Equal("阀门巡检", ModuleHost.Find<TextBlock>(board, t => t.Name == "tbkCurrentPlan").Text);
+            Assert.Contains(grid.Rows, r => Cell(grid, r, "巡检员名称") == "王五");
+            grid = Pick(board, "区域巡检");
+            Assert.Equal("一号片区", Cell(grid, grid.Rows[0], "区域名称"));
+            Assert.False(ModuleHost.Find<CheckBox>(board, c => c.Name == "chkAll").IsEnabled);
+        }
+
+        [Fact]
+        public void DeleteTickedPlans()
+        {
+            int kept = AddValvePlan("删除甲"), deleted = AddValvePlan("删除乙");
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            Image delete = ModuleHost.Find<Image>(board, i => i.Name == "imgDelete");
+            Tick(grid, Row(grid, "ID", kept.ToString()));
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            delete.UserClick();
+            Assert.Equal("删除所选计划?", System.Windows.MessageBox.LastMessage);
+            Flush();
+            Tick(grid, Row(grid, "ID", kept.ToString()));
+            Tick(grid, Row(grid, "ID", deleted.ToString()));
+            delete.UserClick();
+            Wait(() => grid.Rows.All(r => Cell(grid, r, "ID") != deleted.ToString()), "list without the deleted plan");
+            Assert.Contains(grid.Rows, r => Cell(grid, r, "ID") == kept.ToString());
+            Assert.Equal(new[] { kept }, Plans("阀门巡检").Where(p => p.StrAddMan.StartsWith("删除")).Select(p => p.NID));
+        }
+
+        [Fact]
+        public void DeleteWithNothingTicked()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            Pick(board, "阀门巡检");
+            ModuleHost.Find<Image>(board, i => i.Name == "imgDelete").UserClick();
+            Assert.Equal("请勾选将要删除的计划!", System.Windows.MessageBox.LastMessage);
+        }
+
+        /// <summary>Ticks the rows, opens the assignment box and waits for its inspectors.</summary>
+        static ComboBox OpenAssignment(PatrolPlanSlate board, C1DataGrid grid, params DataGridRow[] rows)
+        {
+            foreach (DataGridRow row in rows) Tick(grid, row);
+            ModuleHost.Find<Image>(board, i => i.Name == "imgAssign").UserClick();
+            ComboBox men = Named<ComboBox>("cmbMen");
+            Wait(() => men.Items.Count > 0, "inspectors");
+            return men;
+        }
+
+        [Fact]
+        public void AssignPlanToInspector()
+        {
+            int plan = AddValvePlan("分配测试");
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            ComboBox men = OpenAssignment(board, grid, Row(grid, "ID", plan.ToString()));
+            men.SelectedItem = men.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, "赵六"));
+            Click("分配");
+            Shows("分配成功:1条计划已分配!");
+            Wait(() => Cell(grid, Row(grid, "ID", plan.ToString()), "巡检员名称") == "赵六", "reloaded list shows the inspector");
+            Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is PointAssignment);
+            PatrolServices.PatrolPieceModel stored = Plans("阀门巡检").Single(p => p.NID == plan);
+            Assert.Equal(("赵六", "临时分配"), (stored.StrPatrolManName, stored.StrAssignType));
+        }
+
+        [Fact]
+        public void AssignWithNoPlanTicked()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            OpenAssignment(board, Pick(board, "阀门巡检"));
+            Click("分配");
+            Assert.Equal("请返回勾选要分配的计划条目!", System.Windows.MessageBox.LastMessage);
+            Wait(() => !OpenWindows.All.Any(w => w is BoxPage && ((BoxPage)w).Content is PointAssignment), "box closed");
+        }
+
+        [Fact]
+        public void AssignWithNoInspectorChosen()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            OpenAssignment(board, grid, grid.Rows[0]);
+            Click("分配");
+            Assert.Equal("请选择巡检员!", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void AssignMoreThanOneArea()
+        {
+            Assert.Equal(ErrorMsg.Success, Server<ErrorMsg>((c, done) =>
+            {
+                c.CreateAreaPlanCompleted += (s, e) => done.SetResult(e.Result);
+                c.CreateAreaPlanAsync(new PatrolArea { AreaName = "二号片区", Remark = "", OriginalArea = "2000,3000|2100,3000|2100,3100|" });
+            }));
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "区域巡检");
+            ComboBox men = OpenAssignment(board, grid, grid.Rows[0], grid.Rows[1]);
+            men.SelectedIndex = 0;
+            Click("分配");
+            Assert.Equal("只能选择一条计划进行分配!", System.Windows.MessageBox.LastMessage);
+        }
+
+        static string Shown(UIElement within)
+        {
+            return string.Join(" ", Texts(within));
+        }
+
+        static IEnumerable<string> Texts(DependencyObject e)
+        {
+            if (e is TextBlock) yield return ((TextBlock)e).Text;
+            if (e is TextBox) yield return ((TextBox)e).Text;
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(e); i++)
+                foreach (string t in Texts(System.Windows.Media.VisualTreeHelper.GetChild(e, i))) yield return t;
+        }
+
+        [Fact]
+        public void PlanDetailsAndCheckpoints()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "详情");
+            StackPanel detail = Named<StackPanel>("stpDetail");
+            Wait(() => detail.Children.Count > 0, "valve plan detail");
+            Assert.Contains("位置: 人民路1号", Shown(detail));
+            Assert.Contains("口径: DN100", Shown(detail));
+
+            grid = Pick(board, "管线巡检");
+            ((BoxPage)OpenWindows.All.First(w => w is BoxPage && ((BoxPage)w).Content is PointDetail)).Close();
+            ClickInRow(grid, Row(grid, "ID", "1"), "详情");
+            Click("到位点");
+            C1DataGrid points = Find<C1DataGrid>(g => g.Name == "_dataGrid" && g.Columns.Any(c => Equals(c.Header, "位置")));
+            Wait(() => points.Rows.Count == 3, "checkpoints");
+            Assert.Equal(new[] { "起点泵站", "东门阀井", "终点水塔" }, points.Rows.Select(r => Cell(points, r, "位置")));
+            Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is PointDetail);
+            ClickInRow(points, points.Rows[1], "定位");
+            Zondy.MapGIS.CIVClient.GraphicsLayer trace = (Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"];
+            Assert.Contains(trace.Graphics, g => g.Geometry is Zondy.MapGIS.CIVClient.Geometry.MapPoint && ((Zondy.MapGIS.CIVClient.Geometry.MapPoint)g.Geometry).X == 1500);
+            Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is LinePointsList);
+        }
+
+        static Zondy.MapGIS.CIVClient.GraphicsLayer TraceLayer
+        {
+            get { return (Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]; }
+        }
+
+        [Fact]
+        public void LocateRouteOnMap()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "管线巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "定位");
+            Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content == board);
+            Func<IEnumerable<string>> labels = () => TraceLayer.Graphics.Select(g => g.Symbol).OfType<Zondy.MapGIS.CIVClient.Symbols.TextSymbol>().Select(t => t.Text);
+            Wait(() => labels().Count() == 3, "checkpoint labels");
+            Assert.StartsWith("已到位:起点泵站,", labels().First());
+            Assert.Equal(new[] { "未到位:东门阀井,", "未到位:终点水塔," }, labels().Skip(1));
+            Zondy.MapGIS.CIVClient.Geometry.Polyline route = TraceLayer.Graphics.Select(g => g.Geometry).OfType<Zondy.MapGIS.CIVClient.Geometry.Polyline>().Single();
+            Assert.Equal(new[] { 1000.0, 1500, 1500 }, route.Paths[0].Select(p => p.X));
+            Zondy.MapGIS.CIVClient.Geometry.Envelope view = BaseToolBar.DrawMap.Extent;
+            Assert.True(view.XMin <= 1000 && view.XMax >= 1500 && view.YMin <= 3000 && view.YMax >= 3500 && view.XMax - view.XMin < 1000, "zoomed to the route");
+        }
+
+        [Fact]
+        public void EventsReportedAgainstPlan()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "事件");
+            TextBox links = null;
+            Wait(() => (links = Named<TextBox>("txtEVENT_LinkInfo")) != null && links.Text != "", "event detail");
+            Assert.Equal("事件详情", ((BoxPage)OpenWindows.All.Last()).Title);
+            Assert.Equal("2024000001", Named<TextBlock>("txtNo").Text);
+            Assert.Equal("位置:人民路1号;横座标:1200.5;纵座标:3400.5;口径:DN100;", links.Text);
+            ClickInRow(grid, Row(grid, "ID", "3"), "事件");
+            Shows("没有事件被上报!");
+        }
+
+        [Fact]
+        public void PlanFeedback()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "反馈");
+            StackPanel rows = Named<StackPanel>("ctclQueryResult");
+            Wait(() => rows.Children.Count > 0, "feedback rows");
+            Assert.Equal("反馈详情", ((BoxPage)OpenWindows.All.Last()).Title);
+            Assert.True(ModuleHost.Find<CheckBox>(rows.Children[0], c => true).IsChecked);
+            Assert.Equal("压力 1.2", Shown(rows.Children[1]));
+        }
+
+        /// <summary>Picks the type on the board and opens the plan toolbar (制定巡检计划).</summary>
+        static PatrolPlanToolbar OpenToolbar(string type)
+        {
+            PatrolPlanSlate board = OpenBoard();
+            Pick(board, type);
+            ModuleHost.Find<Image>(board, i => i.Name == "ImgQueryAddPlan").UserClick();
+            return Find<PatrolPlanToolbar>(t => true);
+        }
+
+        static Zondy.MapGIS.CIVClient.Geometry.Polygon Area(double x0, double y0, double x1, double y1)
+        {
+            Zondy.MapGIS.CIVClient.Geometry.Polygon area = new Zondy.MapGIS.CIVClient.Geometry.Polygon();
+            area.Rings.Add(new Zondy.MapGIS.CIVClient.Geometry.PointCollection {
+                new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x0, y0), new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x1, y0),
+                new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x1, y1), new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x0, y1),
+                new Zondy.MapGIS.CIVClient.Geometry.MapPoint(x0, y0) });
+            return area;
+        }
+
+        static void ClickTitleButton(string icon)
+        {
+            Find<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + icon)).UserClick();
+        }
+
+        bool BoardOpen
+        {
+            get { return OpenWindows.All.Any(w => w is BoxPage && ((BoxPage)w).Content is PatrolPlanSlate); }
+        }
+
+        [Fact]
+        public void EquipmentPlansFromPickedRows()
+        {
+            int before = Plans("阀门巡检").Count(p => p.StrGeoArea == "1310,3390");
+            PatrolPlanToolbar toolbar = OpenToolbar("阀门巡检");
+            Assert.False(BoardOpen);
+            Click("开始绘制");
+            Assert.True(BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450)));     // valves 1, 2 and 3
+            Click("设置条件");
+            ComboBox fields = Named<ComboBox>("cmbField");
+            Wait(() => fields.Items.Count > 0, "layer fields");
+            fields.SelectedItem = fields.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, "口径"));
+            Named<TextBox>("txtValue").Text = "DN100";
+            Click("确定");
+            Assert.Equal("口径 = 'DN100'", ModuleHost.Find<TextBox>(toolbar, t => t.Name == "txtCon").Text);
+            Click("查询");
+            TextBlock found = null;
+            Wait(() => (found = Named<TextBlock>("txtMsg")) != null && found.Text == "共2条", "filtered result");
+            ClickTitleButton("list.png");
+            C1DataGrid rows = Find<C1DataGrid>(g => g.Name == "_dataGrid");
+            Wait(() => rows.Rows.Count == 2, "result rows");
+            Tick(rows, Row(rows, "编号", "FM-003"));
+            Find<Image>(i => i.Name == "imgAdd").UserClick();
+            Shows("成功制定1条巡检计划！");
+            Wait(() => BoardOpen, "board reopened");
+            Assert.Equal(before + 1, Plans("阀门巡检").Count(p => p.StrGeoArea == "1310,3390"));
+        }
+
+        [Fact]
+        public void EquipmentPlansFromSummaryLessExcluded()
+        {
+            Func<string, int> count = at => Plans("阀门巡检").Count(p => p.StrGeoArea == at);
+            int[] before = { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") };
+            OpenToolbar("阀门巡检");
+            Click("开始绘制");
+            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
+            Click("查询");
+            C1DataGrid summary = null;
+            Wait(() => (summary = Find<C1DataGrid>(g => g.Name == "detailsDataGrid")) != null && summary.Rows.Count == 3, "summary");
+            DataGridRow valve2 = summary.Rows.Single(r => Cell(summary, r, "要素").Contains("FM-002"));
+            summary.SelectedIndex = valve2.Index;
+            ClickInRow(summary, valve2, "排除");
+            Assert.NotNull(ModuleHost.Find<ButtonBase>(summary.Rows[valve2.Index].GetCellPresenter(summary.Columns[1]), b => Equals(b.Content, "加入")));
+            ClickTitleButton("apply.png");
+            Shows("成功制定2条巡检计划！");
+            Assert.Equal(new[] { before[0] + 1, before[1], before[2] + 1 }, new[] { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") });
+        }
+
+        [Fact]
+        public void EquipmentPlanCreateWithNoRowTicked()
+        {
+            OpenToolbar("阀门巡检");
+            Click("开始绘制");
+            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
+            Click("查询");
+            Wait(() => Find<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + "list.png")) != null, "results");
+            ClickTitleButton("list.png");
+            Find<Image>(i => i.Name == "imgAdd").UserClick();
+            Assert.Equal("请选择查询结果以创建计划！", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void EquipmentFilterBeforeDrawing()
+        {
+            OpenToolbar("阀门巡检");
+            Click("设置条件");
+            Assert.Equal("请选择查询范围再重试", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void MakePlansWithNoTypePicked()
+        {
+            ModuleHost.Find<Image>(OpenBoard(), i => i.Name == "ImgQueryAddPlan").UserClick();
+            Assert.Equal("请在左侧树中选择巡检类型", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void MakeEquipmentPlansOfTypeWithoutLayer()
+        {
+            Assert.Equal(ErrorMsg.Success, Server<ErrorMsg>((c, done) =>
+            {
+                c.ExecuteCreateProcessCompleted += (s, e) => done.SetResult(e.Result);
+                c.ExecuteCreateProcessAsync("无图层巡检", "点范围", "点范围", "", 0, false, false, new List<EventLinkWord>(),
+                    new List<PatrolServices.FeedBackRow>(), new List<PatrolServices.TableColumn>());
+            }));
+            PatrolPlanSlate board = OpenBoard();
+            Pick(board, "无图层巡检");
+            ModuleHost.Find<Image>(board, i => i.Name == "ImgQueryAddPlan").UserClick();
+            Assert.Equal("设备不在图层中，请修正并确认巡检设备!", System.Windows.MessageBox.LastMessage);
+        }
+
+        static Zondy.MapGIS.CIVClient.Geometry.Polyline Line(params double[] xy)
+        {
+            Zondy.MapGIS.CIVClient.Geometry.PointCollection points = new Zondy.MapGIS.CIVClient.Geometry.PointCollection();
+            for (int i = 0; i < xy.Length; i += 2) points.Add(new Zondy.MapGIS.CIVClient.Geometry.MapPoint(xy[i], xy[i + 1]));
+            Zondy.MapGIS.CIVClient.Geometry.Polyline line = new Zondy.MapGIS.CIVClient.Geometry.Polyline();
+            line.Paths.Add(points);
+            return line;
+        }
+
+        /// <summary>The user fills in a checkpoint window (设定到位点信息).</summary>
+        static void SetCheckpoint(LinePointSet window, string position)
+        {
+            ModuleHost.Find<TextBox>(window, t => t.Name == "tbxPosition").Text = position;
+            ModuleHost.Find<C1.Silverlight.DateTimeEditors.C1TimeEditor>(window, t => t.Name == "tdStart").Value = new TimeSpan(8, 0, 0);
+            ModuleHost.Find<C1.Silverlight.DateTimeEditors.C1TimeEditor>(window, t => t.Name == "tdEnd").Value = new TimeSpan(9, 30, 0);
+        }
+
+        [Fact]
+        public void RoutePlanFromDrawnLine()
+        {
+            OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);        // 确认结束路径绘制: yes
+            Assert.True(BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100, 1200, 3300)));
+            Assert.Equal("确认结束路径绘制,进入下一步操作?", System.Windows.MessageBox.LastMessage);
+            LinePointSet[] windows = OpenWindows.All.OfType<LinePointSet>().ToArray();
+            Assert.Equal(3, windows.Length);
+            string[] names = { "南门", "转角井", "北门" };
+            for (int i = 0; i < 3; i++)
+            {
+                SetCheckpoint(windows[i], names[i]);
+                Click("继续拾取", windows[i]);
+            }
+            Wait(() => Find<LinePoints>(l => true) != null, "checkpoints to confirm");
+            Click("确定");
+            Shows("成功添加3个路径到位点！");
+            Wait(() => BoardOpen, "board reopened");
+            PatrolServices.PatrolPieceModel route = Plans("管线巡检").Last();
+            Assert.Equal(3, route.StrGeoArea.Split('|').Length);
+            List<LinePoint> points = Server<List<LinePoint>>((c, done) =>
+            {
+                c.GetLinePointsCompleted += (s, e) => done.SetResult(e.linePoints);
+                c.GetLinePointsAsync("管线巡检", route.NID);
+            });
+            Assert.Equal(names, points.Select(p => p.Position));
+            Assert.Equal(1200, points[2].CoordernateX);
+        }
+
+        [Fact]
+        public void RouteCheckpointWithoutPosition()
+        {
+            PatrolPlanToolbar toolbar = OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
+            Click("继续拾取", OpenWindows.All.OfType<LinePointSet>().First());
+            Assert.Equal("请输入坐标点位置信息！", System.Windows.MessageBox.LastMessage);
+            Assert.Empty(toolbar.linePointList);
+        }
+
+        [Fact]
+        public void RouteFinishedWithOneCheckpoint()
+        {
+            OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
+            LinePointSet first = OpenWindows.All.OfType<LinePointSet>().First();
+            SetCheckpoint(first, "南门");
+            Click("完成拾取", first);
+            Assert.Equal("到位点个数不足以生成巡检路径，请继续选择地图中的点！", System.Windows.MessageBox.LastMessage);
+        }
+
+        List<PatrolArea> Areas()
+        {
+            return Server<List<PatrolArea>>((c, done) =>
+            {
+                c.GetAreaPlanListCompleted += (s, e) => done.SetResult(e.areas);
+                c.GetAreaPlanListAsync();
+            });
+        }
+
+        /// <summary>Draws the area with the toolbar and names it in the area window (设定区域信息).</summary>
+        static void DrawArea(Zondy.MapGIS.CIVClient.Geometry.Polygon area, string name)
+        {
+            OpenToolbar("区域巡检");
+            Click("开始绘制");
+            Assert.True(BaseToolBar.DrawObject.UserDraw(area));
+            AreaSet window = OpenWindows.All.OfType<AreaSet>().Single();
+            ModuleHost.Find<TextBox>(window, t => t.Name == "tbxName").Text = name;
+            Click("完成", window);
+        }
+
+        [Fact]
+        public void AreaPlanFromDrawnPolygon()
+        {
+            DrawArea(Area(2200, 3000, 2300, 3100), "三号片区");
+            Shows("成功制定一条区域巡检计划！");
+            Wait(() => BoardOpen, "board reopened");
+            Assert.Contains(Areas(), a => a.AreaName == "三号片区" && a.CircumRectangle == "2200,3000,2300,3100");
+        }
+
+        [Fact]
+        public void AreaPlanWithoutName()
+        {
+            DrawArea(Area(2400, 3000, 2500, 3100), "");
+            Assert.Equal("请输入区域名称！", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void AreaPlanCrossingAnother()
+        {
+            DrawArea(Area(1050, 3050, 1150, 3150), "交叉片区");
+            Shows("计划制定失败，区域存在交叉!");
+            Assert.DoesNotContain(Areas(), a => a.AreaName == "交叉片区");
+        }
+    }
+}
