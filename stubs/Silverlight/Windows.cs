@@ -341,7 +341,7 @@ namespace System.Windows
 
     /// <summary>
     /// A message box answers at once: a one-button box answers OK; an OK/Cancel box answers what
-    /// AnswerNext queued (OK when nothing is queued).
+    /// AnswerNext queued (OK when nothing is queued). LastMessage keeps the text of the last box shown.
     /// </summary>
     public static class MessageBox
     {
@@ -358,8 +358,12 @@ namespace System.Windows
             return Show(messageBoxText, string.Empty, MessageBoxButton.OK);
         }
 
+        /// <summary>The text of the last box shown (C1MessageBox's too); a test may clear it before an act.</summary>
+        public static string LastMessage { get; set; }
+
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)
         {
+            LastMessage = messageBoxText;
             if (button == MessageBoxButton.OK) return MessageBoxResult.OK;
             lock (answers) return answers.Count > 0 ? answers.Dequeue() : MessageBoxResult.OK;
         }
