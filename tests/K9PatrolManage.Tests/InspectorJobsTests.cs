@@ -1,0 +1,394 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Imaging;
+using System.Windows.Threading;
+using C1.Silverlight.DataGrid;
+using GDev.PopupBox;
+using K9PatrolManage.PatrolServices;
+using MapGISClientControl;
+using SessionManage;
+using Xunit;
+using Zondy.MapGIS.CIVClient;
+using static K9PatrolManage.Tests.JobSteps;
+
+namespace K9PatrolManage.Tests
+{
+    /// <summary>The user's steps that the job tests share.</summary>
+    internal static class JobSteps
+    {
+        public static void Until(Func<bool> condition, string what)
+        {
+            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
+        }
+
+        /// <summary>Runs the dispatcher until a message box shows the text.</summary>
+        public static void Says(string message)
+        {
+            Dispatcher.RunUntil(() => MessageBox.LastMessage == message, TimeSpan.FromSeconds(20));
+            Assert.Equal(message, MessageBox.LastMessage);
+        }
+
+        /// <summary>A call to the server through the module's proxy, its completion run on this thread's dispatcher.</summary>
+        public static T Done<T>(System.Threading.Tasks.Task<T> call)
+        {
+            // The task completes on another thread just after the proxy's completion has run here.
+            for (int i = 0; i < 200 && !call.IsCompleted; i++) Dispatcher.RunUntil(() => call.IsCompleted, TimeSpan.FromMilliseconds(100));
+            return call.Result;
+        }
+
+        public static T Named<T>(DependencyObject root, string name) where T : FrameworkElement
+        {
+            return ModuleHost.Find<T>(root, e => e.Name == name);
+        }
+
+        public static BoxPage Box(string title)
+        {
+            return OpenWindows.All.OfType<BoxPage>().LastOrDefault(b => b.Title == title);
+        }
+
+        /// <summary>Waits for the box with that title to open and returns it.</summary>
+        public static BoxPage Opens(string title)
+        {
+            Until(() => Box(title) != null, title);
+            return Box(title);
+        }
+
+        /// <summary>The element in the grid row whose item matches.</summary>
+        public static T InRow<T>(C1DataGrid grid, Func<object, bool> item, Func<T, bool> match) where T : DependencyObject
+        {
+            DataGridRow row = grid.Rows.First(r => item(r.DataItem));
+            return grid.Columns.Select(c => row.GetCellPresenter(c)).Where(p => p != null)
+                .Select(p => ModuleHost.Find(p, match)).First(e => e != null);
+        }
+
+        public static GraphicsLayer Layer(string id)
+        {
+            return (GraphicsLayer)BaseToolBar.DrawMap.Layers[id];
+        }
+
+        /// <summary>The lines of the trace drawn: one path for each pair of neighbouring points, and each bridge between stretches.</summary>
+        public static int TracePaths()
+        {
+            return Layer("patrolTraceLayer").Graphics.Select(g => g.Geometry).OfType<Zondy.MapGIS.CIVClient.Geometry.Polyline>().Sum(l => l.Paths.Count);
+        }
+
+        public static T Open<T>(T screen, string title) where T : UIElement
+        {
+            BaseToolBar.BaseViewManager.OpenModalPopupBox(screen, title, false, PopupBoxEffect.FadeWhiteDown);
+            return screen;
+        }
+    }
+
+    /// <summary>Inspectors, handsets, an inspector's trace and the work statistics, as the user does them.</summary>
+    public class InspectorJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
+    {
+        readonly PatrolServerFixture server;
+        readonly ViewManager vm;
+
+        public InspectorJobsTests(PatrolServerFixture server)
+        {
+            this.server = server;
+            ModuleHost.Setup(server);
+            vm = BaseToolBar.BaseViewManager;
+            MessageBox.LastMessage = null;
+        }
+
+        public void Dispose()
+        {
+            ModuleHost.CloseAll();
+        }
+
+        C1DataGrid Inspectors(Func<Model.PatrolMenMod, bool> listed)
+        {
+            C1DataGrid grid = Named<C1DataGrid>(Open(new PatrolMenManage(vm.ActualHeight, vm, BaseToolBar.DrawMap, new StackPanel()), "巡检员管理"), "_dataGrid");
+            Until(() => grid.Rows.Any(r => listed((Model.PatrolMenMod)r.DataItem)), "inspector listed");
+            return grid;
+        }
+
+        C1DataGrid Handsets(Func<Model.PhoneMod, bool> listed)
+        {
+            C1DataGrid grid = Named<C1DataGrid>(Open(new PhoneManage(vm.ActualHeight, vm), "手持端管理"), "_dataGrid");
+            Until(() => grid.Rows.Any(r => listed((Model.PhoneMod)r.DataItem)), "handset listed");
+            return grid;
+        }
+
+        /// <summary>A new handset (through the module's proxy), by its number.</summary>
+        int NewHandset(string number)
+        {
+            Done(server.Call<ErrorMsg>((c, done) => { c.AddPhoneCompleted += (s, e) => done.SetResult(e.Result); c.AddPhoneAsync(new PhoneMod { strPhone_Number = number }); }));
+            return Done(server.Call<System.Collections.Generic.List<PhoneMod>>((c, done) => { c.GetPhoneCompleted += (s, e) => done.SetResult(e.phones); c.GetPhoneAsync(); }))
+                .Single(p => p.strPhone_Number == number).nPhone_Id;
+        }
+
+        void NewInspector(string name, int phoneId)
+        {
+            Assert.Equal(ErrorMsg.Success, Done(server.Call<ErrorMsg>((c, done) =>
+            {
+                c.AddPatrolMenCompleted += (s, e) => done.SetResult(e.Result);
+                c.AddPatrolMenAsync(new PatrolMenMod { strPTMen_Name = name, nPTMen_PhoneID = phoneId }, "login" + name, "pwd", 1);
+            })));
+        }
+
+        static string Unique()
+        {
+            return Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        // Job 1: manage inspectors.
+
+        [Fact]
+        public void AddedInspectorWithPhotoIsListedAndShowsThePhoto()
+        {
+            string name = "钱" + Unique(), phone = "139" + Unique();
+            NewHandset(phone);
+            C1DataGrid grid = Inspectors(m => true);
+            Named<Image>(Box("巡检员管理"), "imgAdd").UserClick();
+            BoxPage form = Opens("添加巡检员");
+            ComboBox depts = Named<ComboBox>(form, "combxPTManDept"), phones = Named<ComboBox>(form, "combxPTManPhoneNum");
+            Until(() => depts.Items.Count > 1 && phones.Items.Cast<ComboBoxItem>().Any(i => Equals(i.Content, phone)), "departments and phones");
+            Named<TextBox>(form, "txtPTManName").Text = name;
+            Named<TextBox>(form, "txtLoginName").Text = "login" + name;
+            Named<TextBox>(form, "txtLoginPwd").Text = "secret";
+            depts.SelectedIndex = 1;
+            phones.SelectedItem = phones.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, phone));
+            string photo = Path.Combine(Path.GetTempPath(), Unique() + ".png");
+            File.WriteAllBytes(photo, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 });
+            OpenFileDialog.ChooseNext(photo);
+            Named<Button>(form, "btChooseFile").UserClick();
+            Named<Button>(form, "btnUpload").UserClick();
+            Says("上传成功！");
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Says("更新成功!");
+            Assert.Null(Box("添加巡检员"));
+
+            Until(() => grid.Rows.Any(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name), "new inspector listed");
+            Model.PatrolMenMod added = (Model.PatrolMenMod)grid.Rows.Single(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name).DataItem;
+            Assert.Equal(("login" + name, "巡检一队", phone), (added.StrPTMen_Logname, added.PTMen_Dept, added.PTMen_PhoneNum));
+            InRow<HyperlinkButton>(grid, i => i == added, b => true).UserClick();
+            C1.Silverlight.Imaging.C1Image shown = Named<C1.Silverlight.Imaging.C1Image>(Opens(name + " 的详细信息"), "photo");
+            Until(() => shown.Source is BitmapImage, "photo shown");
+            Assert.EndsWith(".png", ((BitmapImage)shown.Source).UriSource.ToString());
+            File.Delete(photo);
+        }
+
+        [Fact]
+        public void EditedInspectorIsRenamedThenDeleted()
+        {
+            string name = "孙" + Unique();
+            NewInspector(name, 0);
+            C1DataGrid grid = Inspectors(m => m.PTMen_Name == name);
+            InRow<Button>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == name, b => Equals(b.Content, "编辑")).UserClick();
+            BoxPage form = Opens("编辑 " + name + " 基本信息");
+            Named<TextBox>(form, "txtPTManName").Text = " ";
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Assert.Equal("请输入巡检员姓名！", MessageBox.LastMessage);
+            Named<TextBox>(form, "txtPTManName").Text = name + "新";
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Says("编辑成功！");
+            Until(() => grid.Rows.Any(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name + "新"), "renamed");
+            InRow<Button>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == name + "新", b => Equals(b.Content, "编辑")).UserClick();
+            form = Opens("编辑 " + name + "新 基本信息");
+            OpenFileDialog.ChooseNext(typeof(InspectorJobsTests).Assembly.Location);
+            Named<Button>(form, "btChooseFile").UserClick();
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Assert.Equal("所选文件未上传，请先上传！", MessageBox.LastMessage);
+
+            MessageBox.AnswerNext(MessageBoxResult.OK);
+            InRow<Button>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == name + "新", b => Equals(b.Content, "删除")).UserClick();
+            Assert.Equal("确认删除巡检员 " + name + "新 ?", MessageBox.LastMessage);
+            Says("删除成功!");
+            Assert.DoesNotContain(grid.Rows, r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name + "新");
+            ModuleHost.CloseAll();
+            Inspectors(m => true);
+            Assert.DoesNotContain(Named<C1DataGrid>(Box("巡检员管理"), "_dataGrid").Rows, r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name + "新");
+        }
+
+        /// <summary>The add form's checks, in the order it makes them; the server refuses an empty login name and password.</summary>
+        [Theory]
+        [InlineData("", false, false, false, "x", "请输入巡检员姓名！")]
+        [InlineData("甲", false, false, false, "x", "请选择部门!")]
+        [InlineData("甲", true, false, false, "x", "请选择手机!")]
+        [InlineData("甲", true, true, true, "x", "所选文件未上传，请先上传！")]
+        [InlineData("甲", true, true, false, "", "添加失败!")]
+        public void InspectorFormRefuses(string name, bool dept, bool phone, bool fileNotUploaded, string login, string message)
+        {
+            NewHandset("137" + Unique());
+            Inspectors(m => true);
+            Named<Image>(Box("巡检员管理"), "imgAdd").UserClick();
+            BoxPage form = Opens("添加巡检员");
+            ComboBox depts = Named<ComboBox>(form, "combxPTManDept"), phones = Named<ComboBox>(form, "combxPTManPhoneNum");
+            Until(() => depts.Items.Count > 1 && phones.Items.Count > 1, "departments and phones");
+            Named<TextBox>(form, "txtPTManName").Text = name;
+            Named<TextBox>(form, "txtLoginName").Text = login;
+            Named<TextBox>(form, "txtLoginPwd").Text = login;
+            if (dept) depts.SelectedIndex = 1;
+            if (phone) phones.SelectedIndex = 1;
+            if (fileNotUploaded)
+            {
+                OpenFileDialog.ChooseNext(typeof(InspectorJobsTests).Assembly.Location);
+                Named<Button>(form, "btChooseFile").UserClick();
+            }
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Says(message);
+            Assert.NotNull(Box("添加巡检员"));
+        }
+
+        // Job 2: an inspector's detail, with the trace shown at once or replayed.
+
+        BoxPage WangWusDetail(int daysBack)
+        {
+            C1DataGrid grid = Inspectors(m => m.PTMen_Name == "王五");
+            InRow<HyperlinkButton>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == "王五", b => true).UserClick();
+            BoxPage detail = Opens("王五 的详细信息");
+            Named<C1.Silverlight.DateTimeEditors.C1DateTimePicker>(detail, "pickStart").DateTime = DateTime.Today.AddDays(-daysBack);
+            Named<C1.Silverlight.DateTimeEditors.C1DateTimePicker>(detail, "pickFinish").DateTime = DateTime.Today.AddDays(-daysBack);
+            return detail;
+        }
+
+        [Fact]
+        public void DetailShowsTheTraceOfTheDayAndKeepsItOnPan()
+        {
+            Named<Button>(WangWusDetail(2), "btnShowTrace").UserClick();
+            Assert.Null(Box("王五 的详细信息"));
+            Assert.Null(Box("巡检员管理"));
+            Until(() => TracePaths() == 11, "12 points drawn");
+            // Start and end: a time label and a marker each.
+            Assert.Equal(4, Layer("patrolTimeLayer").Graphics.Count);
+            BaseToolBar.DrawMap.PanTo(new Zondy.MapGIS.CIVClient.Geometry.MapPoint(1300, 3300));
+            Assert.Equal(11, TracePaths());
+        }
+
+        [Fact]
+        public void DetailReplaysTheTraceToItsEnd()
+        {
+            BoxPage detail = WangWusDetail(1);
+            Named<TextBox>(detail, "AnimationRadio").Text = "10";
+            Named<Button>(detail, "btnPerformTrace").UserClick();
+            Until(() => Session.CanvasPatrolAnimation.Children.OfType<PatrolMen>().Any(), "walking figure");
+            Assert.True(((PatrolMen)Session.CanvasPatrolAnimation.Children[0]).OnTheWay);
+            Assert.True(TracePaths() > 0);
+            Until(() => Session.PatrolTraceCleared == TraceForm.Null && Session.AnimatedPatrolCleared, "replay ends");
+            Assert.Empty(Session.CanvasPatrolAnimation.Children);
+            Assert.Empty(Layer("patrolTraceLayer").Graphics);
+        }
+
+        [Theory]
+        [InlineData("btnPerformTrace", "快", 1, "请输入正确数字以控制巡检员运动速度！")]
+        [InlineData("btnShowTrace", "1", 30, "此段时间无巡检员轨迹信息!")]
+        public void DetailRefuses(string button, string speed, int daysBack, string message)
+        {
+            BoxPage detail = WangWusDetail(daysBack);
+            Named<TextBox>(detail, "AnimationRadio").Text = speed;
+            Named<Button>(detail, button).UserClick();
+            Says(message);
+        }
+
+        // Job 3: manage handsets.
+
+        [Fact]
+        public void AddedHandsetIsListedAndEdited()
+        {
+            string number = "135" + Unique();
+            C1DataGrid grid = Handsets(p => true);
+            Named<Image>(Box("手持端管理"), "imgAdd").UserClick();
+            BoxPage form = Opens("添加手持端");
+            Named<TextBox>(form, "txtPhoneNumber").Text = number;
+            Named<TextBox>(form, "txtPhoneFacatory").Text = "华为";
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Says("添加成功！");
+            Assert.Null(Box("添加手持端"));
+            Until(() => grid.Rows.Any(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number), "added handset listed");
+
+            InRow<Button>(grid, i => ((Model.PhoneMod)i).Phone_Number == number, b => Equals(b.Content, "编辑")).UserClick();
+            form = Opens("编辑 " + number + " 详细信息");
+            MessageBox.LastMessage = null;
+            Named<TextBox>(form, "txtPhoneNumber").Text = "";
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Dispatcher.RunUntil(null, TimeSpan.FromSeconds(0.5));
+            Assert.Null(MessageBox.LastMessage);          // an empty number is silently refused
+            Named<TextBox>(form, "txtPhoneNumber").Text = number;
+            Named<TextBox>(form, "txtPhoneRemark").Text = "备用";
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Says("编辑成功！");
+            Until(() => grid.Rows.Any(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number && ((Model.PhoneMod)r.DataItem).Phone_Remark == "备用"), "edit listed");
+        }
+
+        /// <summary>Needs issue 10's slip mend on branch slips: the OK/Cancel confirmation is tested for OK.</summary>
+        [Theory]
+        [InlineData(false, "确认删除手持端 {0} ?")]
+        [InlineData(true, "手持端 {0} 正在使用，确认删除？")]
+        public void DeletedHandsetLeavesTheList(bool inUse, string question)
+        {
+            string number = "136" + Unique();
+            int id = NewHandset(number);
+            if (inUse) NewInspector("周" + Unique(), id);
+            C1DataGrid grid = Handsets(p => p.Phone_Number == number);
+            MessageBox.AnswerNext(MessageBoxResult.OK);
+            InRow<Button>(grid, i => ((Model.PhoneMod)i).Phone_Number == number, b => Equals(b.Content, "删除")).UserClick();
+            Assert.Equal(string.Format(question, number), MessageBox.LastMessage);
+            Says("删除成功！");
+            Until(() => grid.Rows.All(r => ((Model.PhoneMod)r.DataItem).Phone_Number != number), "handset gone");
+        }
+
+        // Job 9: inspector work statistics.
+
+        static string Distance(C1DataGrid grid, string man)
+        {
+            return grid.Rows.Select(r => (PatrolManStatistics)r.DataItem).Single(s => s.PATROLMANNAME == man).TRACEDISTANCE;
+        }
+
+        [Fact]
+        public void StatisticsOfDaysMonthsAndYearsAreListedAndExported()
+        {
+            PatrolManAnalyzer screen = Open(new PatrolManAnalyzer(), "巡检统计");
+            C1DataGrid grid = Named<C1DataGrid>(screen, "dgManAnalyzer");
+            Until(() => grid.Rows.Count > 0 && Distance(grid, "王五") == "550", "today's statistics");
+            Named<DatePicker>(screen, "dpStart").SelectedDate = DateTime.Today.AddDays(-1);
+            Named<DatePicker>(screen, "dpEnd").SelectedDate = DateTime.Today.AddDays(-1);
+            Named<Button>(screen, "btnOk").UserClick();
+            Until(() => Distance(grid, "王五") == "950", "yesterday's statistics");
+            ComboBox type = Named<ComboBox>(screen, "cmbType"), years = Named<ComboBox>(screen, "YearComboBox");
+            type.SelectedIndex = 1;
+            years.SelectedIndex = 0;                        // ten years ago: nothing done then
+            Named<ComboBox>(screen, "MonthComboBox").SelectedIndex = 0;
+            Named<Button>(screen, "btnOk").UserClick();
+            Until(() => Distance(grid, "王五") == "0", "a month without work");
+            type.SelectedIndex = 2;
+            years.SelectedIndex = years.Items.Count - 1;    // this year, today included
+            Named<Button>(screen, "btnOk").UserClick();
+            Until(() => int.Parse(Distance(grid, "王五")) >= 550, "this year's statistics");
+
+            string file = Path.Combine(Path.GetTempPath(), Unique() + ".xls");
+            SaveFileDialog.ChooseNext(file);
+            Named<Image>(Box("巡检统计"), "btnExport").UserClick();
+            Says("输出完成！");
+            string exported = File.ReadAllText(file);
+            Assert.Contains("里程数(米)", exported);
+            Assert.Contains(Distance(grid, "王五"), exported);
+            File.Delete(file);
+        }
+
+        /// <summary>In December no later month of this year can be picked, so that check cannot be reached then.</summary>
+        [Theory]
+        [InlineData(1, false, "请先选择年和月后,再进行查询操作,谢谢")]
+        [InlineData(2, false, "请先选择年后,再进行查询操作,谢谢")]
+        [InlineData(1, true, "所选日期大于当前日期,无法进行统计,谢谢")]
+        public void StatisticsRefuse(int mode, bool nextMonth, string message)
+        {
+            if (nextMonth && DateTime.Today.Month == 12) return;
+            PatrolManAnalyzer screen = Open(new PatrolManAnalyzer(), "巡检统计");
+            Named<ComboBox>(screen, "cmbType").SelectedIndex = mode;
+            if (nextMonth)
+            {
+                ComboBox years = Named<ComboBox>(screen, "YearComboBox");
+                years.SelectedIndex = years.Items.Count - 1;
+                Named<ComboBox>(screen, "MonthComboBox").SelectedIndex = DateTime.Today.Month;
+            }
+            Named<Button>(screen, "btnOk").UserClick();
+            Says(message);
+        }
+    }
+}
