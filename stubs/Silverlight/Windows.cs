@@ -341,7 +341,7 @@ namespace System.Windows
 
     /// <summary>
     /// A message box answers at once: a one-button box answers OK; an OK/Cancel box answers what
-    /// AnswerNext queued (OK when nothing is queued).
+    /// AnswerNext queued (OK when nothing is queued). LastMessage keeps the text of the last box shown.
     /// </summary>
     public static class MessageBox
     {

@@ -319,7 +319,7 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Pick(board, "阀门巡检");
             ClickInRow(grid, Row(grid, "ID", "1"), "事件");
             TextBox links = null;
-            Wait(() => (links = Named<TextBox>("txtEVENT_LinkInfo")) != null && links.Text != "", "event detail");
+            Wait(() => (links = Named<TextBox>("txtEVENT_LinkInfo")) != null && links.Text != "" && Named<TextBlock>("txtNo").Text != "", "event detail");   // two replies, either first
             Assert.Equal("事件详情", ((BoxPage)OpenWindows.All.Last()).Title);
             Assert.Equal("2024000001", Named<TextBlock>("txtNo").Text);
             Assert.Equal("位置:人民路1号;横座标:1200.5;纵座标:3400.5;口径:DN100;", links.Text);
