@@ -126,14 +126,23 @@ namespace K9PatrolManage.Tests
             return Plans("阀门巡检").Where(p => p.NID > last).Select(p => p.StrGeoArea).ToList();
         }
 
+        /// <summary>Once the first page shows, the user turns to the second; its rows replace the first page's.</summary>
+        static C1.Silverlight.DataGrid.C1DataGrid SecondPage(ResultList list)
+        {
+            C1.Silverlight.DataGrid.C1DataGrid grid = ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true);
+            Until(() => grid.Rows.Count == 4, "first page");
+            object first = grid.Rows[0].DataItem;
+            ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
+            Until(() => grid.Rows.Count == 4 && grid.Rows[0].DataItem != first, "second page");
+            return grid;
+        }
+
         [Fact]
         public void RowsTickedAfterExportAreTheRowsShown()
         {
             BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
             ResultList list = ListValves("");
-            C1.Silverlight.DataGrid.C1DataGrid grid = ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true);
-            ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
-            Until(() => grid.Rows.Count == 4, "second page");
+            C1.Silverlight.DataGrid.C1DataGrid grid = SecondPage(list);
             string export = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             SaveFileDialog.ChooseNext(export);
             ModuleHost.Find<Image>((BoxPage)list.Tag, i => i.Name == "btnExport").UserClick();
@@ -157,8 +166,7 @@ namespace K9PatrolManage.Tests
         {
             BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
             ResultList list = ListValves("");
-            ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
-            Until(() => ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true).Rows.Count == 4, "second page");
+            SecondPage(list);
             ((BoxPage)list.Tag).Close();
             // The summary's 共10条 made into plans.
             Assert.Equal(10, PlansMadeBy(() => Shown<Image>(i => (i.Tag as string ?? "").EndsWith("apply.png")).UserClick()).Count);
