@@ -20,6 +20,7 @@ using MapGISClientControl;
 using MapGISClientControl.MemberRuntime;
 using SessionManage;
 using Xunit;
+using static K9PatrolManage.Tests.ModuleHost;
 
 namespace K9PatrolManage.Tests
 {
@@ -31,8 +32,7 @@ namespace K9PatrolManage.Tests
         public EventJobsTests(PatrolServerFixture server)
         {
             this.server = server;
-            ModuleHost.Setup(server);
-            System.Windows.MessageBox.LastMessage = null;
+            ModuleHost.Start(server);
         }
 
         public void Dispose()
@@ -40,25 +40,10 @@ namespace K9PatrolManage.Tests
             ModuleHost.CloseAll();
         }
 
-        static void Wait(Func<bool> condition, string what)
-        {
-            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
-        }
-
-        static void Says(string message)
-        {
-            Wait(() => System.Windows.MessageBox.LastMessage == message, "said: " + System.Windows.MessageBox.LastMessage);
-        }
-
-        static T Named<T>(string name) where T : FrameworkElement
-        {
-            return OpenWindows.All.Select(w => ModuleHost.Find<T>(w, e => e.Name == name)).LastOrDefault(e => e != null);
-        }
-
         static T Opened<T>() where T : UserControl
         {
             T screen = null;
-            Wait(() => (screen = OpenWindows.All.OfType<BoxPage>().Select(b => b.Content).OfType<T>().LastOrDefault()) != null, typeof(T).Name);
+            WaitUntil(() => (screen = OpenWindows.All.OfType<BoxPage>().Select(b => b.Content).OfType<T>().LastOrDefault()) != null, typeof(T).Name);
             return screen;
         }
 
@@ -66,7 +51,7 @@ namespace K9PatrolManage.Tests
         static DataGridRow Row<T>(C1DataGrid grid, Func<T, bool> match) where T : class
         {
             DataGridRow row = null;
-            Wait(() => (row = grid.Rows.FirstOrDefault(r => r.DataItem is T && match((T)r.DataItem))) != null, "row in " + grid.Name);
+            WaitUntil(() => (row = grid.Rows.FirstOrDefault(r => r.DataItem is T && match((T)r.DataItem))) != null, "row in " + grid.Name);
             return row;
         }
 
@@ -87,7 +72,7 @@ namespace K9PatrolManage.Tests
             EventServiceClient client = new EventServiceClient(Utility.BasicBinding, new EndpointAddress(server.PatrolServerUrl + "/EventService.svc"));
             TaskCompletionSource<T> done = new TaskCompletionSource<T>();
             call(client, done);
-            Wait(() => done.Task.IsCompleted, "event service");
+            WaitUntil(() => done.Task.IsCompleted, "event service");
             return done.Task.Result;
         }
 
@@ -124,8 +109,8 @@ namespace K9PatrolManage.Tests
             Assert.Equal("王五", Named<TextBlock>("tbkPatrolManName").Text);
             Named<TextBox>("tbxErrReason").Text = "信号中断";
             Named<Button>("btnSubmit").UserClick();
-            Says("异常取消成功！");
-            Wait(() => !OpenWindows.All.Contains(detail.Tag as UIElement), "detail closes");
+            WaitForMessage("异常取消成功！");
+            WaitUntil(() => !OpenWindows.All.Contains(detail.Tag as UIElement), "detail closes");
             Row<PatrolAbnormity>(grid, a => a.ErrDetail == "离线超过30分钟" && a.IsExist == false && a.ErrReason == "信号中断");
         }
 
@@ -154,7 +139,7 @@ namespace K9PatrolManage.Tests
             C1TabItem item = tabs.Items.Cast<C1TabItem>().First(i => Equals(i.Header, tab));
             tabs.SelectedItem = item;
             C1DataGrid grid = ModuleHost.Find<C1DataGrid>((UIElement)item.Content, g => g.Name == gridName);
-            Wait(() => ModuleHost.Find<TextBlock>(grid, t => t.Text == caseNo) != null, tab);      // a cell shows the case number
+            WaitUntil(() => ModuleHost.Find<TextBlock>(grid, t => t.Text == caseNo) != null, tab);      // a cell shows the case number
         }
 
         [Fact]
@@ -164,11 +149,11 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
             ClickCell(Row<EventInfo>(grid, i => i.CaseNo == "2024000001"), grid, "详情");
             ShowDetail detail = Opened<ShowDetail>();
-            Wait(() => Named<TextBlock>("txtNo").Text == "2024000001", "detail shown");
+            WaitUntil(() => Named<TextBlock>("txtNo").Text == "2024000001", "detail shown");
             Assert.Equal("人民路", Named<TextBox>("txtEVENT_ROAD").Text);
             Named<TextBox>("txtEVENT_DETAIL").Text = "阀门已关闭，待更换";
             Named<Button>("btnModify").UserClick();
-            Says("更新成功");
+            WaitForMessage("更新成功");
             Assert.DoesNotContain(detail.Tag as UIElement, OpenWindows.All);
             Row<EventInfo>(grid, i => i.CaseNo == "2024000001" && i.EVENT_DETAIL == "阀门已关闭，待更换");   // the list reloaded
         }
@@ -190,11 +175,11 @@ namespace K9PatrolManage.Tests
             OpenFileDialog.ChooseNext(photo);
             Named<C1FilePicker>("fbMedias").UserClick();
             Named<Button>("btnSave").UserClick();
-            Says("事件添加成功");
+            WaitForMessage("事件添加成功");
             ClickCell(Row<EventInfo>(grid, i => i.CASENAME == "中山路管线破裂"), grid, "详情");    // the list reloaded
             Opened<ShowDetail>();
             C1CoverFlow pictures = Named<C1CoverFlow>("cfPictures");
-            Wait(() => pictures.Items.Count == 1, "photo shown");
+            WaitUntil(() => pictures.Items.Count == 1, "photo shown");
             Uri shown = ((BitmapImage)((Image)((Grid)pictures.Items[0]).Children[0]).Source).UriSource;
             using (HttpClient http = new HttpClient())
                 Assert.Equal(File.ReadAllBytes(photo), http.GetByteArrayAsync(shown).Result);
@@ -210,7 +195,7 @@ namespace K9PatrolManage.Tests
             Opened<AddEvent>();
             Named<TextBox>("txtCaseName").Text = "无流程";
             Named<Button>("btnSave").UserClick();
-            Says("添加失败");
+            WaitForMessage("添加失败");
         }
 
         [Fact]
@@ -219,9 +204,9 @@ namespace K9PatrolManage.Tests
             Session.UserInfo = new User { UserID = 3, TrueName = "王五", DepartName = "巡检一队", GroupCode = 3 };   // in no flow
             Session.UserInfo.Functions.Add("事件添加");
             OpenEvents(new EventMan(Session.UserInfo), "事件管理");
-            Wait(() => Named<C1DataGrid>("_dataGrid").ItemsSource != null, "list");
+            WaitUntil(() => Named<C1DataGrid>("_dataGrid").ItemsSource != null, "list");
             Named<Image>("imgAdd").UserClick();
-            Says("无添加事件权限,如有疑问请与管理员联系！");
+            WaitForMessage("无添加事件权限,如有疑问请与管理员联系！");
         }
 
         [Fact]
@@ -240,7 +225,7 @@ namespace K9PatrolManage.Tests
             zhang.HeaderCheckBox.UserClick();
             Named<TextBox>("txtRemark").Text = "请抢修";
             Named<Button>("btnOk").UserClick();
-            Says("移交成功");
+            WaitForMessage("移交成功");
             EventInfo handed = Assert.Single(ToDo("2"), i => i.CASENAME == name);
             Assert.Equal("抢修", handed.ActiveName);
         }
@@ -259,7 +244,7 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
             System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);            // Yes to 归档
             ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
-            Says("完成事件归档！");
+            WaitForMessage("完成事件归档！");
             Assert.DoesNotContain(ToDo(""), i => i.CASENAME == name);
         }
 
@@ -271,8 +256,8 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
             System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);            // Yes to 确认删除此条记录？
             ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "删除");
-            Says("删除成功");
-            Wait(() => grid.Rows.Count > 0 && !grid.Rows.Any(r => ((EventInfo)r.DataItem).CASENAME == name), "list reloaded");
+            WaitForMessage("删除成功");
+            WaitUntil(() => grid.Rows.Count > 0 && !grid.Rows.Any(r => ((EventInfo)r.DataItem).CASENAME == name), "list reloaded");
         }
 
         [Fact]
@@ -297,7 +282,7 @@ namespace K9PatrolManage.Tests
         public void PasswordIsRefused(string old, string password, string confirm, string message)
         {
             PasswordManager screen = ChangePassword(old, password, confirm);
-            Says(message);
+            WaitForMessage(message);
             Assert.Contains(screen.Tag as UIElement, OpenWindows.All);
         }
 
@@ -305,7 +290,7 @@ namespace K9PatrolManage.Tests
         public void PasswordIsChanged()
         {
             PasswordManager screen = ChangePassword("admin", "k9-2024", "k9-2024");
-            Says("密码修改成功！");
+            WaitForMessage("密码修改成功！");
             Assert.DoesNotContain(screen.Tag as UIElement, OpenWindows.All);
         }
 

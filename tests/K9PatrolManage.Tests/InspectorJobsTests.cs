@@ -11,6 +11,7 @@ using K9PatrolManage.PatrolServices;
 using MapGISClientControl;
 using SessionManage;
 using Xunit;
+using static K9PatrolManage.Tests.ModuleHost;
 using Zondy.MapGIS.CIVClient;
 using static K9PatrolManage.Tests.JobSteps;
 
@@ -19,29 +20,12 @@ namespace K9PatrolManage.Tests
     /// <summary>The user's steps that the job tests share.</summary>
     internal static class JobSteps
     {
-        public static void Until(Func<bool> condition, string what)
-        {
-            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
-        }
-
-        /// <summary>Runs the dispatcher until a message box shows the text.</summary>
-        public static void Says(string message)
-        {
-            Dispatcher.RunUntil(() => MessageBox.LastMessage == message, TimeSpan.FromSeconds(20));
-            Assert.Equal(message, MessageBox.LastMessage);
-        }
-
         /// <summary>A call to the server through the module's proxy, its completion run on this thread's dispatcher.</summary>
         public static T Done<T>(System.Threading.Tasks.Task<T> call)
         {
             // The task completes on another thread just after the proxy's completion has run here.
             for (int i = 0; i < 200 && !call.IsCompleted; i++) Dispatcher.RunUntil(() => call.IsCompleted, TimeSpan.FromMilliseconds(100));
             return call.Result;
-        }
-
-        public static T Named<T>(DependencyObject root, string name) where T : FrameworkElement
-        {
-            return ModuleHost.Find<T>(root, e => e.Name == name);
         }
 
         public static BoxPage Box(string title)
@@ -52,7 +36,7 @@ namespace K9PatrolManage.Tests
         /// <summary>Waits for the box with that title to open and returns it.</summary>
         public static BoxPage Opens(string title)
         {
-            Until(() => Box(title) != null, title);
+            WaitUntil(() => Box(title) != null, title);
             return Box(title);
         }
 
@@ -91,9 +75,8 @@ namespace K9PatrolManage.Tests
         public InspectorJobsTests(PatrolServerFixture server)
         {
             this.server = server;
-            ModuleHost.Setup(server);
+            ModuleHost.Start(server);
             vm = BaseToolBar.BaseViewManager;
-            MessageBox.LastMessage = null;
         }
 
         public void Dispose()
@@ -104,14 +87,14 @@ namespace K9PatrolManage.Tests
         C1DataGrid Inspectors(Func<Model.PatrolMenMod, bool> listed)
         {
             C1DataGrid grid = Named<C1DataGrid>(Open(new PatrolMenManage(vm.ActualHeight, vm, BaseToolBar.DrawMap, new StackPanel()), "巡检员管理"), "_dataGrid");
-            Until(() => grid.Rows.Any(r => listed((Model.PatrolMenMod)r.DataItem)), "inspector listed");
+            WaitUntil(() => grid.Rows.Any(r => listed((Model.PatrolMenMod)r.DataItem)), "inspector listed");
             return grid;
         }
 
         C1DataGrid Handsets(Func<Model.PhoneMod, bool> listed)
         {
             C1DataGrid grid = Named<C1DataGrid>(Open(new PhoneManage(vm.ActualHeight, vm), "手持端管理"), "_dataGrid");
-            Until(() => grid.Rows.Any(r => listed((Model.PhoneMod)r.DataItem)), "handset listed");
+            WaitUntil(() => grid.Rows.Any(r => listed((Model.PhoneMod)r.DataItem)), "handset listed");
             return grid;
         }
 
@@ -148,7 +131,7 @@ namespace K9PatrolManage.Tests
             Named<Image>(Box("巡检员管理"), "imgAdd").UserClick();
             BoxPage form = Opens("添加巡检员");
             ComboBox depts = Named<ComboBox>(form, "combxPTManDept"), phones = Named<ComboBox>(form, "combxPTManPhoneNum");
-            Until(() => depts.Items.Count > 1 && phones.Items.Cast<ComboBoxItem>().Any(i => Equals(i.Content, phone)), "departments and phones");
+            WaitUntil(() => depts.Items.Count > 1 && phones.Items.Cast<ComboBoxItem>().Any(i => Equals(i.Content, phone)), "departments and phones");
             Named<TextBox>(form, "txtPTManName").Text = name;
             Named<TextBox>(form, "txtLoginName").Text = "login" + name;
             Named<TextBox>(form, "txtLoginPwd").Text = "secret";
@@ -159,17 +142,17 @@ namespace K9PatrolManage.Tests
             OpenFileDialog.ChooseNext(photo);
             Named<Button>(form, "btChooseFile").UserClick();
             Named<Button>(form, "btnUpload").UserClick();
-            Says("上传成功！");
+            WaitForMessage("上传成功！");
             Named<Button>(form, "btnSubInfo").UserClick();
-            Says("更新成功!");
+            WaitForMessage("更新成功!");
             Assert.Null(Box("添加巡检员"));
 
-            Until(() => grid.Rows.Any(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name), "new inspector listed");
+            WaitUntil(() => grid.Rows.Any(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name), "new inspector listed");
             Model.PatrolMenMod added = (Model.PatrolMenMod)grid.Rows.Single(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name).DataItem;
             Assert.Equal(("login" + name, "巡检一队", phone), (added.StrPTMen_Logname, added.PTMen_Dept, added.PTMen_PhoneNum));
             InRow<HyperlinkButton>(grid, i => i == added, b => true).UserClick();
             C1.Silverlight.Imaging.C1Image shown = Named<C1.Silverlight.Imaging.C1Image>(Opens(name + " 的详细信息"), "photo");
-            Until(() => shown.Source is BitmapImage, "photo shown");
+            WaitUntil(() => shown.Source is BitmapImage, "photo shown");
             Assert.EndsWith(".png", ((BitmapImage)shown.Source).UriSource.ToString());
             File.Delete(photo);
         }
@@ -187,8 +170,8 @@ namespace K9PatrolManage.Tests
             Assert.Equal("请输入巡检员姓名！", MessageBox.LastMessage);
             Named<TextBox>(form, "txtPTManName").Text = name + "新";
             Named<Button>(form, "btnSubInfo").UserClick();
-            Says("编辑成功！");
-            Until(() => grid.Rows.Any(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name + "新"), "renamed");
+            WaitForMessage("编辑成功！");
+            WaitUntil(() => grid.Rows.Any(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name + "新"), "renamed");
             InRow<Button>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == name + "新", b => Equals(b.Content, "编辑")).UserClick();
             form = Opens("编辑 " + name + "新 基本信息");
             OpenFileDialog.ChooseNext(typeof(InspectorJobsTests).Assembly.Location);
@@ -199,7 +182,7 @@ namespace K9PatrolManage.Tests
             MessageBox.AnswerNext(MessageBoxResult.OK);
             InRow<Button>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == name + "新", b => Equals(b.Content, "删除")).UserClick();
             Assert.Equal("确认删除巡检员 " + name + "新 ?", MessageBox.LastMessage);
-            Says("删除成功!");
+            WaitForMessage("删除成功!");
             Assert.DoesNotContain(grid.Rows, r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name + "新");
             ModuleHost.CloseAll();
             Inspectors(m => true);
@@ -220,7 +203,7 @@ namespace K9PatrolManage.Tests
             Named<Image>(Box("巡检员管理"), "imgAdd").UserClick();
             BoxPage form = Opens("添加巡检员");
             ComboBox depts = Named<ComboBox>(form, "combxPTManDept"), phones = Named<ComboBox>(form, "combxPTManPhoneNum");
-            Until(() => depts.Items.Count > 1 && phones.Items.Count > 1, "departments and phones");
+            WaitUntil(() => depts.Items.Count > 1 && phones.Items.Count > 1, "departments and phones");
             Named<TextBox>(form, "txtPTManName").Text = name;
             Named<TextBox>(form, "txtLoginName").Text = login;
             Named<TextBox>(form, "txtLoginPwd").Text = login;
@@ -232,7 +215,7 @@ namespace K9PatrolManage.Tests
                 Named<Button>(form, "btChooseFile").UserClick();
             }
             Named<Button>(form, "btnSubInfo").UserClick();
-            Says(message);
+            WaitForMessage(message);
             Assert.NotNull(Box("添加巡检员"));
         }
 
@@ -254,7 +237,7 @@ namespace K9PatrolManage.Tests
             Named<Button>(WangWusDetail(2), "btnShowTrace").UserClick();
             Assert.Null(Box("王五 的详细信息"));
             Assert.Null(Box("巡检员管理"));
-            Until(() => TracePaths() == 11, "12 points drawn");
+            WaitUntil(() => TracePaths() == 11, "12 points drawn");
             // Start and end: a time label and a marker each.
             Assert.Equal(4, Layer("patrolTimeLayer").Graphics.Count);
             BaseToolBar.DrawMap.PanTo(new Zondy.MapGIS.CIVClient.Geometry.MapPoint(1300, 3300));
@@ -267,10 +250,10 @@ namespace K9PatrolManage.Tests
             BoxPage detail = WangWusDetail(1);
             Named<TextBox>(detail, "AnimationRadio").Text = "10";
             Named<Button>(detail, "btnPerformTrace").UserClick();
-            Until(() => Session.CanvasPatrolAnimation.Children.OfType<PatrolMen>().Any(), "walking figure");
+            WaitUntil(() => Session.CanvasPatrolAnimation.Children.OfType<PatrolMen>().Any(), "walking figure");
             Assert.True(((PatrolMen)Session.CanvasPatrolAnimation.Children[0]).OnTheWay);
             Assert.True(TracePaths() > 0);
-            Until(() => Session.PatrolTraceCleared == TraceForm.Null && Session.AnimatedPatrolCleared, "replay ends");
+            WaitUntil(() => Session.PatrolTraceCleared == TraceForm.Null && Session.AnimatedPatrolCleared, "replay ends");
             Assert.Empty(Session.CanvasPatrolAnimation.Children);
             Assert.Empty(Layer("patrolTraceLayer").Graphics);
         }
@@ -283,7 +266,7 @@ namespace K9PatrolManage.Tests
             BoxPage detail = WangWusDetail(daysBack);
             Named<TextBox>(detail, "AnimationRadio").Text = speed;
             Named<Button>(detail, button).UserClick();
-            Says(message);
+            WaitForMessage(message);
         }
 
         // Job 3: manage handsets.
@@ -298,9 +281,9 @@ namespace K9PatrolManage.Tests
             Named<TextBox>(form, "txtPhoneNumber").Text = number;
             Named<TextBox>(form, "txtPhoneFacatory").Text = "华为";
             Named<Button>(form, "btnSubInfo").UserClick();
-            Says("添加成功！");
+            WaitForMessage("添加成功！");
             Assert.Null(Box("添加手持端"));
-            Until(() => grid.Rows.Any(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number), "added handset listed");
+            WaitUntil(() => grid.Rows.Any(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number), "added handset listed");
 
             InRow<Button>(grid, i => ((Model.PhoneMod)i).Phone_Number == number, b => Equals(b.Content, "编辑")).UserClick();
             form = Opens("编辑 " + number + " 详细信息");
@@ -312,8 +295,8 @@ namespace K9PatrolManage.Tests
             Named<TextBox>(form, "txtPhoneNumber").Text = number;
             Named<TextBox>(form, "txtPhoneRemark").Text = "备用";
             Named<Button>(form, "btnSubInfo").UserClick();
-            Says("编辑成功！");
-            Until(() => grid.Rows.Any(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number && ((Model.PhoneMod)r.DataItem).Phone_Remark == "备用"), "edit listed");
+            WaitForMessage("编辑成功！");
+            WaitUntil(() => grid.Rows.Any(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number && ((Model.PhoneMod)r.DataItem).Phone_Remark == "备用"), "edit listed");
         }
 
         /// <summary>Needs issue 10's slip mend on branch slips: the OK/Cancel confirmation is tested for OK.</summary>
@@ -329,8 +312,8 @@ namespace K9PatrolManage.Tests
             MessageBox.AnswerNext(MessageBoxResult.OK);
             InRow<Button>(grid, i => ((Model.PhoneMod)i).Phone_Number == number, b => Equals(b.Content, "删除")).UserClick();
             Assert.Equal(string.Format(question, number), MessageBox.LastMessage);
-            Says("删除成功！");
-            Until(() => grid.Rows.All(r => ((Model.PhoneMod)r.DataItem).Phone_Number != number), "handset gone");
+            WaitForMessage("删除成功！");
+            WaitUntil(() => grid.Rows.All(r => ((Model.PhoneMod)r.DataItem).Phone_Number != number), "handset gone");
         }
 
         // Job 9: inspector work statistics.
@@ -345,26 +328,26 @@ namespace K9PatrolManage.Tests
         {
             PatrolManAnalyzer screen = Open(new PatrolManAnalyzer(), "巡检统计");
             C1DataGrid grid = Named<C1DataGrid>(screen, "dgManAnalyzer");
-            Until(() => grid.Rows.Count > 0 && Distance(grid, "王五") == "550", "today's statistics");
+            WaitUntil(() => grid.Rows.Count > 0 && Distance(grid, "王五") == "550", "today's statistics");
             Named<DatePicker>(screen, "dpStart").SelectedDate = DateTime.Today.AddDays(-1);
             Named<DatePicker>(screen, "dpEnd").SelectedDate = DateTime.Today.AddDays(-1);
             Named<Button>(screen, "btnOk").UserClick();
-            Until(() => Distance(grid, "王五") == "950", "yesterday's statistics");
+            WaitUntil(() => Distance(grid, "王五") == "950", "yesterday's statistics");
             ComboBox type = Named<ComboBox>(screen, "cmbType"), years = Named<ComboBox>(screen, "YearComboBox");
             type.SelectedIndex = 1;
             years.SelectedIndex = 0;                        // ten years ago: nothing done then
             Named<ComboBox>(screen, "MonthComboBox").SelectedIndex = 0;
             Named<Button>(screen, "btnOk").UserClick();
-            Until(() => Distance(grid, "王五") == "0", "a month without work");
+            WaitUntil(() => Distance(grid, "王五") == "0", "a month without work");
             type.SelectedIndex = 2;
             years.SelectedIndex = years.Items.Count - 1;    // this year, today included
             Named<Button>(screen, "btnOk").UserClick();
-            Until(() => int.Parse(Distance(grid, "王五")) >= 550, "this year's statistics");
+            WaitUntil(() => int.Parse(Distance(grid, "王五")) >= 550, "this year's statistics");
 
             string file = Path.Combine(Path.GetTempPath(), Unique() + ".xls");
             SaveFileDialog.ChooseNext(file);
             Named<Image>(Box("巡检统计"), "btnExport").UserClick();
-            Says("输出完成！");
+            WaitForMessage("输出完成！");
             string exported = File.ReadAllText(file);
             Assert.Contains("里程数(米)", exported);
             Assert.Contains(Distance(grid, "王五"), exported);
@@ -388,7 +371,7 @@ namespace K9PatrolManage.Tests
                 Named<ComboBox>(screen, "MonthComboBox").SelectedIndex = DateTime.Today.Month;
             }
             Named<Button>(screen, "btnOk").UserClick();
-            Says(message);
+            WaitForMessage(message);
         }
     }
 }

@@ -56,6 +56,34 @@ namespace K9PatrolManage.Tests
             return layers.ToArray();
         }
 
+        /// <summary>The host's part, with no message box shown yet.</summary>
+        public static void Start(PatrolServerFixture server)
+        {
+            Setup(server);
+            System.Windows.MessageBox.LastMessage = null;
+        }
+
+        /// <summary>Runs the dispatcher until the condition holds (at most 20 s).</summary>
+        public static void WaitUntil(Func<bool> condition, string what)
+        {
+            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
+        }
+
+        /// <summary>Runs the dispatcher until a message box shows the text.</summary>
+        public static void WaitForMessage(string message)
+        {
+            Dispatcher.RunUntil(() => System.Windows.MessageBox.LastMessage == message, TimeSpan.FromSeconds(20));
+            Assert.Equal(message, System.Windows.MessageBox.LastMessage);
+        }
+
+        /// <summary>Runs what is queued on the dispatcher now (e.g. a message box's answer, the next step after the layout pass).</summary>
+        public static void RunQueued(string what)
+        {
+            bool ran = false;
+            Dispatcher.CurrentDispatcher.BeginInvoke(() => ran = true);
+            WaitUntil(() => ran, what);
+        }
+
         public static T Find<T>(DependencyObject root, Func<T, bool> match) where T : DependencyObject
         {
             T self = root as T;
@@ -68,14 +96,29 @@ namespace K9PatrolManage.Tests
             return null;
         }
 
+        /// <summary>The first element that matches in the open windows, the oldest window first (or the newest first).</summary>
+        public static T FindShown<T>(Func<T, bool> match, bool newestFirst = false) where T : DependencyObject
+        {
+            return (newestFirst ? OpenWindows.All.Reverse() : OpenWindows.All).Select(w => Find(w, match)).FirstOrDefault(e => e != null);
+        }
+
+        /// <summary>The element of that name in the open windows, the newest window first.</summary>
+        public static T Named<T>(string name) where T : FrameworkElement
+        {
+            return FindShown<T>(e => e.Name == name, true);
+        }
+
+        public static T Named<T>(DependencyObject root, string name) where T : FrameworkElement
+        {
+            return Find<T>(root, e => e.Name == name);
+        }
+
         /// <summary>Clicks the first button (or named element) found in the open windows, then waits for another window to open.</summary>
         public static void ClickOpens(string contentOrName)
         {
             List<UIElement> open = OpenWindows.All.ToList();
-            UIElement target = OpenWindows.All.Select(w => (UIElement)Find<FrameworkElement>(w, e => e.Name == contentOrName
-                || (e is ButtonBase && Equals(((ButtonBase)e).Content, contentOrName)))).First(e => e != null);
-            target.UserClick();
-            Assert.True(Dispatcher.RunUntil(() => OpenWindows.All.Except(open).Any(), TimeSpan.FromSeconds(20)), contentOrName);
+            FindShown<FrameworkElement>(e => e.Name == contentOrName || (e is ButtonBase && Equals(((ButtonBase)e).Content, contentOrName))).UserClick();
+            WaitUntil(() => OpenWindows.All.Except(open).Any(), contentOrName);
         }
 
         public static void CloseAll()

@@ -11,6 +11,7 @@ using GDev.PopupBox;
 using K9PatrolManage.PatrolServices;
 using MapGISClientControl;
 using Xunit;
+using static K9PatrolManage.Tests.ModuleHost;
 
 namespace K9PatrolManage.Tests
 {
@@ -22,8 +23,7 @@ namespace K9PatrolManage.Tests
         public PlanJobsTests(PatrolServerFixture server)
         {
             this.server = server;
-            ModuleHost.Setup(server);
-            System.Windows.MessageBox.LastMessage = null;
+            ModuleHost.Start(server);
         }
 
         public void Dispose()
@@ -31,40 +31,11 @@ namespace K9PatrolManage.Tests
             ModuleHost.CloseAll();
         }
 
-        static void Wait(Func<bool> condition, string what)
-        {
-            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
-        }
-
-        /// <summary>Waits for the message box with this text.</summary>
-        static void Shows(string message)
-        {
-            Wait(() => System.Windows.MessageBox.LastMessage == message, message + " (last: " + System.Windows.MessageBox.LastMessage + ")");
-        }
-
-        /// <summary>Runs what is queued on the dispatcher now (e.g. a message box's answer).</summary>
-        static void Flush()
-        {
-            bool ran = false;
-            Dispatcher.CurrentDispatcher.BeginInvoke(() => ran = true);
-            Wait(() => ran, "dispatcher");
-        }
-
-        static T Find<T>(Func<T, bool> match) where T : DependencyObject
-        {
-            return OpenWindows.All.Reverse().Select(w => ModuleHost.Find(w, match)).FirstOrDefault(e => e != null);
-        }
-
-        static T Named<T>(string name) where T : FrameworkElement
-        {
-            return Find<T>(e => e.Name == name);
-        }
-
         /// <summary>Clicks the first button or link showing this content in the open windows (the last opened first).</summary>
         static void Click(string content, DependencyObject within = null)
         {
             Func<ButtonBase, bool> match = b => Equals(b.Content, content) && b.Visibility == Visibility.Visible;
-            ButtonBase button = within == null ? Find(match) : ModuleHost.Find(within, match);
+            ButtonBase button = within == null ? FindShown(match, true) : Find(within, match);
             Assert.True(button != null, content);
             button.UserClick();
         }
@@ -76,7 +47,7 @@ namespace K9PatrolManage.Tests
             PatrolPlanSlate board = new PatrolPlanSlate(vm, new PanelManage.PanelManage());
             vm.OpenModalPopupBox(board, "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
             TreeView tree = ModuleHost.Find<TreeView>(board, t => t.Name == "TreeOfLife");
-            Wait(() => tree.Items.Count == 3, "type tree");
+            WaitUntil(() => tree.Items.Count == 3, "type tree");
             return board;
         }
 
@@ -88,7 +59,7 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = ModuleHost.Find<C1DataGrid>(board, g => g.Name == "_dataGrid");
             object before = grid.ItemsSource;
             leaf.IsSelected = true;
-            Wait(() => grid.ItemsSource != before, type + " plans");
+            WaitUntil(() => grid.ItemsSource != before, type + " plans");
             return grid;
         }
 
@@ -121,7 +92,7 @@ namespace K9PatrolManage.Tests
         {
             TaskCompletionSource<T> reply = null;
             server.Call<T>((c, done) => { reply = done; call(c, done); });
-            Wait(() => reply.Task.IsCompleted, "server reply");
+            WaitUntil(() => reply.Task.IsCompleted, "server reply");
             return reply.Task.Result;
         }
 
@@ -172,11 +143,11 @@ namespace K9PatrolManage.Tests
             System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
             delete.UserClick();
             Assert.Equal("删除所选计划?", System.Windows.MessageBox.LastMessage);
-            Flush();
+            RunQueued("dispatcher");
             Tick(grid, Row(grid, "ID", kept.ToString()));
             Tick(grid, Row(grid, "ID", deleted.ToString()));
             delete.UserClick();
-            Wait(() => grid.Rows.All(r => Cell(grid, r, "ID") != deleted.ToString()), "list without the deleted plan");
+            WaitUntil(() => grid.Rows.All(r => Cell(grid, r, "ID") != deleted.ToString()), "list without the deleted plan");
             Assert.Contains(grid.Rows, r => Cell(grid, r, "ID") == kept.ToString());
             Assert.Equal(new[] { kept }, Plans("阀门巡检").Where(p => p.StrAddMan.StartsWith("删除")).Select(p => p.NID));
         }
@@ -196,7 +167,7 @@ namespace K9PatrolManage.Tests
             foreach (DataGridRow row in rows) Tick(grid, row);
             ModuleHost.Find<Image>(board, i => i.Name == "imgAssign").UserClick();
             ComboBox men = Named<ComboBox>("cmbMen");
-            Wait(() => men.Items.Count > 0, "inspectors");
+            WaitUntil(() => men.Items.Count > 0, "inspectors");
             return men;
         }
 
@@ -209,8 +180,8 @@ namespace K9PatrolManage.Tests
             ComboBox men = OpenAssignment(board, grid, Row(grid, "ID", plan.ToString()));
             men.SelectedItem = men.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, "赵六"));
             Click("分配");
-            Shows("分配成功:1条计划已分配!");
-            Wait(() => Cell(grid, Row(grid, "ID", plan.ToString()), "巡检员名称") == "赵六", "reloaded list shows the inspector");
+            WaitForMessage("分配成功:1条计划已分配!");
+            WaitUntil(() => Cell(grid, Row(grid, "ID", plan.ToString()), "巡检员名称") == "赵六", "reloaded list shows the inspector");
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is PointAssignment);
             PatrolServices.PatrolPieceModel stored = Plans("阀门巡检").Single(p => p.NID == plan);
             Assert.Equal(("赵六", "临时分配"), (stored.StrPatrolManName, stored.StrAssignType));
@@ -223,7 +194,7 @@ namespace K9PatrolManage.Tests
             OpenAssignment(board, Pick(board, "阀门巡检"));
             Click("分配");
             Assert.Equal("请返回勾选要分配的计划条目!", System.Windows.MessageBox.LastMessage);
-            Wait(() => !OpenWindows.All.Any(w => w is BoxPage && ((BoxPage)w).Content is PointAssignment), "box closed");
+            WaitUntil(() => !OpenWindows.All.Any(w => w is BoxPage && ((BoxPage)w).Content is PointAssignment), "box closed");
         }
 
         [Fact]
@@ -272,7 +243,7 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Pick(board, "阀门巡检");
             ClickInRow(grid, Row(grid, "ID", "1"), "详情");
             StackPanel detail = Named<StackPanel>("stpDetail");
-            Wait(() => detail.Children.Count > 0, "valve plan detail");
+            WaitUntil(() => detail.Children.Count > 0, "valve plan detail");
             Assert.Contains("位置: 人民路1号", Shown(detail));
             Assert.Contains("口径: DN100", Shown(detail));
 
@@ -280,8 +251,8 @@ namespace K9PatrolManage.Tests
             ((BoxPage)OpenWindows.All.First(w => w is BoxPage && ((BoxPage)w).Content is PointDetail)).Close();
             ClickInRow(grid, Row(grid, "ID", "1"), "详情");
             Click("到位点");
-            C1DataGrid points = Find<C1DataGrid>(g => g.Name == "_dataGrid" && g.Columns.Any(c => Equals(c.Header, "位置")));
-            Wait(() => points.Rows.Count == 3, "checkpoints");
+            C1DataGrid points = FindShown<C1DataGrid>(g => g.Name == "_dataGrid" && g.Columns.Any(c => Equals(c.Header, "位置")), true);
+            WaitUntil(() => points.Rows.Count == 3, "checkpoints");
             Assert.Equal(new[] { "起点泵站", "东门阀井", "终点水塔" }, points.Rows.Select(r => Cell(points, r, "位置")));
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is PointDetail);
             ClickInRow(points, points.Rows[1], "定位");
@@ -303,7 +274,7 @@ namespace K9PatrolManage.Tests
             ClickInRow(grid, Row(grid, "ID", "1"), "定位");
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content == board);
             Func<IEnumerable<string>> labels = () => TraceLayer.Graphics.Select(g => g.Symbol).OfType<Zondy.MapGIS.CIVClient.Symbols.TextSymbol>().Select(t => t.Text);
-            Wait(() => labels().Count() == 3, "checkpoint labels");
+            WaitUntil(() => labels().Count() == 3, "checkpoint labels");
             Assert.StartsWith("已到位:起点泵站,", labels().First());
             Assert.Equal(new[] { "未到位:东门阀井,", "未到位:终点水塔," }, labels().Skip(1));
             Zondy.MapGIS.CIVClient.Geometry.Polyline route = TraceLayer.Graphics.Select(g => g.Geometry).OfType<Zondy.MapGIS.CIVClient.Geometry.Polyline>().Single();
@@ -319,12 +290,12 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Pick(board, "阀门巡检");
             ClickInRow(grid, Row(grid, "ID", "1"), "事件");
             TextBox links = null;
-            Wait(() => (links = Named<TextBox>("txtEVENT_LinkInfo")) != null && links.Text != "" && Named<TextBlock>("txtNo").Text != "", "event detail");   // two replies, either first
+            WaitUntil(() => (links = Named<TextBox>("txtEVENT_LinkInfo")) != null && links.Text != "" && Named<TextBlock>("txtNo").Text != "", "event detail");   // two replies, either first
             Assert.Equal("事件详情", ((BoxPage)OpenWindows.All.Last()).Title);
             Assert.Equal("2024000001", Named<TextBlock>("txtNo").Text);
             Assert.Equal("位置:人民路1号;横座标:1200.5;纵座标:3400.5;口径:DN100;", links.Text);
             ClickInRow(grid, Row(grid, "ID", "3"), "事件");
-            Shows("没有事件被上报!");
+            WaitForMessage("没有事件被上报!");
         }
 
         [Fact]
@@ -334,7 +305,7 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Pick(board, "阀门巡检");
             ClickInRow(grid, Row(grid, "ID", "1"), "反馈");
             StackPanel rows = Named<StackPanel>("ctclQueryResult");
-            Wait(() => rows.Children.Count > 0, "feedback rows");
+            WaitUntil(() => rows.Children.Count > 0, "feedback rows");
             Assert.Equal("反馈详情", ((BoxPage)OpenWindows.All.Last()).Title);
             Assert.True(ModuleHost.Find<CheckBox>(rows.Children[0], c => true).IsChecked);
             Assert.Equal("压力 1.2", Shown(rows.Children[1]));
@@ -346,7 +317,7 @@ namespace K9PatrolManage.Tests
             PatrolPlanSlate board = OpenBoard();
             Pick(board, type);
             ModuleHost.Find<Image>(board, i => i.Name == "ImgQueryAddPlan").UserClick();
-            return Find<PatrolPlanToolbar>(t => true);
+            return FindShown<PatrolPlanToolbar>(t => true, true);
         }
 
         static Zondy.MapGIS.CIVClient.Geometry.Polygon Area(double x0, double y0, double x1, double y1)
@@ -361,7 +332,7 @@ namespace K9PatrolManage.Tests
 
         static void ClickTitleButton(string icon)
         {
-            Find<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + icon)).UserClick();
+            FindShown<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + icon), true).UserClick();
         }
 
         bool BoardOpen
@@ -379,21 +350,21 @@ namespace K9PatrolManage.Tests
             Assert.True(BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450)));     // valves 1, 2 and 3
             Click("设置条件");
             ComboBox fields = Named<ComboBox>("cmbField");
-            Wait(() => fields.Items.Count > 0, "layer fields");
+            WaitUntil(() => fields.Items.Count > 0, "layer fields");
             fields.SelectedItem = fields.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, "口径"));
             Named<TextBox>("txtValue").Text = "DN100";
             Click("确定");
             Assert.Equal("口径 = 'DN100'", ModuleHost.Find<TextBox>(toolbar, t => t.Name == "txtCon").Text);
             Click("查询");
             TextBlock found = null;
-            Wait(() => (found = Named<TextBlock>("txtMsg")) != null && found.Text == "共2条", "filtered result");
+            WaitUntil(() => (found = Named<TextBlock>("txtMsg")) != null && found.Text == "共2条", "filtered result");
             ClickTitleButton("list.png");
-            C1DataGrid rows = Find<C1DataGrid>(g => g.Name == "_dataGrid");
-            Wait(() => rows.Rows.Count == 2, "result rows");
+            C1DataGrid rows = FindShown<C1DataGrid>(g => g.Name == "_dataGrid", true);
+            WaitUntil(() => rows.Rows.Count == 2, "result rows");
             Tick(rows, Row(rows, "编号", "FM-003"));
-            Find<Image>(i => i.Name == "imgAdd").UserClick();
-            Shows("成功制定1条巡检计划！");
-            Wait(() => BoardOpen, "board reopened");
+            FindShown<Image>(i => i.Name == "imgAdd", true).UserClick();
+            WaitForMessage("成功制定1条巡检计划！");
+            WaitUntil(() => BoardOpen, "board reopened");
             Assert.Equal(before + 1, Plans("阀门巡检").Count(p => p.StrGeoArea == "1310,3390"));
         }
 
@@ -407,13 +378,13 @@ namespace K9PatrolManage.Tests
             BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
             Click("查询");
             C1DataGrid summary = null;
-            Wait(() => (summary = Find<C1DataGrid>(g => g.Name == "detailsDataGrid")) != null && summary.Rows.Count == 3, "summary");
+            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != null && summary.Rows.Count == 3, "summary");
             DataGridRow valve2 = summary.Rows.Single(r => Cell(summary, r, "要素").Contains("FM-002"));
             summary.SelectedIndex = valve2.Index;
             ClickInRow(summary, valve2, "排除");
             Assert.NotNull(ModuleHost.Find<ButtonBase>(summary.Rows[valve2.Index].GetCellPresenter(summary.Columns[1]), b => Equals(b.Content, "加入")));
             ClickTitleButton("apply.png");
-            Shows("成功制定2条巡检计划！");
+            WaitForMessage("成功制定2条巡检计划！");
             Assert.Equal(new[] { before[0] + 1, before[1], before[2] + 1 }, new[] { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") });
         }
 
@@ -424,9 +395,9 @@ namespace K9PatrolManage.Tests
             Click("开始绘制");
             BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
             Click("查询");
-            Wait(() => Find<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + "list.png")) != null, "results");
+            WaitUntil(() => FindShown<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + "list.png"), true) != null, "results");
             ClickTitleButton("list.png");
-            Find<Image>(i => i.Name == "imgAdd").UserClick();
+            FindShown<Image>(i => i.Name == "imgAdd", true).UserClick();
             Assert.Equal("请选择查询结果以创建计划！", System.Windows.MessageBox.LastMessage);
         }
 
@@ -493,10 +464,10 @@ namespace K9PatrolManage.Tests
                 SetCheckpoint(windows[i], names[i]);
                 Click("继续拾取", windows[i]);
             }
-            Wait(() => Find<LinePoints>(l => true) != null, "checkpoints to confirm");
+            WaitUntil(() => FindShown<LinePoints>(l => true, true) != null, "checkpoints to confirm");
             Click("确定");
-            Shows("成功添加3个路径到位点！");
-            Wait(() => BoardOpen, "board reopened");
+            WaitForMessage("成功添加3个路径到位点！");
+            WaitUntil(() => BoardOpen, "board reopened");
             PatrolServices.PatrolPieceModel route = Plans("管线巡检").Last();
             Assert.Equal(3, route.StrGeoArea.Split('|').Length);
             List<LinePoint> points = Server<List<LinePoint>>((c, done) =>
@@ -557,8 +528,8 @@ namespace K9PatrolManage.Tests
         public void AreaPlanFromDrawnPolygon()
         {
             DrawArea(Area(2200, 3000, 2300, 3100), "三号片区");
-            Shows("成功制定一条区域巡检计划！");
-            Wait(() => BoardOpen, "board reopened");
+            WaitForMessage("成功制定一条区域巡检计划！");
+            WaitUntil(() => BoardOpen, "board reopened");
             Assert.Contains(Areas(), a => a.AreaName == "三号片区" && a.CircumRectangle == "2200,3000,2300,3100");
         }
 
@@ -573,7 +544,7 @@ namespace K9PatrolManage.Tests
         public void AreaPlanCrossingAnother()
         {
             DrawArea(Area(1050, 3050, 1150, 3150), "交叉片区");
-            Shows("计划制定失败，区域存在交叉!");
+            WaitForMessage("计划制定失败，区域存在交叉!");
             Assert.DoesNotContain(Areas(), a => a.AreaName == "交叉片区");
         }
     }

@@ -9,6 +9,7 @@ using System.Windows.Threading;
 using C1.Silverlight;
 using K9PatrolManage.PatrolServices;
 using Xunit;
+using static K9PatrolManage.Tests.ModuleHost;
 
 namespace K9PatrolManage.Tests
 {
@@ -20,23 +21,12 @@ namespace K9PatrolManage.Tests
         public PlanTypeJobsTests(PatrolServerFixture server)
         {
             this.server = server;
-            ModuleHost.Setup(server);
-            MessageBox.LastMessage = null;
+            ModuleHost.Start(server);
         }
 
         public void Dispose()
         {
             ModuleHost.CloseAll();
-        }
-
-        static void Wait(Func<bool> condition, string what)
-        {
-            Assert.True(Dispatcher.RunUntil(condition, TimeSpan.FromSeconds(20)), what);
-        }
-
-        static void Shows(string message)
-        {
-            Wait(() => MessageBox.LastMessage == message, message + " (last: " + MessageBox.LastMessage + ")");
         }
 
         static WizardDialog Wizard
@@ -46,7 +36,7 @@ namespace K9PatrolManage.Tests
 
         static T Named<T>(string name) where T : FrameworkElement
         {
-            return ModuleHost.Find<T>(Wizard, e => e.Name == name);
+            return ModuleHost.Named<T>(Wizard, name);
         }
 
         static void Click(string content)
@@ -58,14 +48,12 @@ namespace K9PatrolManage.Tests
         static void Next()
         {
             Click("下一步");
-            bool ran = false;
-            Dispatcher.CurrentDispatcher.BeginInvoke(() => ran = true);
-            Wait(() => ran, "next step");
+            RunQueued("next step");
         }
 
         static void Choose(Selector list, string content)
         {
-            Wait(() => list.Items.Cast<ContentControl>().Any(i => Equals(i.Content, content)), content);
+            WaitUntil(() => list.Items.Cast<ContentControl>().Any(i => Equals(i.Content, content)), content);
             list.SelectedItem = list.Items.Cast<ContentControl>().First(i => Equals(i.Content, content));
         }
 
@@ -73,7 +61,7 @@ namespace K9PatrolManage.Tests
         {
             TaskCompletionSource<T> reply = null;
             server.Call<T>((c, done) => { reply = done; call(c, done); });
-            Wait(() => reply.Task.IsCompleted, "server reply");
+            WaitUntil(() => reply.Task.IsCompleted, "server reply");
             return reply.Task.Result;
         }
 
@@ -101,7 +89,7 @@ namespace K9PatrolManage.Tests
             C1TreeViewItem item = tree.Items.Cast<C1TreeViewItem>().SelectMany(i => i.Items.Cast<C1TreeViewItem>())
                 .Single(i => ((LayerManage.ItemHeader)i.Header).Text == layer);
             item.UserClick();
-            Wait(() => Named<TextBlock>("txtSelection").Text != "", "layer description");
+            WaitUntil(() => Named<TextBlock>("txtSelection").Text != "", "layer description");
         }
 
         [Fact]
@@ -134,8 +122,8 @@ namespace K9PatrolManage.Tests
 
             Assert.Contains("消火栓巡检", Named<TextBlock>("tbkResult").Text);
             Click("执行");
-            Shows("创建成功：“消火栓巡检”！");
-            Wait(() => Named<TextBlock>("tbkResult").Text.StartsWith("新巡检类型名称：消火栓巡检"), "result summary");
+            WaitForMessage("创建成功：“消火栓巡检”！");
+            WaitUntil(() => Named<TextBlock>("tbkResult").Text.StartsWith("新巡检类型名称：消火栓巡检"), "result summary");
             Assert.Equal("关闭", Named<Button>("_btnCancel").Content);
 
             K9PatrolMetaType created = MetaTypes().Single(t => t.MetaTypeName == "消火栓巡检");
@@ -177,7 +165,7 @@ namespace K9PatrolManage.Tests
             TipForName("阀");
             TextBox name = Named<TextBox>("TxtPlanTypeName");
             // The types arrive from the server after the step shows; the check runs as the user types.
-            Wait(() => { name.Text = name.Text == "阀门巡检" ? "阀门巡检 " : "阀门巡检"; return Named<TextBlock>("txtInputTip").Text == "计划类型已存在，请另取名称!"; }, "taken name");
+            WaitUntil(() => { name.Text = name.Text == "阀门巡检" ? "阀门巡检 " : "阀门巡检"; return Named<TextBlock>("txtInputTip").Text == "计划类型已存在，请另取名称!"; }, "taken name");
             Assert.False(Named<Button>("_btnNext").IsEnabled);
         }
 
@@ -199,13 +187,13 @@ namespace K9PatrolManage.Tests
             new InitWizardDialog().InitModifyWizard();
             Assert.Equal("巡检计划类型删除", Wizard.Header);
             TextBlock row = null;
-            Wait(() => (row = ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "待删父类")) != null, "type list");
+            WaitUntil(() => (row = ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "待删父类")) != null, "type list");
             Assert.Null(ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "区域巡检"));
             StackPanel line = (StackPanel)((FrameworkElement)row.Parent).Parent;
             ModuleHost.Find<HyperlinkButton>(line, b => Equals(b.Content, "删除")).UserClick();
             Assert.Equal("执行此操作将删除“待删父类”，确认执行?", MessageBox.LastMessage);
-            Shows("“待删父类”有子类巡检计划，是否级联删除?");
-            Shows("删除成功!");
+            WaitForMessage("“待删父类”有子类巡检计划，是否级联删除?");
+            WaitForMessage("删除成功!");
             Assert.DoesNotContain(MetaTypes(), t => t.MetaTypeName.StartsWith("待删"));
         }
 
@@ -215,7 +203,7 @@ namespace K9PatrolManage.Tests
             new InitWizardDialog().InitFlowManageWizard();
             Assert.Equal("工作流程字段描述管理", Wizard.Header);
             ComboBox flows = Named<ComboBox>("CombFlowType");
-            Wait(() => flows.Items.Count > 0, "flows");
+            WaitUntil(() => flows.Items.Count > 0, "flows");
             return flows;
         }
 
@@ -234,9 +222,9 @@ namespace K9PatrolManage.Tests
             Choose(OpenFlowDescriptions(), "设备维修");
             Named<TextBox>("tbxDesciption").Text = "阀门锈蚀";
             Click("添加");
-            Shows("操作成功!");
+            WaitForMessage("操作成功!");
             ComboBox flows = Named<ComboBox>("CombFlowType");
-            Wait(() => flows.SelectedIndex == -1, "flows reloaded");
+            WaitUntil(() => flows.SelectedIndex == -1, "flows reloaded");
             Choose(flows, "设备维修");
             Assert.Contains(Named<ListBox>("LstDescription").Items.Cast<ListBoxItem>(), i => Equals(i.Content, "阀门锈蚀"));
             Assert.Contains("阀门锈蚀", Descriptions("设备维修"));
@@ -255,7 +243,7 @@ namespace K9PatrolManage.Tests
             Choose(Named<ListBox>("LstDescription"), "待删描述");
             Click("删除");
             Assert.Equal("执行此操作将删除“待删描述”，确认执行?", MessageBox.LastMessage);
-            Shows("操作成功!");
+            WaitForMessage("操作成功!");
             Assert.DoesNotContain("待删描述", Descriptions("管线抢修"));
         }
 

@@ -105,7 +105,7 @@ namespace K9PatrolManage.Tests
                 case "PatrolPlanToolbar":
                     vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
                     TreeView plans = ModuleHost.Find<TreeView>(OpenWindows.All.Last(), t => t.Name == "TreeOfLife");
-                    Assert.True(Dispatcher.RunUntil(() => plans.Items.Count == 3, TimeSpan.FromSeconds(20)));
+                    ModuleHost.WaitUntil(() => plans.Items.Count == 3, "plan types");
                     ((TreeViewItem)((TreeViewItem)plans.Items[2]).Items[0]).IsSelected = true;     // 区域巡检
                     ModuleHost.ClickOpens("ImgQueryAddPlan");
                     ModuleHost.Find<Button>(OpenWindows.All.Last(), b => b.Name == "BtnStartDrawing").UserClick();
@@ -119,7 +119,7 @@ namespace K9PatrolManage.Tests
                     TraceManager.patrolmen = null;
                     vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
                     ModuleHost.Find<Image>(OpenWindows.All.Last(), i => i.Name == "imgShowMen").UserClick();
-                    Assert.True(Dispatcher.RunUntil(() => Session.CanvasPatrolmen.Children.Count > 0, TimeSpan.FromSeconds(20)));
+                    ModuleHost.WaitUntil(() => Session.CanvasPatrolmen.Children.Count > 0, "inspectors on the map");
                     PatrolMen marker = (PatrolMen)Session.CanvasPatrolmen.Children[0];
                     foreach (string button in new[] { "InfoBtn", "CallBtn", "EventBtn" })
                     {
@@ -132,12 +132,12 @@ namespace K9PatrolManage.Tests
                     Button trace = ModuleHost.Find<Button>(marker, b => b.Name == "TraceBtn");
                     trace.Visibility = Visibility.Visible;
                     trace.UserClick();
-                    Assert.True(Dispatcher.RunUntil(() => ((GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics.Count > 0, TimeSpan.FromSeconds(20)));
+                    ModuleHost.WaitUntil(() => ((GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics.Count > 0, "trace drawn");
                     ModuleHost.ClickOpens("imgEndDelete");
                     break;
                 case "Events":
                     vm.OpenModalPopupBox(new EventManager(new EventMan(Session.UserInfo)), "事件管理", false, PopupBoxEffect.FadeWhiteDown);
-                    Assert.True(Dispatcher.RunUntil(() => ModuleHost.Find<HyperlinkButton>(OpenWindows.All.Last(), b => Equals(b.Content, "移交")) != null, TimeSpan.FromSeconds(20)));
+                    ModuleHost.WaitUntil(() => ModuleHost.Find<HyperlinkButton>(OpenWindows.All.Last(), b => Equals(b.Content, "移交")) != null, "移交");
                     ModuleHost.ClickOpens("移交");
                     ModuleHost.ClickOpens("详情");
                     ModuleHost.ClickOpens("imgAdd");

@@ -11,6 +11,7 @@ using K9PatrolManage.PatrolServices;
 using MapGISClientControl;
 using SessionManage;
 using Xunit;
+using static K9PatrolManage.Tests.ModuleHost;
 using Zondy.MapGIS.CIVClient;
 using Zondy.MapGIS.CIVClient.Geometry;
 
@@ -19,8 +20,6 @@ namespace K9PatrolManage.Tests
     /// <summary>Slips found by following the jobs (issue 10): each test does the job as the user does and checks what it gives.</summary>
     public class SlipTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
-        static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
-
         public SlipTests(PatrolServerFixture server)
         {
             ModuleHost.Setup(server);
@@ -38,11 +37,6 @@ namespace K9PatrolManage.Tests
                 w.IsOpen = false;
         }
 
-        static T Shown<T>(Func<T, bool> match) where T : DependencyObject
-        {
-            return OpenWindows.All.Select(w => ModuleHost.Find(w, match)).FirstOrDefault(e => e != null);
-        }
-
         /// <summary>Asks the server through the module's proxy; the reply comes on the dispatcher.</summary>
         static T Ask<T>(Action<PatrolServiceClient, Action<T>> call)
         {
@@ -50,13 +44,8 @@ namespace K9PatrolManage.Tests
             T answer = default(T);
             call(WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(Session.PatrolServerURL + "/PatrolService.svc")),
                 a => { answer = a; answered = true; });
-            Until(() => answered, "server reply");
+            WaitUntil(() => answered, "server reply");
             return answer;
-        }
-
-        static void Until(Func<bool> condition, string what)
-        {
-            Assert.True(Dispatcher.RunUntil(condition, Wait), what);
         }
 
         #region Plan making (制定巡检计划)
@@ -66,11 +55,11 @@ namespace K9PatrolManage.Tests
         {
             ViewManager vm = BaseToolBar.BaseViewManager;
             vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
-            TreeView tree = Shown<TreeView>(t => t.Name == "TreeOfLife");
-            Until(() => tree.Items.Count == 3, "plan tree");
+            TreeView tree = FindShown<TreeView>(t => t.Name == "TreeOfLife");
+            WaitUntil(() => tree.Items.Count == 3, "plan tree");
             tree.Items.Cast<TreeViewItem>().SelectMany(r => r.Items.Cast<TreeViewItem>()).First(i => Equals(i.Header, planType)).IsSelected = true;
             ModuleHost.ClickOpens("ImgQueryAddPlan");
-            return Shown<PatrolPlanToolbar>(t => true);
+            return FindShown<PatrolPlanToolbar>(t => true);
         }
 
         static Polygon Block(double xmin, double ymin, double xmax, double ymax)
@@ -103,9 +92,9 @@ namespace K9PatrolManage.Tests
             Assert.True(BaseToolBar.DrawObject.UserDraw(Block(1000, 3000, 1600, 3600)));
             ModuleHost.Find<TextBox>(toolbar, t => t.Name == "txtCon").Text = condition;
             Click(toolbar, "查询");
-            Until(() => Shown<ResultSummarylist>(l => true) != null, "query results");
-            Shown<Image>(i => (i.Tag as string ?? "").EndsWith("list.png")).UserClick();
-            return Shown<ResultList>(l => true);
+            WaitUntil(() => FindShown<ResultSummarylist>(l => true) != null, "query results");
+            FindShown<Image>(i => (i.Tag as string ?? "").EndsWith("list.png")).UserClick();
+            return FindShown<ResultList>(l => true);
         }
 
         static List<PatrolServices.PatrolPieceModel> Plans(string planType)
@@ -122,7 +111,7 @@ namespace K9PatrolManage.Tests
         {
             int last = Plans("阀门巡检").Max(p => p.NID);
             act();
-            Until(() => Shown<PatrolPlanSlate>(s => true) != null, "the board reopens after the plans are made");
+            WaitUntil(() => FindShown<PatrolPlanSlate>(s => true) != null, "the board reopens after the plans are made");
             return Plans("阀门巡检").Where(p => p.NID > last).Select(p => p.StrGeoArea).ToList();
         }
 
@@ -133,11 +122,11 @@ namespace K9PatrolManage.Tests
             ResultList list = ListValves("");
             C1.Silverlight.DataGrid.C1DataGrid grid = ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true);
             ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
-            Until(() => grid.Rows.Count == 4, "second page");
+            WaitUntil(() => grid.Rows.Count == 4, "second page");
             string export = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             SaveFileDialog.ChooseNext(export);
             ModuleHost.Find<Image>((BoxPage)list.Tag, i => i.Name == "btnExport").UserClick();
-            Until(() => File.Exists(export) && new FileInfo(export).Length > 0, "export written");
+            WaitUntil(() => File.Exists(export) && new FileInfo(export).Length > 0, "export written");
             File.Delete(export);
 
             ((CheckBox)grid.Rows[0].GetCellPresenter(grid.Columns[0]).CellContent).IsChecked = true;     // the row of FM-005
@@ -158,10 +147,10 @@ namespace K9PatrolManage.Tests
             BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
             ResultList list = ListValves("");
             ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
-            Until(() => ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true).Rows.Count == 4, "second page");
+            WaitUntil(() => ModuleHost.Find<C1.Silverlight.DataGrid.C1DataGrid>(list, g => true).Rows.Count == 4, "second page");
             ((BoxPage)list.Tag).Close();
             // The summary's 共10条 made into plans.
-            Assert.Equal(10, PlansMadeBy(() => Shown<Image>(i => (i.Tag as string ?? "").EndsWith("apply.png")).UserClick()).Count);
+            Assert.Equal(10, PlansMadeBy(() => FindShown<Image>(i => (i.Tag as string ?? "").EndsWith("apply.png")).UserClick()).Count);
         }
 
         /// <summary>The user fills a checkpoint window (位置 and times) and presses one of its buttons.</summary>
@@ -190,7 +179,7 @@ namespace K9PatrolManage.Tests
             Pick(windows[2], "", "完成拾取");
             Assert.Contains(windows[2], OpenWindows.All);
             Pick(windows[2], "C", "完成拾取");
-            LinePoints confirm = Shown<LinePoints>(l => true);                // 确认路径到位点信息
+            LinePoints confirm = FindShown<LinePoints>(l => true);                // 确认路径到位点信息
             Assert.All(new[] { "A", "B", "C" }, p => Assert.NotNull(ModuleHost.Find<TextBox>(confirm, t => t.Text == p)));
         }
 
@@ -201,22 +190,22 @@ namespace K9PatrolManage.Tests
         /// <summary>The user picks a layer in the 设备类型 drop-down (its tree is rebuilt after each pick).</summary>
         static void PickLayer(string name)
         {
-            LayerManage.LayerManager layers = (LayerManage.LayerManager)Shown<C1.Silverlight.C1DropDown>(d => d.Name == "drpType").Content;
+            LayerManage.LayerManager layers = (LayerManage.LayerManager)FindShown<C1.Silverlight.C1DropDown>(d => d.Name == "drpType").Content;
             ModuleHost.Find<C1.Silverlight.C1TreeViewItem>(layers, i => i.Header is LayerManage.ItemHeader && ((LayerManage.ItemHeader)i.Header).Text == name).UserClick();
-            Until(() => Shown<TextBlock>(t => t.Name == "txtSelection").Text == name, "layer " + name);
+            WaitUntil(() => FindShown<TextBlock>(t => t.Name == "txtSelection").Text == name, "layer " + name);
         }
 
         [Fact]
         public void NumericTypeNameBlocksNext()
         {
             new InitWizardDialog().InitCreateWizard();
-            TextBox name = Shown<TextBox>(t => t.Name == "TxtPlanTypeName");
-            Button next = Shown<Button>(b => b.Name == "_btnNext");
+            TextBox name = FindShown<TextBox>(t => t.Name == "TxtPlanTypeName");
+            Button next = FindShown<Button>(b => b.Name == "_btnNext");
             name.Text = "a1";
             PickLayer("阀门");
             Assert.True(next.IsEnabled);
             name.Text = "1";
-            Assert.Equal("计划类型名称不可为数字，请另取名称!", Shown<TextBlock>(t => t.Name == "txtInputTip").Text);
+            Assert.Equal("计划类型名称不可为数字，请另取名称!", FindShown<TextBlock>(t => t.Name == "txtInputTip").Text);
             Assert.False(next.IsEnabled);
             PickLayer("消火栓");
             Assert.False(next.IsEnabled);
@@ -226,20 +215,18 @@ namespace K9PatrolManage.Tests
         static void FirstStep(string typeName, string layer, bool feedback, bool groups)
         {
             new InitWizardDialog().InitCreateWizard();
-            Shown<TextBox>(t => t.Name == "TxtPlanTypeName").Text = typeName;
+            FindShown<TextBox>(t => t.Name == "TxtPlanTypeName").Text = typeName;
             PickLayer(layer);
-            Shown<CheckBox>(c => c.Name == "ChkNeedFeedback").IsChecked = feedback;
-            Shown<CheckBox>(c => c.Name == "ChkGroupFeedback").IsChecked = groups;
-            Step(Shown<Button>(b => b.Name == "_btnNext"));
+            FindShown<CheckBox>(c => c.Name == "ChkNeedFeedback").IsChecked = feedback;
+            FindShown<CheckBox>(c => c.Name == "ChkGroupFeedback").IsChecked = groups;
+            Step(FindShown<Button>(b => b.Name == "_btnNext"));
         }
 
         /// <summary>Next, then the dispatcher runs once, as the next step shows after the layout pass.</summary>
         static void Step(Button next)
         {
             next.UserClick();
-            bool ran = false;
-            Dispatcher.CurrentDispatcher.BeginInvoke(() => ran = true);
-            Until(() => ran, "next step");
+            RunQueued("next step");
         }
 
         [Fact]
@@ -247,23 +234,23 @@ namespace K9PatrolManage.Tests
         {
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
             FirstStep("分组阀门" + suffix, "阀门", true, true);
-            Button next = Shown<Button>(b => b.Name == "_btnNext");
+            Button next = FindShown<Button>(b => b.Name == "_btnNext");
             Step(next);                                               // 详情 and event fields as preset
-            Shown<TextBox>(t => t.Name == "tbxGroupName").Text = "外观";
+            FindShown<TextBox>(t => t.Name == "tbxGroupName").Text = "外观";
             Click(OpenWindows.All.Last(), "添加");
             Step(next);
             Step(next);                                               // no feedback fields
-            Button execute = Shown<Button>(b => b.Name == "BtnExcuteSQL");
+            Button execute = FindShown<Button>(b => b.Name == "BtnExcuteSQL");
             execute.UserClick();
-            Until(() => execute.Visibility == Visibility.Collapsed, "wizard executed");
-            Assert.StartsWith("新巡检类型名称：分组阀门", Shown<TextBlock>(t => t.Name == "tbkResult").Text);
+            WaitUntil(() => execute.Visibility == Visibility.Collapsed, "wizard executed");
+            Assert.StartsWith("新巡检类型名称：分组阀门", FindShown<TextBlock>(t => t.Name == "tbkResult").Text);
             ModuleHost.CloseAll();
 
             FirstStep("阀门" + suffix, "阀门", false, false);
-            next = Shown<Button>(b => b.Name == "_btnNext");
+            next = FindShown<Button>(b => b.Name == "_btnNext");
             Step(next);
-            Assert.False(Shown<TextBox>(t => t.Name == "tbxGroupName").IsEnabled);
-            Assert.Equal("*您的计划已设置反馈不分组，请点击“下一步”继续.", Shown<TextBlock>(t => t.Name == "txtInputTip").Text);
+            Assert.False(FindShown<TextBox>(t => t.Name == "tbxGroupName").IsEnabled);
+            Assert.Equal("*您的计划已设置反馈不分组，请点击“下一步”继续.", FindShown<TextBlock>(t => t.Name == "txtInputTip").Text);
         }
 
         #endregion
@@ -273,8 +260,8 @@ namespace K9PatrolManage.Tests
         /// <summary>Whether the inspector detail shows the photo once the server has answered (it collapses the box otherwise).</summary>
         static bool PhotoShown()
         {
-            C1.Silverlight.Imaging.C1Image photo = Shown<C1.Silverlight.Imaging.C1Image>(i => i.Name == "photo");
-            Until(() => photo.Source != null || photo.Width == 0, "photo asked for");
+            C1.Silverlight.Imaging.C1Image photo = FindShown<C1.Silverlight.Imaging.C1Image>(i => i.Name == "photo");
+            WaitUntil(() => photo.Source != null || photo.Width == 0, "photo asked for");
             return photo.Source != null;
         }
 
@@ -285,21 +272,21 @@ namespace K9PatrolManage.Tests
             File.WriteAllBytes(file, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 });
             ViewManager vm = BaseToolBar.BaseViewManager;
             vm.OpenModalPopupBox(new PatrolMenManage(700, vm, BaseToolBar.DrawMap, new StackPanel()), "巡检员管理", false, PopupBoxEffect.FadeWhiteDown);
-            C1.Silverlight.DataGrid.C1DataGrid grid = Shown<C1.Silverlight.DataGrid.C1DataGrid>(g => g.Name == "_dataGrid");
+            C1.Silverlight.DataGrid.C1DataGrid grid = FindShown<C1.Silverlight.DataGrid.C1DataGrid>(g => g.Name == "_dataGrid");
             Func<C1.Silverlight.DataGrid.DataGridRow> wang = () => grid.Rows.FirstOrDefault(r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == "王五");
-            Until(() => wang() != null, "inspectors listed");
+            WaitUntil(() => wang() != null, "inspectors listed");
             Click(wang().GetCellPresenter(grid.Columns[6]), "编辑");
-            PatrolMenAddandEdit edit = Shown<PatrolMenAddandEdit>(e => true);
+            PatrolMenAddandEdit edit = FindShown<PatrolMenAddandEdit>(e => true);
             OpenFileDialog.ChooseNext(file);
             Click(edit, "btChooseFile");
             Click(edit, "btnUpload");
             Button choose = ModuleHost.Find<Button>(edit, b => b.Name == "btChooseFile");
-            Until(() => ((System.Windows.Media.SolidColorBrush)choose.Foreground).Color == System.Windows.Media.Colors.Green, "photo posted");
+            WaitUntil(() => ((System.Windows.Media.SolidColorBrush)choose.Foreground).Color == System.Windows.Media.Colors.Green, "photo posted");
             Click(edit, "btnSubInfo");
-            Until(() => Shown<PatrolMenAddandEdit>(e => true) == null, "edit done");
+            WaitUntil(() => FindShown<PatrolMenAddandEdit>(e => true) == null, "edit done");
             File.Delete(file);
 
-            Until(() => wang() != null, "inspectors listed again");
+            WaitUntil(() => wang() != null, "inspectors listed again");
             Click(wang().GetCellPresenter(grid.Columns[0]), "王五");
             Assert.True(PhotoShown());
             ModuleHost.CloseAll();
@@ -307,8 +294,8 @@ namespace K9PatrolManage.Tests
             // The same detail from 王五's marker on the map (信息).
             TraceManager.patrolmen = null;
             vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
-            Shown<Image>(i => i.Name == "imgShowMen").UserClick();
-            Until(() => Session.CanvasPatrolmen.Children.OfType<PatrolMen>().Any(m => m.thisMan.PTMen_Name == "王五"), "markers");
+            FindShown<Image>(i => i.Name == "imgShowMen").UserClick();
+            WaitUntil(() => Session.CanvasPatrolmen.Children.OfType<PatrolMen>().Any(m => m.thisMan.PTMen_Name == "王五"), "markers");
             Button info = ModuleHost.Find<Button>(Session.CanvasPatrolmen.Children.OfType<PatrolMen>().First(m => m.thisMan.PTMen_Name == "王五"), b => b.Name == "InfoBtn");
             info.Visibility = Visibility.Visible;           // as the pointer entering the marker shows it
             info.UserClick();
@@ -324,20 +311,20 @@ namespace K9PatrolManage.Tests
         public void FlowDescriptionIsDeletedAfterOk()
         {
             new InitWizardDialog().InitFlowManageWizard();
-            ComboBox flows = Shown<ComboBox>(c => c.Name == "CombFlowType");
-            ListBox descriptions = Shown<ListBox>(l => l.Name == "LstDescription");
-            Until(() => flows.Items.Count > 0, "flows");
+            ComboBox flows = FindShown<ComboBox>(c => c.Name == "CombFlowType");
+            ListBox descriptions = FindShown<ListBox>(l => l.Name == "LstDescription");
+            WaitUntil(() => flows.Items.Count > 0, "flows");
             string text = "阀门锈蚀" + Guid.NewGuid().ToString("N").Substring(0, 6);
             flows.SelectedIndex = 0;                                // 设备维修, listed first after each reload
-            Shown<TextBox>(t => t.Name == "tbxDesciption").Text = text;
+            FindShown<TextBox>(t => t.Name == "tbxDesciption").Text = text;
             Click(OpenWindows.All.Last(), "添加");
-            Until(() => descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description added");
+            WaitUntil(() => descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description added");
 
             flows.SelectedIndex = 0;
             descriptions.SelectedItem = descriptions.Items.Cast<ListBoxItem>().Single(i => Equals(i.Content, text));
             MessageBox.AnswerNext(MessageBoxResult.OK);
             Click(OpenWindows.All.Last(), "删除");
-            Until(() => !descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description deleted");
+            WaitUntil(() => !descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description deleted");
         }
 
         [Fact]
@@ -351,12 +338,12 @@ namespace K9PatrolManage.Tests
             }));
             ViewManager vm = BaseToolBar.BaseViewManager;
             vm.OpenModalPopupBox(new PhoneManage(1000, vm), "手持端管理", false, PopupBoxEffect.FadeWhiteDown);       // one page
-            C1.Silverlight.DataGrid.C1DataGrid grid = Shown<C1.Silverlight.DataGrid.C1DataGrid>(g => g.Name == "_dataGrid");
+            C1.Silverlight.DataGrid.C1DataGrid grid = FindShown<C1.Silverlight.DataGrid.C1DataGrid>(g => g.Name == "_dataGrid");
             Func<C1.Silverlight.DataGrid.DataGridRow> row = () => grid.Rows.FirstOrDefault(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number);
-            Until(() => row() != null, "handset listed");
+            WaitUntil(() => row() != null, "handset listed");
             MessageBox.AnswerNext(MessageBoxResult.OK);
             Click(row().GetCellPresenter(grid.Columns[5]), "删除");
-            Until(() => grid.Rows.Count > 0 && row() == null, "handset deleted");
+            WaitUntil(() => grid.Rows.Count > 0 && row() == null, "handset deleted");
         }
 
         #endregion

@@ -10,6 +10,7 @@ using K9PatrolManage.PatrolServices;
 using MapGISClientControl;
 using SessionManage;
 using Xunit;
+using static K9PatrolManage.Tests.ModuleHost;
 using Zondy.MapGIS.CIVClient;
 using Zondy.MapGIS.CIVClient.Geometry;
 using static K9PatrolManage.Tests.JobSteps;
@@ -25,9 +26,8 @@ namespace K9PatrolManage.Tests
         public TrackingJobsTests(PatrolServerFixture server)
         {
             this.server = server;
-            ModuleHost.Setup(server);
+            ModuleHost.Start(server);
             vm = BaseToolBar.BaseViewManager;
-            MessageBox.LastMessage = null;
             TraceManager.patrolmen = null;
             Session.PatrolMenShowFlg.Clear();
             Session.CanvasPatrolmen.Children.Clear();
@@ -56,7 +56,7 @@ namespace K9PatrolManage.Tests
             vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
             BoxPage bar = Box("巡检监控");
             Named<Image>(bar, "imgShowMen").UserClick();
-            Until(() => Marker("王五") != null && Marker("赵六") != null, "both inspectors on the map");
+            WaitUntil(() => Marker("王五") != null && Marker("赵六") != null, "both inspectors on the map");
             return bar;
         }
 
@@ -77,17 +77,17 @@ namespace K9PatrolManage.Tests
             BoxPage bar = ShowMen();
             // 王五's last position today; 赵六 is offline.
             Point at = BaseToolBar.DrawMap.MapToScreen(new MapPoint(1440, 3330));
-            Until(() => Canvas.GetLeft(Marker("王五")) == at.X - 60 && Canvas.GetTop(Marker("王五")) == at.Y - 130, "王五 at his position");
+            WaitUntil(() => Canvas.GetLeft(Marker("王五")) == at.X - 60 && Canvas.GetTop(Marker("王五")) == at.Y - 130, "王五 at his position");
             Assert.Equal("赵六当前离线", ToolTipService.GetToolTip(Named<Image>(Marker("赵六"), "_image")));
             Session.CanvasPatrolmen.Children.Clear();        // the next round, by the timer, puts them back
-            Until(() => Markers().Count == 2, "the timer's next round");
+            WaitUntil(() => Markers().Count == 2, "the timer's next round");
 
             Press(Marker("王五"), "InfoBtn");
             Assert.NotNull(Opens("王五 的详细信息"));
             Press(Marker("王五"), "EventBtn");
             Assert.NotNull(Opens("王五上报的事件"));
             Press(Marker("王五"), "TraceBtn");
-            Until(() => TracePaths() > 0, "today's trace");
+            WaitUntil(() => TracePaths() > 0, "today's trace");
 
             Named<Image>(bar, "imgHideMen").UserClick();
             Assert.Empty(Markers());
@@ -104,14 +104,14 @@ namespace K9PatrolManage.Tests
             ShowMen();
             ModuleHost.ClickOpens("imgEndDelete");
             BoxPage choice = Box("巡线员显示控制");
-            Until(() => ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "赵六") != null, "inspector tree");
+            WaitUntil(() => ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "赵六") != null, "inspector tree");
             Assert.NotNull(ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "巡检二队"));
             CheckBox zhao = ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "赵六").HeaderCheckBox;
             zhao.UserClick();
-            Until(() => Marker("赵六") == null, "赵六 hidden");
+            WaitUntil(() => Marker("赵六") == null, "赵六 hidden");
             Assert.NotNull(Marker("王五"));
             zhao.UserClick();
-            Until(() => Marker("赵六") != null, "赵六 shown again");
+            WaitUntil(() => Marker("赵六") != null, "赵六 shown again");
         }
 
         [Fact]
@@ -121,7 +121,7 @@ namespace K9PatrolManage.Tests
             ShowMen();
             ModuleHost.ClickOpens("imgEndDelete");
             BoxPage choice = Box("巡线员显示控制");
-            Until(() => ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "王五") != null, "inspector tree");
+            WaitUntil(() => ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "王五") != null, "inspector tree");
             Assert.Null(ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "赵六"));
         }
 
@@ -141,7 +141,7 @@ namespace K9PatrolManage.Tests
         {
             BoxPage bar = ShowMen();
             Press(Marker("王五"), "TraceBtn");
-            Until(() => TracePaths() > 0, "today's trace");
+            WaitUntil(() => TracePaths() > 0, "today's trace");
             shown = TracePaths();
             Named<Image>(bar, "imgStartDelete").UserClick();
             Assert.True(BaseToolBar.DrawObject.UserDraw(around));
@@ -155,7 +155,7 @@ namespace K9PatrolManage.Tests
             int shown, stored = Stored();
             BoxPage bar = TodaysTraceLessTwoPoints(new Envelope(1070, 3050, 1130, 3100), out shown);     // (1080,3060) and (1120,3090)
             Named<Image>(bar, "imgCommitDelete").UserClick();
-            Says("删除成功！");
+            WaitForMessage("删除成功！");
             Assert.Equal(stored - 2, Stored());
         }
 
@@ -190,7 +190,7 @@ namespace K9PatrolManage.Tests
             Named<Image>(bar, "imgStartDelete").UserClick();
             Assert.Equal(message, MessageBox.LastMessage);
             Assert.False(BaseToolBar.DrawObject.UserDraw(new Envelope(1070, 3050, 1130, 3100)));
-            if (state == "replay") Says("此段时间无巡检员轨迹信息!");     // the replay, of no days chosen, ends
+            if (state == "replay") WaitForMessage("此段时间无巡检员轨迹信息!");     // the replay, of no days chosen, ends
         }
 
         // Job 7: a message to an inspector.
@@ -205,7 +205,7 @@ namespace K9PatrolManage.Tests
             BoxPage box = Opens("给 王五 发送短信息");
             Named<TextBox>(box, "txtBoxPTMsg").Text = text;
             Named<Button>(box, "btnSend").UserClick();
-            Says(message);
+            WaitForMessage(message);
             Assert.Equal(message == "发送成功！", Box("给 王五 发送短信息") == null);
         }
 
@@ -216,11 +216,11 @@ namespace K9PatrolManage.Tests
         {
             TraceLineComparison screen = Open(new TraceLineComparison(vm), "轨迹比对");
             ComboBox types = Named<ComboBox>(screen, "cmbMetaTracePlan"), men = Named<ComboBox>(screen, "cmbMen");
-            Until(() => types.Items.Count == 2 && men.Items.Count == 2, "plan types and executors");
+            WaitUntil(() => types.Items.Count == 2 && men.Items.Count == 2, "plan types and executors");
             if (executor != null) men.SelectedItem = men.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, executor));
             types.SelectedIndex = 1;                        // 管线巡检
             C1DataGrid grid = Named<C1DataGrid>(screen, "_dataGrid");
-            Until(() => grid.Rows.Count == 2, "route plans");
+            WaitUntil(() => grid.Rows.Count == 2, "route plans");
             return grid;
         }
 
@@ -229,12 +229,12 @@ namespace K9PatrolManage.Tests
         {
             C1DataGrid grid = Routes("王五");
             grid.SelectedItem = grid.Rows.Select(r => r.DataItem).Cast<PatrolServices.PatrolPieceModel>().Single(p => p.StrGeoArea == "1500,3000|1500,3400");
-            Until(() => Layer("drawLayer").Graphics.Count == 5, "route, two checkpoints and their labels");
+            WaitUntil(() => Layer("drawLayer").Graphics.Count == 5, "route, two checkpoints and their labels");
             Assert.StartsWith("已到位:北门泵房,", Layer("drawLayer").Graphics.Select(g => g.Symbol).OfType<Zondy.MapGIS.CIVClient.Symbols.TextSymbol>().Last().Text);
             Assert.Equal(DateTime.Today.AddDays(-1), Named<DatePicker>(Box("轨迹比对"), "dpStart").SelectedDate);
             Named<Button>(Box("轨迹比对"), "btnShowTrace").UserClick();
             // Yesterday: 12 points in the morning and 5 in the afternoon, a bridge between them.
-            Until(() => TracePaths() == 11 + 4 + 1, "yesterday's trace");
+            WaitUntil(() => TracePaths() == 11 + 4 + 1, "yesterday's trace");
         }
 
         [Fact]
