@@ -10,22 +10,8 @@ using System.Windows.Controls.Primitives;
 
 namespace C1.Silverlight
 {
-    public class C1TabItem : ContentControl
+    public class C1TabItem : HeaderedContentControl
     {
-        private object header;
-
-        public object Header
-        {
-            get { return header; }
-            set
-            {
-                if (header == value) return;
-                DetachChild(header as UIElement);
-                header = null;
-                AttachChild(value as UIElement);
-                header = value;
-            }
-        }
     }
 
     public class C1TabControl : Selector
@@ -36,23 +22,8 @@ namespace C1.Silverlight
         }
     }
 
-    public class C1DropDown : ContentControl
+    public class C1DropDown : HeaderedContentControl
     {
-        private object header;
-
-        public object Header
-        {
-            get { return header; }
-            set
-            {
-                if (header == value) return;
-                DetachChild(header as UIElement);
-                header = null;
-                AttachChild(value as UIElement);
-                header = value;
-            }
-        }
-
         public bool IsDropDownOpen { get; set; }
     }
 

@@ -6,27 +6,11 @@ using System.Windows.Controls;
 
 namespace C1.Silverlight
 {
-    public class C1Window : ContentControl
+    public class C1Window : HeaderedContentControl
     {
-        private object header;
-
         public C1Window()
         {
             IsResizable = true;
-        }
-
-        /// <summary>The caption: a string or an element (kept as a child).</summary>
-        public object Header
-        {
-            get { return header; }
-            set
-            {
-                if (header == value) return;
-                DetachChild(header as UIElement);
-                header = null;
-                AttachChild(value as UIElement);
-                header = value;
-            }
         }
 
         public double HeaderFontSize { get; set; }

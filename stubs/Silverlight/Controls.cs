@@ -377,6 +377,24 @@ namespace System.Windows.Controls
         }
     }
 
+    /// <summary>A content control with a header kept as a child (the C1 window, tab item and drop-down have one).</summary>
+    public class HeaderedContentControl : ContentControl
+    {
+        private object header;
+        public object Header
+        {
+            get { return header; }
+            set
+            {
+                if (header == value) return;
+                DetachChild(header as UIElement);
+                header = null;
+                AttachChild(value as UIElement);
+                header = value;
+            }
+        }
+    }
+
     public class SelectionChangedEventArgs : RoutedEventArgs
     {
         public SelectionChangedEventArgs(IList removedItems, IList addedItems)
