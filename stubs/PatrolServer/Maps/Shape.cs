@@ -1,6 +1,7 @@
 // Part of the replacement for the map service: a geometry of the map-service JSON ({"x","y"},
 // {"points"}, {"paths"}, {"rings"}, {"xmin","ymin","xmax","ymax"}) as points, segments and rings in
-// the plane, and whether two of them meet (touch, cross, or one lies inside the other's area).
+// the plane, and whether two of them meet (touch, cross, or one lies inside the other's area);
+// area plans are checked for crossing with it too.
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -38,6 +39,14 @@ namespace PatrolServer.Maps
             {
                 throw new FormatException("查询范围无法解析");
             }
+        }
+
+        /// <summary>The area inside a ring of points (an area plan's outline).</summary>
+        public static Shape Area(List<double[]> ring)
+        {
+            Shape s = new Shape();
+            s.AddRing(ring);
+            return s;
         }
 
         static List<double[]> Points(JsonNode array)

@@ -39,7 +39,7 @@ namespace PatrolServer.Patrol
                     foreach (Dictionary<string, object> other in PatrolDb.Rows(connection, "SELECT 区域 FROM " + PatrolDb.Quote(Table)))
                     {
                         List<double[]> existing = Ring(other["区域"] as string);
-                        if (existing != null && Overlap(ring, existing))
+                        if (existing != null && Maps.Shape.Area(ring).Meets(Maps.Shape.Area(existing)))
                             return ErrorMsg.DBOperError;
                     }
                     string boundary = string.Join("|", ring.Concat(new[] { ring[0] }).Select(Point));
@@ -131,52 +131,6 @@ namespace PatrolServer.Patrol
             if (ring.Count > 1 && ring[0][0] == ring[ring.Count - 1][0] && ring[0][1] == ring[ring.Count - 1][1])
                 ring.RemoveAt(ring.Count - 1);
             return ring.Count >= 3 ? ring : null;
-        }
-
-        /// <summary>True when the outlines meet, or one lies inside the other.</summary>
-        static bool Overlap(List<double[]> a, List<double[]> b)
-        {
-            if (a.Max(p => p[0]) < b.Min(p => p[0]) || b.Max(p => p[0]) < a.Min(p => p[0])
-                || a.Max(p => p[1]) < b.Min(p => p[1]) || b.Max(p => p[1]) < a.Min(p => p[1]))
-                return false;
-            for (int i = 0; i < a.Count; i++)
-                for (int j = 0; j < b.Count; j++)
-                    if (Cross(a[i], a[(i + 1) % a.Count], b[j], b[(j + 1) % b.Count]))
-                        return true;
-            return Inside(a[0], b) || Inside(b[0], a);
-        }
-
-        static double Side(double[] o, double[] p, double[] q)
-        {
-            return (p[0] - o[0]) * (q[1] - o[1]) - (p[1] - o[1]) * (q[0] - o[0]);
-        }
-
-        static bool Within(double[] o, double[] p, double[] q)
-        {
-            return Math.Min(o[0], p[0]) <= q[0] && q[0] <= Math.Max(o[0], p[0]) && Math.Min(o[1], p[1]) <= q[1] && q[1] <= Math.Max(o[1], p[1]);
-        }
-
-        /// <summary>Segments p1p2 and q1q2 have a point in common.</summary>
-        static bool Cross(double[] p1, double[] p2, double[] q1, double[] q2)
-        {
-            double d1 = Side(q1, q2, p1), d2 = Side(q1, q2, p2), d3 = Side(p1, p2, q1), d4 = Side(p1, p2, q2);
-            if (((d1 > 0 && d2 < 0) || (d1 < 0 && d2 > 0)) && ((d3 > 0 && d4 < 0) || (d3 < 0 && d4 > 0)))
-                return true;
-            return (d1 == 0 && Within(q1, q2, p1)) || (d2 == 0 && Within(q1, q2, p2))
-                || (d3 == 0 && Within(p1, p2, q1)) || (d4 == 0 && Within(p1, p2, q2));
-        }
-
-        /// <summary>Ray casting: the point lies inside the ring.</summary>
-        static bool Inside(double[] p, List<double[]> ring)
-        {
-            bool inside = false;
-            for (int i = 0, j = ring.Count - 1; i < ring.Count; j = i++)
-            {
-                if ((ring[i][1] > p[1]) != (ring[j][1] > p[1])
-                    && p[0] < (ring[j][0] - ring[i][0]) * (p[1] - ring[i][1]) / (ring[j][1] - ring[i][1]) + ring[i][0])
-                    inside = !inside;
-            }
-            return inside;
         }
     }
 }
