@@ -1,7 +1,7 @@
 // Part of the replacement for the module's server: its SQLite storage.
 // The database file is made at start when it is missing, from the embedded schema*.sql files and
-// then the basedata*.sql files, each group in name order (a later part adds schema.x.sql and
-// basedata.x.sql beside them).
+// then the basedata*.sql files, each group in name order; between them, the plan types that the
+// schema lists get their tables.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,24 +33,26 @@ namespace PatrolServer
         {
             Assembly assembly = typeof(PatrolDb).Assembly;
             string[] names = assembly.GetManifestResourceNames();
-            IEnumerable<string> scripts = names.Where(n => n.StartsWith("schema") && n.EndsWith(".sql")).OrderBy(n => n, StringComparer.Ordinal)
-                .Concat(names.Where(n => n.StartsWith("basedata") && n.EndsWith(".sql")).OrderBy(n => n, StringComparer.Ordinal));
             try
             {
                 using (SqliteConnection connection = Open())
-                using (SqliteTransaction transaction = connection.BeginTransaction())
+                using (Work work = Begin(connection))
                 {
-                    foreach (string name in scripts)
+                    foreach (string prefix in new[] { "schema", "basedata" })
                     {
-                        using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(name)))
-                        using (SqliteCommand command = connection.CreateCommand())
+                        foreach (string name in names.Where(n => n.StartsWith(prefix) && n.EndsWith(".sql")).OrderBy(n => n, StringComparer.Ordinal))
                         {
-                            command.Transaction = transaction;
-                            command.CommandText = reader.ReadToEnd();
-                            command.ExecuteNonQuery();
+                            using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(name)))
+                                Execute(connection, reader.ReadToEnd());
+                        }
+                        // The schema's plan types get their tables as a type made in the wizard does.
+                        if (prefix == "schema")
+                        {
+                            foreach (Dictionary<string, object> type in Rows(connection, "SELECT 计划表名, 父类表名 FROM PTMTTBL ORDER BY ID"))
+                                CreatePlanTable(connection, (string)type["计划表名"], (string)type["父类表名"], new string[0]);
                         }
                     }
-                    transaction.Commit();
+                    work.Commit();
                 }
             }
             catch
@@ -174,6 +176,26 @@ namespace PatrolServer
             if (BaseTypes.Contains(table))
                 return table;
             return Scalar(connection, "SELECT 区域类型 FROM PTMTTBL WHERE 计划表名 = @p0", table) as string;
+        }
+
+        /// <summary>
+        /// Creates a plan type's table: the parent table's columns (the key as INTEGER PRIMARY KEY
+        /// AUTOINCREMENT, the others with the parent's declared type, NOT NULL and default, which come
+        /// from this schema, not from a caller), then the given column definitions.
+        /// </summary>
+        public static void CreatePlanTable(SqliteConnection connection, string table, string parent, IEnumerable<string> more)
+        {
+            List<string> definitions = new List<string>();
+            foreach (Dictionary<string, object> column in Columns(connection, parent))
+            {
+                string name = Quote((string)column["name"]);
+                if (Flag(column["pk"]))
+                    definitions.Add(name + " INTEGER PRIMARY KEY AUTOINCREMENT");
+                else
+                    definitions.Add(name + " " + Text(column["type"]) + (Flag(column["notnull"]) ? " NOT NULL" : "")
+                        + (column["dflt_value"] != null ? " DEFAULT " + column["dflt_value"] : ""));
+            }
+            Execute(connection, "CREATE TABLE " + Quote(table) + " (" + string.Join(", ", definitions.Concat(more)) + ")");
         }
 
         /// <summary>The columns of a table: name, declared type, not null, default text, primary key.</summary>

@@ -1,6 +1,5 @@
 // Part of the replacement for the module's server: the one place where the SOAP services and the
-// handler classes of their operations are registered. A later part adds its handler objects to
-// the list of the service they belong to (or adds a service with its contract).
+// handler classes of their operations are registered.
 using K9PatrolManage.EventService;
 using K9PatrolManage.PatrolServices;
 using PatrolServer.Events;
@@ -19,8 +18,12 @@ namespace PatrolServer
                 new Plans(db),
                 new AreaPlans(db),
                 new Flows(db),
-                new EventLinks(db));
-            soap.Add("PatrolService.svc", typeof(IPatrolService), new Inspectors(db), new Phones(db), new Traces(db), new Abnormities(db), new Statistics(db));
+                new EventLinks(db),
+                new Inspectors(db),
+                new Phones(db),
+                new Traces(db),
+                new Abnormities(db),
+                new Statistics(db));
             soap.Add("EventService.svc", typeof(IEventService),
                 new Cases(db),
                 new Handover(db));

@@ -2,7 +2,7 @@
 -- 赵六 offline with 13800000002; 13800000003 free), the route plans of 管线巡检 and the valve
 -- plans 1 and 2 assigned to 王五, and what the handsets reported over the last days: positions
 -- (the day before yesterday and yesterday from 08:00 every 5 minutes, yesterday afternoon
--- another stretch, today the last hour), arrivals, events and anomalies. Dates are relative to
+-- another stretch, today the last hour), arrivals, feedback, events, anomalies. Dates are relative to
 -- the day the database is made, so that today's positions and statistics have data.
 
 INSERT INTO 用户 (登录名, 密码, 真实姓名, 部门ID) VALUES
@@ -22,22 +22,30 @@ INSERT INTO 巡检员 (用户ID, 手持端ID, 说明, 是否在线)
 -- Route 1 is 王五's regular route; route 2 a one-off route for yesterday; valves 1 and 2 regular.
 UPDATE 管线巡检 SET 巡检员ID = (SELECT ID FROM 用户 WHERE 登录名 = 'wangwu'), 巡检员 = '王五', 巡检单位 = '巡检一队',
     计划开始时间 = datetime('now', 'localtime', 'start of day', '-7 days'), 是否分配 = 1,
-    分配时间 = datetime('now', 'localtime', 'start of day', '-7 days'), 分配人 = '系统管理员', 分配类型 = '常规', 是否常规 = 1
+    分配时间 = datetime('now', 'localtime', 'start of day', '-7 days'), 分配人 = '系统管理员', 分配类型 = '常规分配', 是否常规 = 1
     WHERE ID = 1;
 UPDATE 阀门巡检 SET 巡检员ID = (SELECT ID FROM 用户 WHERE 登录名 = 'wangwu'), 巡检员 = '王五', 巡检单位 = '巡检一队',
     计划开始时间 = datetime('now', 'localtime', 'start of day', '-7 days'), 是否分配 = 1,
-    分配时间 = datetime('now', 'localtime', 'start of day', '-7 days'), 分配人 = '系统管理员', 分配类型 = '常规', 是否常规 = 1
+    分配时间 = datetime('now', 'localtime', 'start of day', '-7 days'), 分配人 = '系统管理员', 分配类型 = '常规分配', 是否常规 = 1
     WHERE ID IN (1, 2);
 INSERT INTO 管线巡检 (区域, 巡检员ID, 巡检员, 巡检单位, 计划开始时间, 计划结束时间, 是否分配, 分配时间, 分配人, 分配类型, 是否常规, 计划录入人, 计划录入时间)
     SELECT '1500,3000|1500,3400', ID, '王五', '巡检一队',
         datetime('now', 'localtime', 'start of day', '-1 days'), datetime('now', 'localtime', 'start of day', '-1 seconds'),
-        1, datetime('now', 'localtime', 'start of day', '-2 days', '+17 hours'), '系统管理员', '临时', 0,
+        1, datetime('now', 'localtime', 'start of day', '-2 days', '+17 hours'), '系统管理员', '临时分配', 0,
         '系统管理员', datetime('now', 'localtime', 'start of day', '-2 days', '+16 hours')
     FROM 用户 WHERE 登录名 = 'wangwu';
-INSERT INTO 到位点 (计划表名, 线路ID, 横座标, 纵座标, 开始时间, 结束时间, 位置, 备注, 是否到位, 到位时间)
-    SELECT '管线巡检', MAX(ID), 1500, 3000, '14:00:00', '15:00:00', '东门阀井', '', 1, datetime('now', 'localtime', 'start of day', '-1 days', '+14 hours') FROM 管线巡检
+UPDATE sqlite_sequence SET seq = seq + 2 WHERE name = '管线巡检';
+INSERT INTO 到位点 (计划表名, ID, 线路ID, 横座标, 纵座标, 开始时间, 结束时间, 位置, 备注)
+    SELECT '管线巡检', MAX(ID) + 1, MAX(ID), 1500, 3000, '14:00:00', '15:00:00', '东门阀井', '' FROM 管线巡检
     UNION ALL
-    SELECT '管线巡检', MAX(ID), 1500, 3400, '14:00:00', '15:00:00', '北门泵房', '', 1, datetime('now', 'localtime', 'start of day', '-1 days', '+860 minutes') FROM 管线巡检;
+    SELECT '管线巡检', MAX(ID) + 2, MAX(ID), 1500, 3400, '14:00:00', '15:00:00', '北门泵房', '' FROM 管线巡检;
+
+-- Feedback from 王五 yesterday: route 2 (nothing broken) and route 1's checkpoint 东门阀井 (broken).
+UPDATE 管线巡检 SET 是否反馈 = 1, 反馈时间 = datetime('now', 'localtime', 'start of day', '-1 days', '+860 minutes') WHERE ID = (SELECT MAX(ID) FROM 管线巡检);
+INSERT INTO 反馈值 (计划表名, 计划ID, 字段名, 值, 反馈时间)
+    SELECT '管线巡检', MAX(ID), '是否破损', '0', datetime('now', 'localtime', 'start of day', '-1 days', '+860 minutes') FROM 管线巡检
+    UNION ALL
+    SELECT '管线巡检', ID, '是否破损', '1', datetime('now', 'localtime', 'start of day', '-1 days', '+530 minutes') FROM 到位点 WHERE 线路ID = 1 AND 位置 = '东门阀井';
 
 -- Positions. 王五: 12 points 50 m apart from 08:00 on each of the last two days (550 m, 55
 -- minutes a day), yesterday also 5 points 100 m apart from 14:00 (400 m, 20 minutes), today the

@@ -57,10 +57,12 @@ CREATE TABLE 事件关联 (
     GUID varchar(50)
 );
 
--- Checkpoints of route (线范围) plans.
+-- Checkpoints of route (线范围) plans, numbered in their route table's ID sequence (InsertLinePlanRow),
+-- so that a table and an ID name one plan or one checkpoint (e.g. for its feedback). A checkpoint is
+-- reached when the handsets report an arrival at it (巡检记录).
 CREATE TABLE 到位点 (
-    ID INTEGER PRIMARY KEY AUTOINCREMENT,
     计划表名 varchar(100) NOT NULL,
+    ID int NOT NULL,
     线路ID int NOT NULL,
     横座标 decimal(18,3),
     纵座标 decimal(18,3),
@@ -68,8 +70,7 @@ CREATE TABLE 到位点 (
     结束时间 varchar(20),
     位置 varchar(200),
     备注 varchar(200),
-    是否到位 smallint NOT NULL DEFAULT 0,
-    到位时间 datetime
+    PRIMARY KEY (计划表名, ID)
 );
 
 -- Departments, users, workflows (who may use a flow) and the flows' description words.
@@ -177,3 +178,11 @@ CREATE TABLE 区范围 (
     计划录入人 varchar(50),
     计划录入时间 datetime
 );
+
+-- The plan types the module names: 阀门巡检 a point type, 管线巡检 a route type, 区域巡检 the area type
+-- whose table holds the area plans. When the database is made, each gets its table as a type made
+-- in the wizard does: its parent's columns (PatrolDb).
+INSERT INTO PTMTTBL (计划表名, 计划别名, 父类表名, 有无子类, 设备类型, 设备图层, 区域类型, 是否需反馈, 支持分组, db, owner, "user") VALUES
+    ('阀门巡检', '阀门巡检', '点范围', 0, '阀门', 1, '点范围', 1, 0, '', '', ''),
+    ('管线巡检', '管线巡检', '线范围', 0, '管线', 2, '线范围', 1, 0, '', '', ''),
+    ('区域巡检', '区域巡检', '区范围', 0, '', 0, '区范围', 0, 0, '', '', '');

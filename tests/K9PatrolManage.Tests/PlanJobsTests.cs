@@ -127,6 +127,9 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Pick(board, "阀门巡检");
             Assert.Equal("阀门巡检", ModuleHost.Find<TextBlock>(board, t => t.Name == "tbkCurrentPlan").Text);
             Assert.Contains(grid.Rows, r => Cell(grid, r, "巡检员名称") == "王五");
+            Assert.Equal("常规分配", Cell(grid, Row(grid, "ID", "1"), "分配类型"));        // the values the rows are styled by
+            grid = Pick(board, "管线巡检");
+            Assert.Equal(new[] { "常规分配", "临时分配" }, grid.Rows.Where(r => Cell(grid, r, "巡检员名称") == "王五").Select(r => Cell(grid, r, "分配类型")));
             grid = Pick(board, "区域巡检");
             Assert.Equal("一号片区", Cell(grid, grid.Rows[0], "区域名称"));
             Assert.False(ModuleHost.Find<CheckBox>(board, c => c.Name == "chkAll").IsEnabled);
@@ -254,6 +257,7 @@ namespace K9PatrolManage.Tests
             C1DataGrid points = FindShown<C1DataGrid>(g => g.Name == "_dataGrid" && g.Columns.Any(c => Equals(c.Header, "位置")), true);
             WaitUntil(() => points.Rows.Count == 3, "checkpoints");
             Assert.Equal(new[] { "起点泵站", "东门阀井", "终点水塔" }, points.Rows.Select(r => Cell(points, r, "位置")));
+            Assert.Equal(new[] { "True", "True", "False" }, points.Rows.Select(r => Cell(points, r, "是否到位")));     // as the arrival records
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is PointDetail);
             ClickInRow(points, points.Rows[1], "定位");
             Zondy.MapGIS.CIVClient.GraphicsLayer trace = (Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"];
@@ -271,12 +275,14 @@ namespace K9PatrolManage.Tests
         {
             PatrolPlanSlate board = OpenBoard();
             C1DataGrid grid = Pick(board, "管线巡检");
+            Assert.Equal("66%", Cell(grid, Row(grid, "ID", "1"), "完成率"));          // two of three checkpoints reached
             ClickInRow(grid, Row(grid, "ID", "1"), "定位");
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content == board);
             Func<IEnumerable<string>> labels = () => TraceLayer.Graphics.Select(g => g.Symbol).OfType<Zondy.MapGIS.CIVClient.Symbols.TextSymbol>().Select(t => t.Text);
             WaitUntil(() => labels().Count() == 3, "checkpoint labels");
             Assert.StartsWith("已到位:起点泵站,", labels().First());
-            Assert.Equal(new[] { "未到位:东门阀井,", "未到位:终点水塔," }, labels().Skip(1));
+            Assert.StartsWith("已到位:东门阀井,", labels().ElementAt(1));
+            Assert.Equal("未到位:终点水塔,", labels().Last());
             Zondy.MapGIS.CIVClient.Geometry.Polyline route = TraceLayer.Graphics.Select(g => g.Geometry).OfType<Zondy.MapGIS.CIVClient.Geometry.Polyline>().Single();
             Assert.Equal(new[] { 1000.0, 1500, 1500 }, route.Paths[0].Select(p => p.X));
             Zondy.MapGIS.CIVClient.Geometry.Envelope view = BaseToolBar.DrawMap.Extent;
@@ -309,6 +315,26 @@ namespace K9PatrolManage.Tests
             Assert.Equal("反馈详情", ((BoxPage)OpenWindows.All.Last()).Title);
             Assert.True(ModuleHost.Find<CheckBox>(rows.Children[0], c => true).IsChecked);
             Assert.Equal("压力 1.2", Shown(rows.Children[1]));
+        }
+
+        [Fact]
+        public void CheckpointFeedback()
+        {
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "管线巡检");
+            ClickInRow(grid, grid.Rows.Single(r => Cell(grid, r, "巡检员名称") == "王五" && Cell(grid, r, "是否常规任务") == "False"), "反馈");
+            StackPanel rows = Named<StackPanel>("ctclQueryResult");
+            WaitUntil(() => rows.Children.Count > 0, "route feedback");
+            Assert.False(ModuleHost.Find<CheckBox>(rows.Children[0], c => true).IsChecked);       // 是否破损
+            ((BoxPage)OpenWindows.All.Last()).Close();
+            ClickInRow(grid, Row(grid, "ID", "1"), "详情");
+            Click("到位点");
+            C1DataGrid points = FindShown<C1DataGrid>(g => g.Name == "_dataGrid" && g.Columns.Any(c => Equals(c.Header, "位置")), true);
+            WaitUntil(() => points.Rows.Count == 3, "checkpoints");
+            ClickInRow(points, Row(points, "位置", "东门阀井"), "反馈");
+            rows = Named<StackPanel>("ctclQueryResult");
+            WaitUntil(() => rows.Children.Count > 0, "checkpoint feedback");
+            Assert.True(ModuleHost.Find<CheckBox>(rows.Children[0], c => true).IsChecked);
         }
 
         /// <summary>Picks the type on the board and opens the plan toolbar (制定巡检计划).</summary>

@@ -70,12 +70,6 @@ namespace PatrolServer.Patrol
             return ErrorMsg.Success;
         }
 
-        public ErrorMsg GetDataBaseType(out string DataBaseType)
-        {
-            DataBaseType = "SQLITE";
-            return ErrorMsg.Success;
-        }
-
         /// <summary>
         /// A plan type's columns without its row key, as the module declares them: DataType
         /// "varchar", Length "(50)"; DefaultValue without quotes.
@@ -129,21 +123,7 @@ namespace PatrolServer.Patrol
                     return ErrorMsg.DBOperError;
 
                 List<string> definitions = new List<string>();
-                HashSet<string> names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-                foreach (Dictionary<string, object> column in PatrolDb.Columns(connection, baseTypeName))
-                {
-                    string name = (string)column["name"];
-                    names.Add(name);
-                    if (PatrolDb.Flag(column["pk"]))
-                    {
-                        definitions.Add(PatrolDb.Quote(name) + " INTEGER PRIMARY KEY AUTOINCREMENT");
-                        continue;
-                    }
-                    // The parent's declared type and default come from this schema, not from a caller.
-                    definitions.Add(PatrolDb.Quote(name) + " " + PatrolDb.Text(column["type"])
-                        + (PatrolDb.Flag(column["notnull"]) ? " NOT NULL" : "")
-                        + (column["dflt_value"] != null ? " DEFAULT " + column["dflt_value"] : ""));
-                }
+                HashSet<string> names = new HashSet<string>(PatrolDb.Columns(connection, baseTypeName).Select(c => (string)c["name"]), StringComparer.OrdinalIgnoreCase);
                 foreach (TableColumn column in tableColumns ?? new List<TableColumn>())
                 {
                     string name = (column.Name ?? "").Trim();
@@ -155,7 +135,7 @@ namespace PatrolServer.Patrol
                     names.Add(name);
                     definitions.Add(PatrolDb.Quote(name) + " " + definition);
                 }
-                PatrolDb.Execute(connection, "CREATE TABLE " + PatrolDb.Quote(newTypeName) + " (" + string.Join(", ", definitions) + ")");
+                PatrolDb.CreatePlanTable(connection, newTypeName, baseTypeName, definitions);
 
                 bool grouped = feedBacks != null && feedBacks.Any(f => !string.IsNullOrEmpty(f.GroupName));
                 PatrolDb.Execute(connection,

@@ -43,12 +43,13 @@ namespace PatrolServer.Patrol
                     return ErrorMsg.DBOperError;
                 int typeId = PatrolDb.Int(PatrolDb.Scalar(connection, "SELECT ID FROM PTMTTBL WHERE 计划表名 = @p0", tableName));
                 bool line = PatrolDb.AreaTypeOf(connection, tableName) == "线范围";
-                // Route plans: the share of their checkpoints reached.
+                // Route plans: the share of their checkpoints reached (with an arrival record).
                 Dictionary<int, string> rates = new Dictionary<int, string>();
                 if (line)
                 {
                     foreach (Dictionary<string, object> r in PatrolDb.Rows(connection,
-                        "SELECT 线路ID, COUNT(*) AS total, SUM(是否到位) AS arrived FROM 到位点 WHERE 计划表名 = @p0 GROUP BY 线路ID", tableName))
+                        "SELECT p.线路ID, COUNT(DISTINCT p.ID) AS total, COUNT(DISTINCT r.到位点ID) AS arrived FROM 到位点 p LEFT JOIN 巡检记录 r " + Arrivals +
+                        "WHERE p.计划表名 = @p0 GROUP BY p.线路ID", tableName))
                         rates[PatrolDb.Int(r["线路ID"])] = (PatrolDb.Int(r["arrived"]) * 100 / PatrolDb.Int(r["total"])) + "%";
                 }
                 string sql = "SELECT * FROM " + PatrolDb.Quote(tableName) + (manId.HasValue ? " WHERE 巡检员ID = @p0" : "") + " ORDER BY ID";
@@ -63,6 +64,9 @@ namespace PatrolServer.Patrol
             }
             return ErrorMsg.Success;
         }
+
+        /// <summary>The join of a checkpoint p to the arrival records r at it, those that the statistics count.</summary>
+        const string Arrivals = "ON r.记录类型 = '到位' AND r.计划表名 = p.计划表名 AND r.计划ID = p.线路ID AND r.到位点ID = p.ID ";
 
         static object Get(Dictionary<string, object> row, string column)
         {
@@ -185,7 +189,10 @@ namespace PatrolServer.Patrol
                     {
                         deleted += PatrolDb.Execute(connection, "DELETE FROM " + PatrolDb.Quote(tableName) + " WHERE ID = @p0", id);
                         if (AreaType == "线范围")
+                        {
+                            PatrolDb.Execute(connection, "DELETE FROM 反馈值 WHERE 计划表名 = @p0 AND 计划ID IN (SELECT ID FROM 到位点 WHERE 计划表名 = @p0 AND 线路ID = @p1)", tableName, id);
                             PatrolDb.Execute(connection, "DELETE FROM 到位点 WHERE 计划表名 = @p0 AND 线路ID = @p1", tableName, id);
+                        }
                         PatrolDb.Execute(connection, "DELETE FROM 反馈值 WHERE 计划表名 = @p0 AND 计划ID = @p1", tableName, id);
                         PatrolDb.Execute(connection, "DELETE FROM 事件关联 WHERE 计划表名 = @p0 AND 计划ID = @p1", tableName, id);
                     }
@@ -243,8 +250,11 @@ namespace PatrolServer.Patrol
                     long lineId = (long)PatrolDb.Scalar(connection, "SELECT last_insert_rowid()");
                     foreach (LinePoint point in LinePoints ?? new List<LinePoint>())
                     {
+                        // A checkpoint takes the next ID of its route table's sequence: no plan of the table has it.
+                        PatrolDb.Execute(connection, "UPDATE sqlite_sequence SET seq = seq + 1 WHERE name = @p0", linePlan.TableName);
                         pointCount += PatrolDb.Execute(connection,
-                            "INSERT INTO 到位点 (计划表名, 线路ID, 横座标, 纵座标, 开始时间, 结束时间, 位置, 备注) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
+                            "INSERT INTO 到位点 (计划表名, ID, 线路ID, 横座标, 纵座标, 开始时间, 结束时间, 位置, 备注) " +
+                            "VALUES (@p0, (SELECT seq FROM sqlite_sequence WHERE name = @p0), @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
                             linePlan.TableName, lineId, point.CoordernateX, point.CoordernateY, point.StartTime, point.EndTime, point.Position, point.Remark);
                     }
                     work.Commit();
@@ -260,7 +270,9 @@ namespace PatrolServer.Patrol
             {
                 if (!PatrolDb.IsPlanTable(connection, tableName))
                     return ErrorMsg.DBOperError;
-                foreach (Dictionary<string, object> r in PatrolDb.Rows(connection, "SELECT * FROM 到位点 WHERE 计划表名 = @p0 AND 线路ID = @p1 ORDER BY ID", tableName, lineID))
+                // A checkpoint is reached when an arrival at it is recorded; its time is the latest one's.
+                foreach (Dictionary<string, object> r in PatrolDb.Rows(connection, "SELECT p.*, MAX(r.时间) AS 到位时间 FROM 到位点 p LEFT JOIN 巡检记录 r " + Arrivals +
+                    "WHERE p.计划表名 = @p0 AND p.线路ID = @p1 GROUP BY p.ID ORDER BY p.ID", tableName, lineID))
                 {
                     linePoints.Add(new LinePoint
                     {
@@ -271,7 +283,7 @@ namespace PatrolServer.Patrol
                         EndTime = r["结束时间"] as string,
                         Position = r["位置"] as string,
                         Remark = r["备注"] as string,
-                        IsArrived = PatrolDb.Flag(r["是否到位"]),
+                        IsArrived = r["到位时间"] != null,
                         ArriveTime = PatrolDb.Date(r["到位时间"])
                     });
                 }
