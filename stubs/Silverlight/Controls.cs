@@ -4,11 +4,8 @@
 // events their setters raise, and the user acts (UserClick, the file dialogs' ChooseNext).
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
-using System.Windows.Browser;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Windows.Media;
@@ -16,8 +13,7 @@ using System.Windows.Media;
 namespace System.Windows.Controls
 {
     public enum Orientation { Vertical = 0, Horizontal = 1 }
-    public enum ScrollBarVisibility { Disabled = 0, Auto = 1, Hidden = 2, Visible = 3 }
-    public enum SelectionMode { Single = 0, Multiple = 1, Extended = 2 }
+    public enum ScrollBarVisibility { Disabled = 0, Auto = 1, Visible = 3 }
 
     /// <summary>A list that tells its owner of each item added or removed.</summary>
     public abstract class PresentationFrameworkCollection<T> : IList<T>, IList
@@ -84,14 +80,12 @@ namespace System.Windows.Controls
     {
         public RowDefinition() { Height = new GridLength(1, GridUnitType.Star); }
         public GridLength Height { get; set; }
-        public double ActualHeight { get { return Height.IsAbsolute ? Height.Value : 0; } }
     }
 
     public sealed class ColumnDefinition : DependencyObject
     {
         public ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star); }
         public GridLength Width { get; set; }
-        public double ActualWidth { get { return Width.IsAbsolute ? Width.Value : 0; } }
     }
 
     [ContentProperty("Children")]
@@ -121,15 +115,10 @@ namespace System.Windows.Controls
         }
         public RowDefinitionCollection RowDefinitions { get; private set; }
         public ColumnDefinitionCollection ColumnDefinitions { get; private set; }
-        public bool ShowGridLines { get; set; }
 
-        public static int GetRow(FrameworkElement element) { return (int)element.GetValue(RowProperty); }
         public static void SetRow(FrameworkElement element, int value) { element.SetValue(RowProperty, value); }
-        public static int GetColumn(FrameworkElement element) { return (int)element.GetValue(ColumnProperty); }
         public static void SetColumn(FrameworkElement element, int value) { element.SetValue(ColumnProperty, value); }
-        public static int GetRowSpan(FrameworkElement element) { return (int)element.GetValue(RowSpanProperty); }
         public static void SetRowSpan(FrameworkElement element, int value) { element.SetValue(RowSpanProperty, value); }
-        public static int GetColumnSpan(FrameworkElement element) { return (int)element.GetValue(ColumnSpanProperty); }
         public static void SetColumnSpan(FrameworkElement element, int value) { element.SetValue(ColumnSpanProperty, value); }
     }
 
@@ -142,14 +131,11 @@ namespace System.Windows.Controls
     {
         public static readonly DependencyProperty LeftProperty = DependencyProperty.Attached("Left", typeof(Canvas), typeof(double), 0.0);
         public static readonly DependencyProperty TopProperty = DependencyProperty.Attached("Top", typeof(Canvas), typeof(double), 0.0);
-        public static readonly DependencyProperty ZIndexProperty = DependencyProperty.Attached("ZIndex", typeof(Canvas), typeof(int), 0);
 
         public static double GetLeft(UIElement element) { return (double)element.GetValue(LeftProperty); }
         public static void SetLeft(UIElement element, double length) { element.SetValue(LeftProperty, length); }
         public static double GetTop(UIElement element) { return (double)element.GetValue(TopProperty); }
         public static void SetTop(UIElement element, double length) { element.SetValue(TopProperty, length); }
-        public static int GetZIndex(UIElement element) { return (int)element.GetValue(ZIndexProperty); }
-        public static void SetZIndex(UIElement element, int value) { element.SetValue(ZIndexProperty, value); }
     }
 
     [ContentProperty("Child")]
@@ -172,7 +158,6 @@ namespace System.Windows.Controls
         public Brush BorderBrush { get; set; }
         public Thickness BorderThickness { get; set; }
         public CornerRadius CornerRadius { get; set; }
-        public Thickness Padding { get; set; }
     }
 
     public class Control : FrameworkElement
@@ -183,9 +168,7 @@ namespace System.Windows.Controls
         {
             FontSize = 11;
             Foreground = new SolidColorBrush(Colors.Black);
-            FontFamily = new FontFamily("Portable User Interface");
             FontWeight = FontWeights.Normal;
-            IsTabStop = true;
         }
 
         public bool IsEnabled
@@ -195,42 +178,23 @@ namespace System.Windows.Controls
             {
                 if (isEnabled == value) return;
                 isEnabled = value;
-                if (IsEnabledChanged != null)
-                    IsEnabledChanged(this, new DependencyPropertyChangedEventArgs(null, !value, value));
             }
         }
-        public event DependencyPropertyChangedEventHandler IsEnabledChanged;
 
         public Brush Background { get; set; }
-        public Brush BorderBrush { get; set; }
-        public Thickness BorderThickness { get; set; }
         public Brush Foreground { get; set; }
         public double FontSize { get; set; }
         public FontWeight FontWeight { get; set; }
-        public FontFamily FontFamily { get; set; }
-        public Thickness Padding { get; set; }
-        public HorizontalAlignment HorizontalContentAlignment { get; set; }
         public VerticalAlignment VerticalContentAlignment { get; set; }
-        public bool IsTabStop { get; set; }
-        public int TabIndex { get; set; }
-        public ControlTemplate Template { get; set; }
 
         /// <summary>True when the control can take focus (enabled and visible).</summary>
         public bool Focus() { return IsEnabled && Visibility == Visibility.Visible; }
-    }
-
-    public sealed class ControlTemplate : FrameworkTemplate
-    {
-        public Type TargetType { get; set; }
     }
 
     [ContentProperty("Content")]
     public class ContentControl : Control
     {
         private object content;
-
-        public static readonly DependencyProperty ContentProperty = new DependencyProperty("Content", typeof(ContentControl), typeof(object), null,
-            o => ((ContentControl)o).Content, (o, v) => ((ContentControl)o).Content = v);
 
         public object Content
         {
@@ -310,10 +274,6 @@ namespace System.Windows.Controls
         }
         public ScrollBarVisibility HorizontalScrollBarVisibility { get; set; }
         public ScrollBarVisibility VerticalScrollBarVisibility { get; set; }
-        public double HorizontalOffset { get; private set; }
-        public double VerticalOffset { get; private set; }
-        public void ScrollToHorizontalOffset(double offset) { HorizontalOffset = offset; }
-        public void ScrollToVerticalOffset(double offset) { VerticalOffset = offset; }
     }
 
     [ContentProperty("Items")]
@@ -339,9 +299,6 @@ namespace System.Windows.Controls
                 OnItemsChanged();
             }
         }
-
-        public DataTemplate ItemTemplate { get; set; }
-        public string DisplayMemberPath { get; set; }
 
         /// <summary>The items shown: ItemsSource's when set, else Items.</summary>
         internal IList ShownItems
@@ -408,10 +365,7 @@ namespace System.Windows.Controls
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
-    public class ListBox : Selector
-    {
-        public SelectionMode SelectionMode { get; set; }
-    }
+    public class ListBox : Selector { }
 
     public class ListBoxItem : ContentControl
     {
@@ -432,28 +386,13 @@ namespace System.Windows.Controls
         internal void SetSelectedQuietly(bool value) { isSelected = value; }
     }
 
-    public class ComboBox : Selector
-    {
-        public bool IsDropDownOpen { get; set; }
-        public double MaxDropDownHeight { get; set; }
-        public bool IsEditable { get { return false; } }
-    }
+    public class ComboBox : Selector { }
 
     public class ComboBoxItem : ListBoxItem { }
 
     public class Button : ButtonBase { }
 
-    public class HyperlinkButton : ButtonBase
-    {
-        public Uri NavigateUri { get; set; }
-        public string TargetName { get; set; }
-
-        protected override void OnClick()
-        {
-            base.OnClick();
-            if (NavigateUri != null) HtmlPage.Window.Navigate(NavigateUri, TargetName ?? "_self");
-        }
-    }
+    public class HyperlinkButton : ButtonBase { }
 
     public class CheckBox : ToggleButton { }
 
@@ -513,11 +452,9 @@ namespace System.Windows.Controls
         public string Text { get { return text; } set { text = value ?? ""; } }
         public double FontSize { get; set; }
         public FontWeight FontWeight { get; set; }
-        public FontFamily FontFamily { get; set; }
         public Brush Foreground { get; set; }
         public TextAlignment TextAlignment { get; set; }
         public TextWrapping TextWrapping { get; set; }
-        public Thickness Padding { get; set; }
     }
 
     public class TextChangedEventArgs : RoutedEventArgs { }
@@ -525,9 +462,6 @@ namespace System.Windows.Controls
 
     public class TextBox : Control
     {
-        public static readonly DependencyProperty TextProperty = new DependencyProperty("Text", typeof(TextBox), typeof(string), "",
-            o => ((TextBox)o).Text, (o, v) => ((TextBox)o).Text = v == null ? "" : v.ToString());
-
         private string text = "";
 
         public TextBox()
@@ -550,16 +484,8 @@ namespace System.Windows.Controls
         public event TextChangedEventHandler TextChanged;
         public bool AcceptsReturn { get; set; }
         public bool IsReadOnly { get; set; }
-        public int MaxLength { get; set; }
         public TextWrapping TextWrapping { get; set; }
-        public TextAlignment TextAlignment { get; set; }
-        public ScrollBarVisibility HorizontalScrollBarVisibility { get; set; }
         public ScrollBarVisibility VerticalScrollBarVisibility { get; set; }
-        public int SelectionStart { get; set; }
-        public int SelectionLength { get; set; }
-        public string SelectedText { get { return text.Substring(SelectionStart, SelectionLength); } }
-        public void Select(int start, int length) { SelectionStart = start; SelectionLength = length; }
-        public void SelectAll() { Select(0, text.Length); }
     }
 
     public sealed class PasswordBox : Control
@@ -571,14 +497,9 @@ namespace System.Windows.Controls
             set
             {
                 value = value ?? "";
-                if (password == value) return;
                 password = value;
-                if (PasswordChanged != null) PasswordChanged(this, new RoutedEventArgs(this));
             }
         }
-        public event RoutedEventHandler PasswordChanged;
-        public char PasswordChar { get; set; }
-        public int MaxLength { get; set; }
     }
 
     public sealed class Image : FrameworkElement
@@ -608,7 +529,6 @@ namespace System.Windows.Controls
         }
 
         public string Filter { get; set; }
-        public int FilterIndex { get; set; }
         public bool Multiselect { get; set; }
         public FileInfo File { get; private set; }
         public IEnumerable<FileInfo> Files { get; private set; }
@@ -641,8 +561,6 @@ namespace System.Windows.Controls
 
         public string DefaultExt { get; set; }
         public string Filter { get; set; }
-        public int FilterIndex { get; set; }
-        public string SafeFileName { get { return path == null ? "" : Path.GetFileName(path); } }
 
         public bool? ShowDialog()
         {
@@ -659,27 +577,14 @@ namespace System.Windows.Controls
         }
     }
 
-    /// <summary>A modeless window: Show opens it (Loaded), Close closes it (Unloaded, then Closed).</summary>
+    /// <summary>A modeless window: Show opens it (Loaded), Close closes it (Unloaded).</summary>
     public class ChildWindow : ContentControl
     {
-        private bool? dialogResult;
-
         public ChildWindow() { HasCloseButton = true; }
 
         public object Title { get; set; }
         public bool HasCloseButton { get; set; }
-        public Brush OverlayBrush { get; set; }
-        public double OverlayOpacity { get; set; }
         public bool IsOpen { get; private set; }
-
-        public bool? DialogResult
-        {
-            get { return dialogResult; }
-            set { dialogResult = value; if (IsOpen) Close(); }
-        }
-
-        public event EventHandler Closed;
-        public event EventHandler<CancelEventArgs> Closing;
 
         public void Show()
         {
@@ -691,12 +596,8 @@ namespace System.Windows.Controls
         public void Close()
         {
             if (!IsOpen) return;
-            CancelEventArgs e = new CancelEventArgs();
-            if (Closing != null) Closing(this, e);
-            if (e.Cancel) return;
             IsOpen = false;
             OpenWindows.Close(this);
-            if (Closed != null) Closed(this, EventArgs.Empty);
         }
     }
 
@@ -709,13 +610,7 @@ namespace System.Windows.Controls
             get { return selectedDate; }
             set
             {
-                if (selectedDate == value) return;
-                DateTime? old = selectedDate;
                 selectedDate = value;
-                if (SelectedDateChanged != null)
-                    SelectedDateChanged(this, new SelectionChangedEventArgs(
-                        old.HasValue ? new object[] { old.Value } : new object[0],
-                        value.HasValue ? new object[] { value.Value } : new object[0]));
             }
         }
 
@@ -730,10 +625,6 @@ namespace System.Windows.Controls
                 else if (DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.None, out d)) SelectedDate = d;
             }
         }
-
-        public DateTime? DisplayDate { get; set; }
-        public bool IsDropDownOpen { get; set; }
-        public event EventHandler<SelectionChangedEventArgs> SelectedDateChanged;
     }
 
     public class TreeView : ItemsControl
@@ -814,9 +705,7 @@ namespace System.Windows.Controls.Primitives
 
         private bool? isChecked = false;
 
-        public bool IsThreeState { get; set; }
-
-        /// <summary>A change raises Checked, Unchecked or Indeterminate.</summary>
+        /// <summary>A change raises Checked or Unchecked.</summary>
         public bool? IsChecked
         {
             get { return isChecked; }
@@ -825,20 +714,19 @@ namespace System.Windows.Controls.Primitives
                 if (isChecked == value) return;
                 isChecked = value;
                 OnCheckedChanged(value);
-                RoutedEventHandler h = value == true ? Checked : value == false ? Unchecked : Indeterminate;
+                RoutedEventHandler h = value == true ? Checked : value == false ? Unchecked : null;
                 if (h != null) h(this, new RoutedEventArgs(this));
             }
         }
 
         public event RoutedEventHandler Checked;
         public event RoutedEventHandler Unchecked;
-        public event RoutedEventHandler Indeterminate;
 
         internal virtual void OnCheckedChanged(bool? value) { }
 
         protected virtual void OnToggle()
         {
-            if (isChecked == true) IsChecked = IsThreeState ? (bool?)null : false;
+            if (isChecked == true) IsChecked = false;
             else IsChecked = isChecked.HasValue;
         }
 
@@ -878,25 +766,16 @@ namespace System.Windows.Controls.Primitives
             }
         }
 
-        public string SelectedValuePath { get; set; }
-
         public object SelectedValue
         {
-            get { return ValueOf(selectedItem); }
+            get { return selectedItem; }
             set
             {
                 IList items = ShownItems;
                 for (int i = 0; i < items.Count; i++)
-                    if (Equals(ValueOf(items[i]), value)) { Select(i, items[i]); return; }
+                    if (Equals(items[i], value)) { Select(i, items[i]); return; }
                 Select(-1, null);
             }
-        }
-
-        private object ValueOf(object item)
-        {
-            if (item == null || string.IsNullOrEmpty(SelectedValuePath)) return item;
-            PropertyInfo p = item.GetType().GetProperty(SelectedValuePath);
-            return p == null ? null : p.GetValue(item);
         }
 
         private void Select(int index, object item)
@@ -965,12 +844,9 @@ namespace System.Windows.Controls.Primitives
             {
                 if (isOpen == value) return;
                 isOpen = value;
-                if (value) { OpenWindows.Open(this); if (Opened != null) Opened(this, EventArgs.Empty); }
-                else { OpenWindows.Close(this); if (Closed != null) Closed(this, EventArgs.Empty); }
+                if (value) OpenWindows.Open(this);
+                else OpenWindows.Close(this);
             }
         }
-
-        public event EventHandler Opened;
-        public event EventHandler Closed;
     }
 }
