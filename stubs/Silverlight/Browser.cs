@@ -12,17 +12,13 @@ namespace System.Windows.Browser
     {
         internal HtmlWindow() { }
 
-        /// <summary>The address last navigated to (null before any), and its target frame.</summary>
+        /// <summary>The address last navigated to (null before any).</summary>
         public Uri LastAddress { get; private set; }
-        public string LastTarget { get; private set; }
-
-        public void Navigate(Uri navigateToUri) { Navigate(navigateToUri, "_self"); }
 
         public void Navigate(Uri navigateToUri, string target)
         {
             if (navigateToUri == null) throw new ArgumentNullException("navigateToUri");
             LastAddress = navigateToUri;
-            LastTarget = target;
         }
     }
 
@@ -30,14 +26,10 @@ namespace System.Windows.Browser
     {
         private static readonly HtmlWindow window = new HtmlWindow();
         public static HtmlWindow Window { get { return window; } }
-        public static bool IsEnabled { get { return true; } }
     }
 
     public static class HttpUtility
     {
         public static string HtmlEncode(string html) { return WebUtility.HtmlEncode(html); }
-        public static string HtmlDecode(string html) { return WebUtility.HtmlDecode(html); }
-        public static string UrlEncode(string url) { return WebUtility.UrlEncode(url); }
-        public static string UrlDecode(string url) { return WebUtility.UrlDecode(url); }
     }
 }

@@ -9,16 +9,13 @@ using System.Reflection;
 
 namespace System.Windows.Data
 {
-    public enum BindingMode { OneWay = 1, OneTime = 2, TwoWay = 3 }
-
     /// <summary>A property path read from a source object, one way.</summary>
     public class Binding
     {
-        public Binding() { Mode = BindingMode.OneWay; }
+        public Binding() { }
         public Binding(string path) : this() { Path = new PropertyPath(path); }
 
         public PropertyPath Path { get; set; }
-        public BindingMode Mode { get; set; }
         public object Source { get; set; }
         public string StringFormat { get; set; }
 
@@ -43,7 +40,7 @@ namespace System.Windows.Data
     }
 
     /// <summary>A paged view over a collection: enumerates the current page when PageSize is above 0.</summary>
-    public sealed class PagedCollectionView : IPagedCollectionView, IEnumerable, INotifyCollectionChanged, INotifyPropertyChanged
+    public sealed class PagedCollectionView : IPagedCollectionView, IEnumerable, INotifyCollectionChanged
     {
         private int pageSize;
         private int pageIndex;
@@ -82,43 +79,23 @@ namespace System.Windows.Data
                 if (value < 0) throw new ArgumentOutOfRangeException("value");
                 if (pageSize == value) return;
                 pageSize = value;
-                OnPropertyChanged("PageSize");
                 MoveToPage(0);
                 Refresh();
             }
         }
 
         public int PageIndex { get { return TotalItemCount == 0 ? -1 : pageIndex; } }
-        public bool CanChangePage { get { return pageSize > 0; } }
-        public bool IsPageChanging { get; private set; }
-        public int ItemCount { get { return TotalItemCount; } }
         public int TotalItemCount { get { return All().Count; } }
-        public int Count { get { return Page().Count; } }
-        public bool IsEmpty { get { return Count == 0; } }
-
-        public object GetItemAt(int index) { return Page()[index]; }
-        public bool Contains(object item) { return Page().Contains(item); }
-        public int IndexOf(object item) { return Page().IndexOf(item); }
 
         public bool MoveToFirstPage() { return MoveToPage(0); }
-        public bool MoveToPreviousPage() { return MoveToPage(pageIndex - 1); }
-        public bool MoveToNextPage() { return MoveToPage(pageIndex + 1); }
-        public bool MoveToLastPage() { return MoveToPage(pageSize <= 0 ? 0 : Math.Max(0, (TotalItemCount - 1) / pageSize)); }
 
         public bool MoveToPage(int index)
         {
             if (index < 0) return false;
             if (index == pageIndex) return true;
             if (index > 0 && (pageSize <= 0 || index * pageSize >= TotalItemCount)) return false;
-            PageChangingEventArgs e = new PageChangingEventArgs(index);
-            IsPageChanging = true;
-            if (PageChanging != null) PageChanging(this, e);
-            if (e.Cancel) { IsPageChanging = false; return false; }
             pageIndex = index;
-            IsPageChanging = false;
-            OnPropertyChanged("PageIndex");
             Refresh();
-            if (PageChanged != null) PageChanged(this, EventArgs.Empty);
             return true;
         }
 
@@ -129,41 +106,19 @@ namespace System.Windows.Data
 
         public IEnumerator GetEnumerator() { return Page().GetEnumerator(); }
 
-        public event EventHandler<PageChangingEventArgs> PageChanging;
-        public event EventHandler<EventArgs> PageChanged;
         public event NotifyCollectionChangedEventHandler CollectionChanged;
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        private void OnPropertyChanged(string name)
-        {
-            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(name));
-        }
     }
 }
 
 namespace System.ComponentModel
 {
-    public sealed class PageChangingEventArgs : CancelEventArgs
-    {
-        public PageChangingEventArgs(int newPageIndex) { NewPageIndex = newPageIndex; }
-        public int NewPageIndex { get; private set; }
-    }
-
     /// <summary>The paging a pager drives.</summary>
     public interface IPagedCollectionView
     {
-        bool CanChangePage { get; }
-        bool IsPageChanging { get; }
-        int ItemCount { get; }
         int PageIndex { get; }
         int PageSize { get; set; }
         int TotalItemCount { get; }
         bool MoveToFirstPage();
-        bool MoveToLastPage();
-        bool MoveToNextPage();
-        bool MoveToPreviousPage();
         bool MoveToPage(int pageIndex);
-        event EventHandler<EventArgs> PageChanged;
-        event EventHandler<PageChangingEventArgs> PageChanging;
     }
 }

@@ -3,7 +3,6 @@
 // nothing, storyboards that bring their targets to the final values on the dispatcher, and the mouse
 // event types.
 using System.Collections.Generic;
-using System.Globalization;
 using System.Reflection;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -37,14 +36,11 @@ namespace System.Windows.Media
         public static Color Brown { get { return Color.FromArgb(255, 165, 42, 42); } }
         public static Color Cyan { get { return Color.FromArgb(255, 0, 255, 255); } }
         public static Color DarkGray { get { return Color.FromArgb(255, 169, 169, 169); } }
-        public static Color Gray { get { return Color.FromArgb(255, 128, 128, 128); } }
         public static Color Green { get { return Color.FromArgb(255, 0, 128, 0); } }
-        public static Color LightGray { get { return Color.FromArgb(255, 211, 211, 211); } }
         public static Color Magenta { get { return Color.FromArgb(255, 255, 0, 255); } }
         public static Color Orange { get { return Color.FromArgb(255, 255, 165, 0); } }
         public static Color Purple { get { return Color.FromArgb(255, 128, 0, 128); } }
         public static Color Red { get { return Color.FromArgb(255, 255, 0, 0); } }
-        public static Color Transparent { get { return Color.FromArgb(0, 255, 255, 255); } }
         public static Color White { get { return Color.FromArgb(255, 255, 255, 255); } }
         public static Color Yellow { get { return Color.FromArgb(255, 255, 255, 0); } }
     }
@@ -91,7 +87,7 @@ namespace System.Windows.Media
         public override string ToString() { return Source; }
     }
 
-    public enum Stretch { None = 0, Fill = 1, Uniform = 2, UniformToFill = 3 }
+    public enum Stretch { None = 0, Uniform = 2, UniformToFill = 3 }
 
     public abstract class ImageSource : DependencyObject { }
 
@@ -151,21 +147,9 @@ namespace System.Windows.Media.Imaging
 
 namespace System.Windows.Shapes
 {
-    using System.Windows.Media;
+    public abstract class Shape : FrameworkElement { }
 
-    public abstract class Shape : FrameworkElement
-    {
-        public Brush Fill { get; set; }
-        public Brush Stroke { get; set; }
-        public double StrokeThickness { get; set; }
-        public Stretch Stretch { get; set; }
-    }
-
-    public sealed class Rectangle : Shape
-    {
-        public double RadiusX { get; set; }
-        public double RadiusY { get; set; }
-    }
+    public sealed class Rectangle : Shape { }
 }
 
 namespace System.Windows.Input
@@ -179,27 +163,19 @@ namespace System.Windows.Input
 
     public static class Cursors
     {
-        public static Cursor Arrow { get { return new Cursor("Arrow"); } }
         public static Cursor Hand { get { return new Cursor("Hand"); } }
-        public static Cursor IBeam { get { return new Cursor("IBeam"); } }
-        public static Cursor Wait { get { return new Cursor("Wait"); } }
-        public static Cursor None { get { return new Cursor("None"); } }
     }
 
     public class MouseEventArgs : RoutedEventArgs
     {
         public MouseEventArgs() { }
         public MouseEventArgs(object source) : base(source) { }
-        /// <summary>No pointer here: the position is the origin.</summary>
-        public Point GetPosition(UIElement relativeTo) { return new Point(0, 0); }
     }
 
     public class MouseButtonEventArgs : MouseEventArgs
     {
         public MouseButtonEventArgs() { }
         public MouseButtonEventArgs(object source) : base(source) { }
-        public bool Handled { get; set; }
-        public int ClickCount { get { return 1; } }
     }
 
     public delegate void MouseEventHandler(object sender, MouseEventArgs e);
@@ -214,7 +190,6 @@ namespace System.Windows.Media.Animation
         private KeyTime(TimeSpan timeSpan) { span = timeSpan; }
         public TimeSpan TimeSpan { get { return span; } }
         public static KeyTime FromTimeSpan(TimeSpan timeSpan) { return new KeyTime(timeSpan); }
-        public static implicit operator KeyTime(TimeSpan timeSpan) { return new KeyTime(timeSpan); }
     }
 
     public abstract class Timeline : DependencyObject
@@ -223,8 +198,6 @@ namespace System.Windows.Media.Animation
         internal PropertyPath TargetProperty;
 
         public Duration Duration { get; set; }
-        public TimeSpan? BeginTime { get; set; }
-        public bool AutoReverse { get; set; }
         public event EventHandler Completed;
 
         internal void RaiseCompleted()
@@ -242,13 +215,11 @@ namespace System.Windows.Media.Animation
     {
         public double? From { get; set; }
         public double? To { get; set; }
-        public double? By { get; set; }
 
         internal override object FinalValue(object current)
         {
             if (To.HasValue) return To.Value;
-            double start = From ?? Convert.ToDouble(current, CultureInfo.InvariantCulture);
-            return By.HasValue ? start + By.Value : (object)null;
+            return null;
         }
     }
 
@@ -259,7 +230,6 @@ namespace System.Windows.Media.Animation
     }
 
     public sealed class LinearDoubleKeyFrame : DoubleKeyFrame { }
-    public sealed class DiscreteDoubleKeyFrame : DoubleKeyFrame { }
 
     public sealed class DoubleKeyFrameCollection : PresentationFrameworkCollection<DoubleKeyFrame> { }
 
@@ -294,7 +264,6 @@ namespace System.Windows.Media.Animation
 
         public static void SetTarget(Timeline timeline, DependencyObject target) { timeline.Target = target; }
         public static void SetTargetProperty(Timeline element, PropertyPath path) { element.TargetProperty = path; }
-        public static PropertyPath GetTargetProperty(Timeline element) { return element.TargetProperty; }
 
         public void Begin()
         {
@@ -323,8 +292,6 @@ namespace System.Windows.Media.Animation
             }
         }
 
-        public void Pause() { }
-        public void Resume() { }
 
         public TimeSpan GetCurrentTime()
         {

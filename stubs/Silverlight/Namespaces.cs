@@ -13,19 +13,10 @@ namespace System.Windows.Ink
 
 namespace System.Windows.Resources
 {
-    public class StreamResourceInfo
-    {
-        public StreamResourceInfo(System.IO.Stream stream, string contentType) { Stream = stream; ContentType = contentType; }
-        public System.IO.Stream Stream { get; private set; }
-        public string ContentType { get; private set; }
-    }
+    public class StreamResourceInfo { }
 }
 
 namespace System.Windows.Messaging
 {
-    public sealed class LocalMessageSender
-    {
-        public LocalMessageSender(string receiverName) { ReceiverName = receiverName; }
-        public string ReceiverName { get; private set; }
-    }
+    public sealed class LocalMessageSender { }
 }

@@ -49,11 +49,6 @@ namespace System.Windows.Threading
             posted.Set();
         }
 
-        public void BeginInvoke(Delegate d, params object[] args)
-        {
-            BeginInvoke(() => d.DynamicInvoke(args));
-        }
-
         /// <summary>
         /// Runs the calling thread's dispatcher (queued work, then due timer ticks, in order) until the
         /// condition holds or the time has passed, waiting for work posted from other threads meanwhile.

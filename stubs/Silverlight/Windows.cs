@@ -57,8 +57,6 @@ namespace System.Windows
 
         public Dispatcher Dispatcher { get; private set; }
 
-        public bool CheckAccess() { return Dispatcher.CheckAccess(); }
-
         public object GetValue(DependencyProperty dp)
         {
             if (dp.Getter != null) return dp.Getter(this);
@@ -74,12 +72,6 @@ namespace System.Windows
             values[dp] = value;
         }
 
-        public void ClearValue(DependencyProperty dp)
-        {
-            if (dp.Setter != null) { dp.Setter(this, dp.DefaultValue); return; }
-            if (values != null) values.Remove(dp);
-        }
-
         /// <summary>Applies the bindings of this object against the given source (one way, read now).</summary>
         internal void ApplyBindings(object source)
         {
@@ -92,16 +84,7 @@ namespace System.Windows
         }
     }
 
-    public sealed class DependencyPropertyChangedEventArgs : EventArgs
-    {
-        public DependencyPropertyChangedEventArgs(DependencyProperty property, object oldValue, object newValue)
-        {
-            Property = property; OldValue = oldValue; NewValue = newValue;
-        }
-        public DependencyProperty Property { get; private set; }
-        public object OldValue { get; private set; }
-        public object NewValue { get; private set; }
-    }
+    public sealed class DependencyPropertyChangedEventArgs : EventArgs { }
 
     public class RoutedEventArgs : EventArgs
     {
@@ -109,8 +92,6 @@ namespace System.Windows
         public RoutedEventArgs(object originalSource) { OriginalSource = originalSource; }
         public object OriginalSource { get; internal set; }
     }
-
-    public delegate void DependencyPropertyChangedEventHandler(object sender, DependencyPropertyChangedEventArgs e);
 
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 
@@ -126,7 +107,7 @@ namespace System.Windows
     public enum Visibility { Visible = 0, Collapsed = 1 }
     public enum HorizontalAlignment { Left = 0, Center = 1, Right = 2, Stretch = 3 }
     public enum VerticalAlignment { Top = 0, Center = 1, Bottom = 2, Stretch = 3 }
-    public enum TextAlignment { Center = 0, Left = 1, Right = 2, Justify = 3 }
+    public enum TextAlignment { Center = 0, Left = 1 }
     public enum TextWrapping { Wrap = 1, NoWrap = 2 }
     public enum GridUnitType { Auto = 0, Pixel = 1, Star = 2 }
     public enum MessageBoxResult { None = 0, OK = 1, Cancel = 2, Yes = 6, No = 7 }
@@ -138,13 +119,6 @@ namespace System.Windows
         public double X { get; set; }
         public double Y { get; set; }
         public override string ToString() { return X.ToString(CultureInfo.InvariantCulture) + "," + Y.ToString(CultureInfo.InvariantCulture); }
-    }
-
-    public struct Size
-    {
-        public Size(double width, double height) : this() { Width = width; Height = height; }
-        public double Width { get; set; }
-        public double Height { get; set; }
     }
 
     public struct Thickness
@@ -182,7 +156,6 @@ namespace System.Windows
         public GridUnitType GridUnitType { get; private set; }
         public bool IsAuto { get { return GridUnitType == GridUnitType.Auto; } }
         public bool IsStar { get { return GridUnitType == GridUnitType.Star; } }
-        public bool IsAbsolute { get { return GridUnitType == GridUnitType.Pixel; } }
         public static GridLength Auto { get { return new GridLength(1, GridUnitType.Auto); } }
         public override string ToString()
         {
@@ -194,7 +167,6 @@ namespace System.Windows
     {
         private readonly TimeSpan? span;
         public Duration(TimeSpan timeSpan) { span = timeSpan; }
-        public bool HasTimeSpan { get { return span.HasValue; } }
         public TimeSpan TimeSpan
         {
             get
@@ -204,15 +176,12 @@ namespace System.Windows
             }
         }
         public static Duration Automatic { get { return new Duration(); } }
-        public static implicit operator Duration(TimeSpan timeSpan) { return new Duration(timeSpan); }
     }
 
     public struct FontWeight
     {
         internal int Weight;
         internal FontWeight(int weight) { Weight = weight; }
-        public static bool operator ==(FontWeight a, FontWeight b) { return a.Weight == b.Weight; }
-        public static bool operator !=(FontWeight a, FontWeight b) { return a.Weight != b.Weight; }
         public override bool Equals(object o) { return o is FontWeight && ((FontWeight)o).Weight == Weight; }
         public override int GetHashCode() { return Weight; }
         public override string ToString()
@@ -225,12 +194,8 @@ namespace System.Windows
 
     public static class FontWeights
     {
-        public static FontWeight Thin { get { return new FontWeight(100); } }
-        public static FontWeight Light { get { return new FontWeight(300); } }
         public static FontWeight Normal { get { return new FontWeight(400); } }
-        public static FontWeight SemiBold { get { return new FontWeight(600); } }
         public static FontWeight Bold { get { return new FontWeight(700); } }
-        public static FontWeight Black { get { return new FontWeight(900); } }
     }
 
     public sealed class PropertyPath
@@ -373,8 +338,6 @@ namespace System.Windows
     {
         public static readonly DependencyProperty VisibilityProperty = new DependencyProperty("Visibility", typeof(UIElement), typeof(Visibility), Visibility.Visible,
             o => ((UIElement)o).Visibility, (o, v) => ((UIElement)o).Visibility = (Visibility)v);
-        public static readonly DependencyProperty OpacityProperty = new DependencyProperty("Opacity", typeof(UIElement), typeof(double), 1.0,
-            o => ((UIElement)o).Opacity, (o, v) => ((UIElement)o).Opacity = Convert.ToDouble(v));
 
         internal UIElement parent;
         internal readonly List<UIElement> children = new List<UIElement>();
@@ -384,12 +347,10 @@ namespace System.Windows
         public UIElement()
         {
             Opacity = 1.0;
-            IsHitTestVisible = true;
         }
 
         public Visibility Visibility { get; set; }
         public double Opacity { get; set; }
-        public bool IsHitTestVisible { get; set; }
 
         public event MouseButtonEventHandler MouseLeftButtonDown;
         public event MouseButtonEventHandler MouseLeftButtonUp;
@@ -461,8 +422,6 @@ namespace System.Windows
         {
             Width = double.NaN;
             Height = double.NaN;
-            MaxWidth = double.PositiveInfinity;
-            MaxHeight = double.PositiveInfinity;
             HorizontalAlignment = HorizontalAlignment.Stretch;
             VerticalAlignment = VerticalAlignment.Stretch;
         }
@@ -472,10 +431,6 @@ namespace System.Windows
 
         public double Width { get; set; }
         public double Height { get; set; }
-        public double MinWidth { get; set; }
-        public double MinHeight { get; set; }
-        public double MaxWidth { get; set; }
-        public double MaxHeight { get; set; }
 
         /// <summary>Width when set, else the parent's (elements stretch); 0 outside a tree.</summary>
         public double ActualWidth
@@ -600,7 +555,6 @@ namespace System.ComponentModel
     /// <summary>Stand-in for Silverlight's DesignerProperties: never in a designer here.</summary>
     public static class DesignerProperties
     {
-        public static bool IsInDesignTool { get { return false; } }
         public static bool GetIsInDesignMode(System.Windows.DependencyObject element) { return false; }
     }
 }

@@ -27,8 +27,6 @@ namespace System.Windows.Markup
     public class XamlParseException : Exception
     {
         public XamlParseException(string message, Exception inner = null) : base(message, inner) { }
-        public int LineNumber { get; internal set; }
-        public int LinePosition { get; internal set; }
     }
 }
 
@@ -100,11 +98,7 @@ namespace System.Windows
         private static Exception Fail(XObject at, string message, Exception inner = null)
         {
             IXmlLineInfo li = at;
-            return new XamlParseException(message + (li.HasLineInfo() ? " (line " + li.LineNumber + ", position " + li.LinePosition + ")" : ""), inner)
-            {
-                LineNumber = li.HasLineInfo() ? li.LineNumber : 0,
-                LinePosition = li.HasLineInfo() ? li.LinePosition : 0,
-            };
+            return new XamlParseException(message + (li.HasLineInfo() ? " (line " + li.LineNumber + ", position " + li.LinePosition + ")" : ""), inner);
         }
 
         private static object Build(XElement el, Context ctx, object instance)
@@ -252,7 +246,6 @@ namespace System.Windows
                 if (eq < 0) { b.Path = new PropertyPath(s); continue; }
                 string key = s.Substring(0, eq).Trim(), value = s.Substring(eq + 1).Trim();
                 if (key == "Path") b.Path = new PropertyPath(value);
-                else if (key == "Mode") b.Mode = (BindingMode)Enum.Parse(typeof(BindingMode), value);
                 else if (key == "StringFormat") b.StringFormat = value.Trim('\'');
             }
             return b;
