@@ -8,14 +8,9 @@ namespace C1.Silverlight.DateTimeEditors
 {
     public enum C1TimeEditorFormat { ShortTime = 0, LongTime = 1 }
 
-    public enum C1DateTimePickerEditMode { Date = 0, Time = 1, DateTime = 2 }
+    public enum C1DateTimePickerEditMode { Date = 0, DateTime = 2 }
 
-    public class NullablePropertyChangedEventArgs<T> : EventArgs where T : struct
-    {
-        public NullablePropertyChangedEventArgs(T? oldValue, T? newValue) { OldValue = oldValue; NewValue = newValue; }
-        public T? OldValue { get; private set; }
-        public T? NewValue { get; private set; }
-    }
+    public class NullablePropertyChangedEventArgs<T> : EventArgs where T : struct { }
 
     public class C1TimeEditor : Control
     {
