@@ -8,9 +8,18 @@ namespace K9PatrolManage.Model
     /// <summary>
     /// 电话本类用于客户端绑定
     /// </summary>
+    /// <remarks>
+    /// The Display attributes supply the labels and visibility for controls that generate their
+    /// fields automatically. A property without a Name shows its property name instead.
+    /// </remarks>
     public class PhoneMod
     {
+        int nPhone_Id;
+        string strPhone_Number;
         bool nPhone_Used;
+        string strPhone_Factory;
+        string strPhone_Model;
+        string strPhone_Remark;
         /// <summary>
         /// Client-side model bound in the phone list. It is a separate type from the service's
         /// PhoneMod, whose members carry str and n prefixes.
@@ -22,6 +31,10 @@ namespace K9PatrolManage.Model
         /// <summary>
         /// 电话Id号
         /// </summary>
+        /// <remarks>
+        /// Phone_Id is left out of generated fields, so users cannot edit the key there. It still
+        /// has to be set in code.
+        /// </remarks>
         [Display(AutoGenerateField = false)]
         public int Phone_Id
         {
