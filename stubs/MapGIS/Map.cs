@@ -1,7 +1,8 @@
 // Stand-in for the GIS client's Zondy.MapGIS.CIVClient map: Map (layers, extent, a linear
-// map-to-screen transform over its size, zooming and panning that raise ExtentChanging and
-// ExtentChanged), the layer types (graphics layers keep their graphics; dynamic map-service layers
-// hold the sub-layer list the host gives them), Graphic, ExtentEventArgs and FeatureLayer with
+// map-to-screen transform over its size, zooming and panning that change the extent at once and
+// raise ExtentChanging and ExtentChanged when the dispatcher next runs), the layer types (graphics
+// layers keep their graphics; dynamic map-service layers hold the sub-layer list the host gives
+// them), Graphic, ExtentEventArgs and FeatureLayer with
 // FeatureLayerField, the data contract of a layer's description (<MapServiceUrl>/<layerId>?f=json).
 using System;
 using System.Collections.Generic;
@@ -113,13 +114,16 @@ namespace Zondy.MapGIS.CIVClient
             ChangeExtent(new Envelope(point.X - hw, point.Y - hh, point.X + hw, point.Y + hh));
         }
 
+        /// <summary>The extent changes at once; ExtentChanging and ExtentChanged come when the dispatcher next runs, once the change has settled.</summary>
         private void ChangeExtent(Envelope next)
         {
-            Envelope old = extent;
-            ExtentEventArgs e = new ExtentEventArgs(old, next);
-            if (ExtentChanging != null) ExtentChanging(this, e);
+            ExtentEventArgs e = new ExtentEventArgs(extent, next);
             extent = next;
-            if (ExtentChanged != null) ExtentChanged(this, e);
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(() =>
+            {
+                if (ExtentChanging != null) ExtentChanging(this, e);
+                if (ExtentChanged != null) ExtentChanged(this, e);
+            });
         }
 
         /// <summary>The envelope widened (about its centre) to the map's width:height.</summary>

@@ -143,6 +143,19 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void CaseIsLocatedOnTheMap()
+        {
+            EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            double resolution = BaseToolBar.DrawMap.Resolution;
+            ClickCell(Row<EventInfo>(grid, i => i.CaseNo == "2024000002"), grid, "定位");
+            Assert.DoesNotContain(events.Tag as UIElement, OpenWindows.All);
+            Zondy.MapGIS.CIVClient.Geometry.Envelope view = null;
+            WaitUntil(() => Math.Abs(((view = BaseToolBar.DrawMap.Extent).XMin + view.XMax) / 2 - 1310) < 1e-6 && Math.Abs((view.YMin + view.YMax) / 2 - 3390) < 1e-6, "map centred on the case");
+            Assert.Equal(resolution / 2, BaseToolBar.DrawMap.Resolution, 6);
+        }
+
+        [Fact]
         public void CaseDetailIsEdited()
         {
             OpenEvents(new EventMan(Session.UserInfo), "事件管理");

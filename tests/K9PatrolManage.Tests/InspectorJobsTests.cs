@@ -241,6 +241,7 @@ namespace K9PatrolManage.Tests
             // Start and end: a time label and a marker each.
             Assert.Equal(4, Layer("patrolTimeLayer").Graphics.Count);
             BaseToolBar.DrawMap.PanTo(new Zondy.MapGIS.CIVClient.Geometry.MapPoint(1300, 3300));
+            RunQueued("the map's extent events");
             Assert.Equal(11, TracePaths());
         }
 

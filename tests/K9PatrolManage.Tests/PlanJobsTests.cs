@@ -256,6 +256,7 @@ namespace K9PatrolManage.Tests
             Assert.Equal(new[] { "起点泵站", "东门阀井", "终点水塔" }, points.Rows.Select(r => Cell(points, r, "位置")));
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is PointDetail);
             ClickInRow(points, points.Rows[1], "定位");
+            WaitUntil(() => Centred(1500, 3000), "map centred on the checkpoint");
             Zondy.MapGIS.CIVClient.GraphicsLayer trace = (Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"];
             Assert.Contains(trace.Graphics, g => g.Geometry is Zondy.MapGIS.CIVClient.Geometry.MapPoint && ((Zondy.MapGIS.CIVClient.Geometry.MapPoint)g.Geometry).X == 1500);
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is LinePointsList);
@@ -264,6 +265,31 @@ namespace K9PatrolManage.Tests
         static Zondy.MapGIS.CIVClient.GraphicsLayer TraceLayer
         {
             get { return (Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]; }
+        }
+
+        /// <summary>Whether the map shows the point at its centre.</summary>
+        static bool Centred(double x, double y)
+        {
+            Zondy.MapGIS.CIVClient.Geometry.Envelope view = BaseToolBar.DrawMap.Extent;
+            return Math.Abs((view.XMin + view.XMax) / 2 - x) < 1e-6 && Math.Abs((view.YMin + view.YMax) / 2 - y) < 1e-6;
+        }
+
+        [Fact]
+        public void LocatePointPlanTwice()
+        {
+            double resolution = BaseToolBar.DrawMap.Resolution;
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "定位");
+            WaitUntil(() => Centred(1200.5, 3400.5), "map centred on the plan");
+            Assert.Equal(resolution / 2, BaseToolBar.DrawMap.Resolution, 6);
+            board = OpenBoard();
+            grid = Pick(board, "阀门巡检");
+            ClickInRow(grid, Row(grid, "ID", "3"), "定位");
+            WaitUntil(() => Centred(1310, 3390), "map centred on the second plan");
+            RunQueued("the pan's own extent events");
+            Assert.True(Centred(1310, 3390));
+            Assert.Equal(resolution / 4, BaseToolBar.DrawMap.Resolution, 6);
         }
 
         [Fact]
