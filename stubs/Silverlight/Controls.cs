@@ -785,6 +785,13 @@ namespace System.Windows.Controls
             }
         }
         internal void SetSelectedQuietly(bool value) { isSelected = value; }
+
+        /// <summary>The user clicks the item: it gets MouseLeftButtonDown/Up and becomes selected.</summary>
+        public override void UserClick()
+        {
+            base.UserClick();
+            IsSelected = true;
+        }
     }
 }
 

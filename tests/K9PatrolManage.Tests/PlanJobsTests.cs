@@ -58,7 +58,7 @@ namespace K9PatrolManage.Tests
             TreeViewItem leaf = tree.Items.Cast<TreeViewItem>().SelectMany(r => r.Items.Cast<TreeViewItem>()).Single(i => (string)i.Header == type);
             C1DataGrid grid = ModuleHost.Find<C1DataGrid>(board, g => g.Name == "_dataGrid");
             object before = grid.ItemsSource;
-            leaf.IsSelected = true;
+            leaf.UserClick();
             WaitUntil(() => grid.ItemsSource != before, type + " plans");
             return grid;
         }

@@ -106,7 +106,7 @@ namespace K9PatrolManage.Tests
                     vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
                     TreeView plans = ModuleHost.Find<TreeView>(OpenWindows.All.Last(), t => t.Name == "TreeOfLife");
                     ModuleHost.WaitUntil(() => plans.Items.Count == 3, "plan types");
-                    ((TreeViewItem)((TreeViewItem)plans.Items[2]).Items[0]).IsSelected = true;     // 区域巡检
+                    ((TreeViewItem)((TreeViewItem)plans.Items[2]).Items[0]).UserClick();     // 区域巡检
                     ModuleHost.ClickOpens("ImgQueryAddPlan");
                     ModuleHost.Find<Button>(OpenWindows.All.Last(), b => b.Name == "BtnStartDrawing").UserClick();
                     List<UIElement> opened = OpenWindows.All.ToList();

@@ -57,7 +57,7 @@ namespace K9PatrolManage.Tests
             vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
             TreeView tree = FindShown<TreeView>(t => t.Name == "TreeOfLife");
             WaitUntil(() => tree.Items.Count == 3, "plan tree");
-            tree.Items.Cast<TreeViewItem>().SelectMany(r => r.Items.Cast<TreeViewItem>()).First(i => Equals(i.Header, planType)).IsSelected = true;
+            tree.Items.Cast<TreeViewItem>().SelectMany(r => r.Items.Cast<TreeViewItem>()).First(i => Equals(i.Header, planType)).UserClick();
             ModuleHost.ClickOpens("ImgQueryAddPlan");
             return FindShown<PatrolPlanToolbar>(t => true);
         }
