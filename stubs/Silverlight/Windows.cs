@@ -397,6 +397,9 @@ namespace System.Windows
         public event MouseEventHandler MouseLeave;
         public event MouseEventHandler MouseMove;
 
+        /// <summary>The user moves the pointer onto the element.</summary>
+        public void UserMouseEnter() { if (MouseEnter != null) MouseEnter(this, new MouseEventArgs(this)); }
+
         /// <summary>The user clicks the element (presses and releases the left button over it).</summary>
         public virtual void UserClick()
         {

@@ -121,17 +121,14 @@ namespace K9PatrolManage.Tests
                     ModuleHost.Find<Image>(OpenWindows.All.Last(), i => i.Name == "imgShowMen").UserClick();
                     ModuleHost.WaitUntil(() => Session.CanvasPatrolmen.Children.Count > 0, "inspectors on the map");
                     PatrolMen marker = (PatrolMen)Session.CanvasPatrolmen.Children[0];
+                    ModuleHost.Find<Image>(marker, i => i.Name == "_image").UserMouseEnter();
                     foreach (string button in new[] { "InfoBtn", "CallBtn", "EventBtn" })
                     {
                         int before = OpenWindows.All.Count;
-                        Button shown = ModuleHost.Find<Button>(marker, b => b.Name == button);
-                        shown.Visibility = Visibility.Visible;          // as the pointer entering the marker shows them
-                        shown.UserClick();
+                        ModuleHost.Find<Button>(marker, b => b.Name == button).UserClick();
                         Assert.True(OpenWindows.All.Count > before, button);
                     }
-                    Button trace = ModuleHost.Find<Button>(marker, b => b.Name == "TraceBtn");
-                    trace.Visibility = Visibility.Visible;
-                    trace.UserClick();
+                    ModuleHost.Find<Button>(marker, b => b.Name == "TraceBtn").UserClick();
                     ModuleHost.WaitUntil(() => ((GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics.Count > 0, "trace drawn");
                     ModuleHost.ClickOpens("imgEndDelete");
                     break;

@@ -63,9 +63,8 @@ namespace K9PatrolManage.Tests
         /// <summary>The user points at the marker, which shows its buttons, and clicks one.</summary>
         static void Press(PatrolMen marker, string button)
         {
-            Button shown = Named<Button>(marker, button);
-            shown.Visibility = Visibility.Visible;
-            shown.UserClick();
+            Named<Image>(marker, "_image").UserMouseEnter();
+            Named<Button>(marker, button).UserClick();
         }
 
         // Job 4: live inspector positions.
@@ -82,6 +81,7 @@ namespace K9PatrolManage.Tests
             Session.CanvasPatrolmen.Children.Clear();        // the next round, by the timer, puts them back
             WaitUntil(() => Markers().Count == 2, "the timer's next round");
 
+            Assert.Equal(Visibility.Collapsed, Named<Button>(Marker("王五"), "InfoBtn").Visibility);
             Press(Marker("王五"), "InfoBtn");
             Assert.NotNull(Opens("王五 的详细信息"));
             Press(Marker("王五"), "EventBtn");
