@@ -143,6 +143,22 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void AllCasesTabHidesHandoverColumns()
+        {
+            EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1TabControl tabs = ModuleHost.Find<C1TabControl>(events, t => true);
+            C1TabItem all = tabs.Items.Cast<C1TabItem>().First(i => Equals(i.Header, "所有事件"));
+            C1DataGrid own = Named<C1DataGrid>("_dataGrid");
+            tabs.SelectedItem = all;
+            C1DataGrid grid = null;
+            WaitUntil(() => (grid = ModuleHost.Find<C1DataGrid>(all, g => g.Name == "_dataGrid")) != null && grid.Rows.Count > 0, "all cases");
+            Assert.Null(ModuleHost.Find<C1DataGrid>(tabs.Items.Cast<C1TabItem>().First(), g => true));     // the first tab's content left the tree
+            Assert.Equal(new[] { Visibility.Collapsed, Visibility.Collapsed }, new[] { grid.Columns[12].Visibility, grid.Columns[13].Visibility });
+            Assert.Equal(Visibility.Collapsed, ModuleHost.Find<Image>(all, i => i.Name == "imgAdd").Visibility);
+            Assert.Equal(new[] { Visibility.Visible, Visibility.Visible }, new[] { own.Columns[12].Visibility, own.Columns[13].Visibility });
+        }
+
+        [Fact]
         public void CaseIsLocatedOnTheMap()
         {
             EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
