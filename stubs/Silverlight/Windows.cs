@@ -258,13 +258,26 @@ namespace System.Windows
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    /// <summary>Kept and handed on; nothing is styled.</summary>
+    /// <summary>Kept and handed on with its setters; nothing is styled.</summary>
+    [ContentProperty("Setters")]
     public sealed class Style : DependencyObject
     {
-        public Style() { }
-        public Style(Type targetType) { TargetType = targetType; }
+        public Style() { Setters = new SetterBaseCollection(); }
+        public Style(Type targetType) : this() { TargetType = targetType; }
         public Type TargetType { get; set; }
         public Style BasedOn { get; set; }
+        public SetterBaseCollection Setters { get; private set; }
+    }
+
+    public abstract class SetterBase : DependencyObject { }
+
+    public sealed class SetterBaseCollection : System.Collections.ObjectModel.Collection<SetterBase> { }
+
+    /// <summary>A style's setter as the XAML gives it: the property's name and the value, kept as written.</summary>
+    public sealed class Setter : SetterBase
+    {
+        public string Property { get; set; }
+        public object Value { get; set; }
     }
 
     /// <summary>A template keeps its XAML; LoadContent builds a fresh tree from it, with its events going to the page it came from.</summary>

@@ -3,7 +3,8 @@
 // type (the default xmlns gives the System.Windows.* namespaces of this assembly; clr-namespace:N
 // gives namespace N in any loaded or referenced assembly), attribute strings are converted to the
 // property types, content goes to the content property, x:Name goes into the root's name scope,
-// event attributes are wired to the root's methods, x:Key resources and StaticResource are kept,
+// event attributes are wired to the root's methods, x:Key resources (also the children of a
+// ResourceDictionary given as the root) and StaticResource are kept,
 // {Binding Path} is applied from the DataContext, and templates keep their XAML until LoadContent.
 using System.Collections;
 using System.Collections.Generic;
@@ -151,6 +152,7 @@ namespace System.Windows
                 if (child != null)
                 {
                     if (child.Name.LocalName.Contains('.')) SetPropertyElement(obj, child, ctx);
+                    else if (obj is ResourceDictionary) AddResource((ResourceDictionary)obj, child, ctx);
                     else AddContent(obj, Build(child, ctx, null), child, ctx);
                     continue;
                 }
@@ -204,6 +206,15 @@ namespace System.Windows
                 }
                 if (v.StartsWith("{}")) v = v.Substring(2);
                 if (!p.CanWrite) throw Fail(a, p.Name + " of " + obj.GetType().FullName + " cannot be set");
+                if (p.PropertyType == typeof(Type) && v.Contains(':'))
+                {
+                    // A type with its xmlns prefix, e.g. TargetType="c1grid:DataGridCellPresenter".
+                    string[] q = v.Split(':');
+                    XNamespace ns = a.Parent.GetNamespaceOfPrefix(q[0]);
+                    if (ns == null) throw Fail(a, "Unknown xmlns prefix " + q[0]);
+                    p.SetValue(obj, ResolveType(ns + q[1], ctx.Root, a));
+                    return;
+                }
                 p.SetValue(obj, ConvertValue(v, p.PropertyType));
             }
             catch (XamlParseException) { throw; }
@@ -317,13 +328,7 @@ namespace System.Windows
             ResourceDictionary rd = current as ResourceDictionary;
             if (rd != null)
             {
-                foreach (XElement c in children)
-                {
-                    string key = KeyOf(c);
-                    object value = Build(c, ctx, null);
-                    if (key == null) throw Fail(c, "A resource needs x:Key or x:Name");
-                    rd[key] = value;
-                }
+                foreach (XElement c in children) AddResource(rd, c, ctx);
                 return;
             }
             IList list = current as IList;
@@ -337,6 +342,14 @@ namespace System.Windows
             object single = children.Count > 0 ? Build(children[0], ctx, null) : (object)el.Value.Trim();
             try { p.SetValue(obj, ConvertValue(single, p.PropertyType)); }
             catch (Exception e) { throw Fail(el, "Cannot set " + p.Name + " on " + obj.GetType().FullName, e is TargetInvocationException ? e.InnerException : e); }
+        }
+
+        private static void AddResource(ResourceDictionary rd, XElement c, Context ctx)
+        {
+            string key = KeyOf(c);
+            object value = Build(c, ctx, null);
+            if (key == null) throw Fail(c, "A resource needs x:Key or x:Name");
+            rd[key] = value;
         }
 
         private static void AddContent(object obj, object value, XObject at, Context ctx)

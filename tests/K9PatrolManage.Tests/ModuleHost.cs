@@ -39,6 +39,7 @@ namespace K9PatrolManage.Tests
             BaseToolBar.BaseViewManager = new ViewManager(map) { Width = 1000, Height = 700 };
             BaseToolBar.BaseScaleBar = new ScaleBar(map);
             LocatePatrolMen.PatrolMenInterval = 60;
+            Application.LoadComponent(Application.Current.Resources, new Uri("/K9PatrolManage.Tests;component/Theme.xaml", UriKind.Relative));   // the start's theme
             PatrolDataSession.CanceledPlanRows.Clear();          // a new client session starts with no rows excluded
         }
 

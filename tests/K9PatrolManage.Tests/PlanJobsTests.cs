@@ -127,6 +127,12 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Pick(board, "阀门巡检");
             Assert.Equal("阀门巡检", ModuleHost.Find<TextBlock>(board, t => t.Name == "tbkCurrentPlan").Text);
             Assert.Contains(grid.Rows, r => Cell(grid, r, "巡检员名称") == "王五");
+            grid = Pick(board, "管线巡检");
+            Style regular = Row(grid, "ID", "1").CellStyle, oneOff = Row(grid, "ID", "2").CellStyle;      // rows styled by assignment
+            Assert.Same(Application.Current.Resources["NormalRowStyle"], regular);
+            Assert.Same(Application.Current.Resources["NotNormalRowStyle"], oneOff);
+            Assert.NotNull(regular);
+            Assert.NotSame(regular, oneOff);
             grid = Pick(board, "区域巡检");
             Assert.Equal("一号片区", Cell(grid, grid.Rows[0], "区域名称"));
             Assert.False(ModuleHost.Find<CheckBox>(board, c => c.Name == "chkAll").IsEnabled);
