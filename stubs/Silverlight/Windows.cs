@@ -223,13 +223,26 @@ namespace System.Windows
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    /// <summary>Kept and handed on; nothing is styled.</summary>
+    /// <summary>Kept and handed on with its setters; nothing is styled.</summary>
+    [ContentProperty("Setters")]
     public sealed class Style : DependencyObject
     {
-        public Style() { }
-        public Style(Type targetType) { TargetType = targetType; }
+        public Style() { Setters = new SetterBaseCollection(); }
+        public Style(Type targetType) : this() { TargetType = targetType; }
         public Type TargetType { get; set; }
         public Style BasedOn { get; set; }
+        public SetterBaseCollection Setters { get; private set; }
+    }
+
+    public abstract class SetterBase : DependencyObject { }
+
+    public sealed class SetterBaseCollection : System.Collections.ObjectModel.Collection<SetterBase> { }
+
+    /// <summary>A style's setter as the XAML gives it: the property's name and the value, kept as written.</summary>
+    public sealed class Setter : SetterBase
+    {
+        public string Property { get; set; }
+        public object Value { get; set; }
     }
 
     /// <summary>A template keeps its XAML; LoadContent builds a fresh tree from it, with its events going to the page it came from.</summary>
@@ -357,6 +370,9 @@ namespace System.Windows
         public event MouseEventHandler MouseEnter;
         public event MouseEventHandler MouseLeave;
         public event MouseEventHandler MouseMove;
+
+        /// <summary>The user moves the pointer onto the element.</summary>
+        public void UserMouseEnter() { if (MouseEnter != null) MouseEnter(this, new MouseEventArgs(this)); }
 
         /// <summary>The user clicks the element (presses and releases the left button over it).</summary>
         public virtual void UserClick()

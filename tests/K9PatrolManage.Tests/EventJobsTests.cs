@@ -143,6 +143,35 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void AllCasesTabHidesHandoverColumns()
+        {
+            EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1TabControl tabs = ModuleHost.Find<C1TabControl>(events, t => true);
+            C1TabItem all = tabs.Items.Cast<C1TabItem>().First(i => Equals(i.Header, "所有事件"));
+            C1DataGrid own = Named<C1DataGrid>("_dataGrid");
+            tabs.SelectedItem = all;
+            C1DataGrid grid = null;
+            WaitUntil(() => (grid = ModuleHost.Find<C1DataGrid>(all, g => g.Name == "_dataGrid")) != null && grid.Rows.Count > 0, "all cases");
+            Assert.Null(ModuleHost.Find<C1DataGrid>(tabs.Items.Cast<C1TabItem>().First(), g => true));     // the first tab's content left the tree
+            Assert.Equal(new[] { Visibility.Collapsed, Visibility.Collapsed }, new[] { grid.Columns[12].Visibility, grid.Columns[13].Visibility });
+            Assert.Equal(Visibility.Collapsed, ModuleHost.Find<Image>(all, i => i.Name == "imgAdd").Visibility);
+            Assert.Equal(new[] { Visibility.Visible, Visibility.Visible }, new[] { own.Columns[12].Visibility, own.Columns[13].Visibility });
+        }
+
+        [Fact]
+        public void CaseIsLocatedOnTheMap()
+        {
+            EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            double resolution = BaseToolBar.DrawMap.Resolution;
+            ClickCell(Row<EventInfo>(grid, i => i.CaseNo == "2024000002"), grid, "定位");
+            Assert.DoesNotContain(events.Tag as UIElement, OpenWindows.All);
+            Zondy.MapGIS.CIVClient.Geometry.Envelope view = null;
+            WaitUntil(() => Math.Abs(((view = BaseToolBar.DrawMap.Extent).XMin + view.XMax) / 2 - 1310) < 1e-6 && Math.Abs((view.YMin + view.YMax) / 2 - 3390) < 1e-6, "map centred on the case");
+            Assert.Equal(resolution / 2, BaseToolBar.DrawMap.Resolution, 6);
+        }
+
+        [Fact]
         public void CaseDetailIsEdited()
         {
             OpenEvents(new EventMan(Session.UserInfo), "事件管理");

@@ -58,7 +58,7 @@ namespace K9PatrolManage.Tests
             TreeViewItem leaf = tree.Items.Cast<TreeViewItem>().SelectMany(r => r.Items.Cast<TreeViewItem>()).Single(i => (string)i.Header == type);
             C1DataGrid grid = ModuleHost.Find<C1DataGrid>(board, g => g.Name == "_dataGrid");
             object before = grid.ItemsSource;
-            leaf.IsSelected = true;
+            leaf.UserClick();
             WaitUntil(() => grid.ItemsSource != before, type + " plans");
             return grid;
         }
@@ -130,6 +130,11 @@ namespace K9PatrolManage.Tests
             Assert.Equal("常规分配", Cell(grid, Row(grid, "ID", "1"), "分配类型"));        // the values the rows are styled by
             grid = Pick(board, "管线巡检");
             Assert.Equal(new[] { "常规分配", "临时分配" }, grid.Rows.Where(r => Cell(grid, r, "巡检员名称") == "王五").Select(r => Cell(grid, r, "分配类型")));
+            Style regular = Row(grid, "ID", "1").CellStyle, oneOff = Row(grid, "ID", "5").CellStyle;      // rows styled by assignment
+            Assert.Same(Application.Current.Resources["NormalRowStyle"], regular);
+            Assert.Same(Application.Current.Resources["NotNormalRowStyle"], oneOff);
+            Assert.NotNull(regular);
+            Assert.NotSame(regular, oneOff);
             grid = Pick(board, "区域巡检");
             Assert.Equal("一号片区", Cell(grid, grid.Rows[0], "区域名称"));
             Assert.False(ModuleHost.Find<CheckBox>(board, c => c.Name == "chkAll").IsEnabled);
@@ -260,6 +265,7 @@ namespace K9PatrolManage.Tests
             Assert.Equal(new[] { "True", "True", "False" }, points.Rows.Select(r => Cell(points, r, "是否到位")));     // as the arrival records
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is PointDetail);
             ClickInRow(points, points.Rows[1], "定位");
+            WaitUntil(() => Centred(1500, 3000), "map centred on the checkpoint");
             Zondy.MapGIS.CIVClient.GraphicsLayer trace = (Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"];
             Assert.Contains(trace.Graphics, g => g.Geometry is Zondy.MapGIS.CIVClient.Geometry.MapPoint && ((Zondy.MapGIS.CIVClient.Geometry.MapPoint)g.Geometry).X == 1500);
             Assert.DoesNotContain(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content is LinePointsList);
@@ -268,6 +274,31 @@ namespace K9PatrolManage.Tests
         static Zondy.MapGIS.CIVClient.GraphicsLayer TraceLayer
         {
             get { return (Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]; }
+        }
+
+        /// <summary>Whether the map shows the point at its centre.</summary>
+        static bool Centred(double x, double y)
+        {
+            Zondy.MapGIS.CIVClient.Geometry.Envelope view = BaseToolBar.DrawMap.Extent;
+            return Math.Abs((view.XMin + view.XMax) / 2 - x) < 1e-6 && Math.Abs((view.YMin + view.YMax) / 2 - y) < 1e-6;
+        }
+
+        [Fact]
+        public void LocatePointPlanTwice()
+        {
+            double resolution = BaseToolBar.DrawMap.Resolution;
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "阀门巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "定位");
+            WaitUntil(() => Centred(1200.5, 3400.5), "map centred on the plan");
+            Assert.Equal(resolution / 2, BaseToolBar.DrawMap.Resolution, 6);
+            board = OpenBoard();
+            grid = Pick(board, "阀门巡检");
+            ClickInRow(grid, Row(grid, "ID", "3"), "定位");
+            WaitUntil(() => Centred(1310, 3390), "map centred on the second plan");
+            RunQueued("the pan's own extent events");
+            Assert.True(Centred(1310, 3390));
+            Assert.Equal(resolution / 4, BaseToolBar.DrawMap.Resolution, 6);
         }
 
         [Fact]

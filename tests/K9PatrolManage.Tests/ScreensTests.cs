@@ -106,7 +106,7 @@ namespace K9PatrolManage.Tests
                     vm.OpenModalPopupBox(new PatrolPlanSlate(vm, new PanelManage.PanelManage()), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
                     TreeView plans = ModuleHost.Find<TreeView>(OpenWindows.All.Last(), t => t.Name == "TreeOfLife");
                     ModuleHost.WaitUntil(() => plans.Items.Count == 3, "plan types");
-                    ((TreeViewItem)((TreeViewItem)plans.Items[2]).Items[0]).IsSelected = true;     // 区域巡检
+                    ((TreeViewItem)((TreeViewItem)plans.Items[2]).Items[0]).UserClick();     // 区域巡检
                     ModuleHost.ClickOpens("ImgQueryAddPlan");
                     ModuleHost.Find<Button>(OpenWindows.All.Last(), b => b.Name == "BtnStartDrawing").UserClick();
                     List<UIElement> opened = OpenWindows.All.ToList();
@@ -121,17 +121,14 @@ namespace K9PatrolManage.Tests
                     ModuleHost.Find<Image>(OpenWindows.All.Last(), i => i.Name == "imgShowMen").UserClick();
                     ModuleHost.WaitUntil(() => Session.CanvasPatrolmen.Children.Count > 0, "inspectors on the map");
                     PatrolMen marker = (PatrolMen)Session.CanvasPatrolmen.Children[0];
+                    ModuleHost.Find<Image>(marker, i => i.Name == "_image").UserMouseEnter();
                     foreach (string button in new[] { "InfoBtn", "CallBtn", "EventBtn" })
                     {
                         int before = OpenWindows.All.Count;
-                        Button shown = ModuleHost.Find<Button>(marker, b => b.Name == button);
-                        shown.Visibility = Visibility.Visible;          // as the pointer entering the marker shows them
-                        shown.UserClick();
+                        ModuleHost.Find<Button>(marker, b => b.Name == button).UserClick();
                         Assert.True(OpenWindows.All.Count > before, button);
                     }
-                    Button trace = ModuleHost.Find<Button>(marker, b => b.Name == "TraceBtn");
-                    trace.Visibility = Visibility.Visible;
-                    trace.UserClick();
+                    ModuleHost.Find<Button>(marker, b => b.Name == "TraceBtn").UserClick();
                     ModuleHost.WaitUntil(() => ((GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics.Count > 0, "trace drawn");
                     ModuleHost.ClickOpens("imgEndDelete");
                     break;
