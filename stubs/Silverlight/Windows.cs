@@ -228,9 +228,7 @@ namespace System.Windows
     public sealed class Style : DependencyObject
     {
         public Style() { Setters = new SetterBaseCollection(); }
-        public Style(Type targetType) : this() { TargetType = targetType; }
         public Type TargetType { get; set; }
-        public Style BasedOn { get; set; }
         public SetterBaseCollection Setters { get; private set; }
     }
 
@@ -369,7 +367,6 @@ namespace System.Windows
         public event MouseButtonEventHandler MouseLeftButtonUp;
         public event MouseEventHandler MouseEnter;
         public event MouseEventHandler MouseLeave;
-        public event MouseEventHandler MouseMove;
 
         /// <summary>The user moves the pointer onto the element.</summary>
         public void UserMouseEnter() { if (MouseEnter != null) MouseEnter(this, new MouseEventArgs(this)); }
@@ -380,10 +377,6 @@ namespace System.Windows
             if (MouseLeftButtonDown != null) MouseLeftButtonDown(this, new MouseButtonEventArgs(this));
             if (MouseLeftButtonUp != null) MouseLeftButtonUp(this, new MouseButtonEventArgs(this));
         }
-
-        internal void RaiseMouseEnter() { if (MouseEnter != null) MouseEnter(this, new MouseEventArgs(this)); }
-        internal void RaiseMouseLeave() { if (MouseLeave != null) MouseLeave(this, new MouseEventArgs(this)); }
-        internal void RaiseMouseMove() { if (MouseMove != null) MouseMove(this, new MouseEventArgs(this)); }
 
         /// <summary>Makes the child part of this element: sets its parent, and loads it when this is loaded.</summary>
         protected void AttachChild(UIElement child)
