@@ -1185,6 +1185,7 @@ namespace K9PatrolManage
                                 tmpCaseNo = e.eventLinks[i].CaseNo;
                                 value = e.eventLinks[i].LinkWord + ":" + e.eventLinks[i].LinkValue + ";";
                                 usedLinks.Add(e.eventLinks[i]);
+                                usedLinks.Last().GUID = value;
                             }
                         }
                         //如果上报的事件为1，则弹出事件详情；否则弹出事件列表

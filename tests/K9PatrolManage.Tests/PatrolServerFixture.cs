@@ -35,6 +35,13 @@ namespace K9PatrolManage.Tests
             return done.Task.WaitAsync(TimeSpan.FromSeconds(60));
         }
 
+        /// <summary>Writes to the server's database what no service operation writes (what the handsets report).</summary>
+        public void Execute(string sql, params object[] values)
+        {
+            using (SqliteConnection connection = new PatrolServer.PatrolDb(database).Open())
+                PatrolServer.PatrolDb.Execute(connection, sql, values);
+        }
+
         public void Dispose()
         {
             app.StopAsync().GetAwaiter().GetResult();

@@ -299,6 +299,20 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void EventsReportedAgainstRoute()
+        {
+            server.Execute("INSERT INTO 事件关联 (事件编号, 计划表名, 计划ID, 关联字段, 关联值) VALUES ('2024000001', '管线巡检', 1, '位置', '起点泵站'), "
+                + "('2024000001', '管线巡检', 1, '口径', 'DN300'), ('2024000002', '管线巡检', 1, '位置', '东门阀井')");
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "管线巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "事件");
+            WaitUntil(() => FindShown<ButtonBase>(b => Equals(b.Content, "事件:2024000002"), true) != null, "case list");
+            Click("事件:2024000002");
+            TextBox links = null;
+            WaitUntil(() => (links = Named<TextBox>("txtEVENT_LinkInfo")) != null && links.Text == "位置:东门阀井;", "the second case's links");
+        }
+
+        [Fact]
         public void PlanFeedback()
         {
             PatrolPlanSlate board = OpenBoard();
