@@ -117,12 +117,13 @@ namespace K9PatrolManage
                     // 23:59:59; the ToString/Parse round trip drops fractions of a second.
                     endTime = dpEnd.SelectedDate.HasValue ? DateTime.Parse(dpEnd.SelectedDate.Value.AddDays(1).AddSeconds(-1).ToString())
                         : DateTime.Parse(DateTime.Now.AddDays(1).AddSeconds(-1).ToString());
-                    // Dates picked in reverse order are swapped rather than rejected.
+                    // Dates picked in reverse order are swapped rather than rejected, each still
+                    // stretched to its whole day.
                     if (startTime > endTime)
                     {
                         DateTime a = startTime;
-                        startTime = endTime;
-                        endTime = a;
+                        startTime = endTime.Date;
+                        endTime = a.AddDays(1).AddSeconds(-1);
                     }
                     break;
                 case 1:

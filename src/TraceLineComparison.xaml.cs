@@ -388,13 +388,13 @@ PatrolMenMod).nPTMen_ID).ToString();
                     // 23:59:59, so the whole day is covered.
                     endDateTime = System.DateTime.Parse(dpEnd.SelectedDate.Value.AddDays(1).AddSeconds(-1).ToString());
                 }
-                // Swapping the two keeps start at or before end, whichever order the dates were
-                // entered in.
+                // Swapping the two days keeps start at or before end, whichever order the dates
+                // were entered in; each still covers its whole day.
                 if (startDateTime > endDateTime)
                 {
                     DateTime temp = startDateTime;
-                    startDateTime = endDateTime;
-                    endDateTime = temp;
+                    startDateTime = endDateTime.Date;
+                    endDateTime = temp.AddDays(1).AddSeconds(-1);
                 }
 
                 //构造方法调用

@@ -354,6 +354,18 @@ namespace K9PatrolManage.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void StatisticsOfDaysPickedInReverse()
+        {
+            PatrolManAnalyzer screen = Open(new PatrolManAnalyzer(), "巡检统计");
+            C1DataGrid grid = Named<C1DataGrid>(screen, "dgManAnalyzer");
+            WaitUntil(() => grid.Rows.Count > 0 && Distance(grid, "王五") == "550", "today's statistics");
+            Named<DatePicker>(screen, "dpStart").SelectedDate = DateTime.Today.AddDays(-1);
+            Named<DatePicker>(screen, "dpEnd").SelectedDate = DateTime.Today.AddDays(-2);
+            Named<Button>(screen, "btnOk").UserClick();
+            WaitUntil(() => Distance(grid, "王五") == "1500", "the two days' statistics");
+        }
+
         /// <summary>In December no later month of this year can be picked, so that check cannot be reached then.</summary>
         [Theory]
         [InlineData(1, false, "请先选择年和月后,再进行查询操作,谢谢")]

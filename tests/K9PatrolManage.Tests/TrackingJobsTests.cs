@@ -238,6 +238,17 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void TraceOfDaysPickedInReverse()
+        {
+            C1DataGrid grid = Routes("王五");
+            grid.SelectedItem = grid.Rows.Select(r => r.DataItem).Cast<PatrolServices.PatrolPieceModel>().Single(p => p.StrGeoArea == "1500,3000|1500,3400");
+            Named<DatePicker>(Box("轨迹比对"), "dpEnd").SelectedDate = DateTime.Today.AddDays(-2);
+            Named<Button>(Box("轨迹比对"), "btnShowTrace").UserClick();
+            // The day before yesterday's 12 points in the morning, then yesterday's trace.
+            WaitUntil(() => TracePaths() == 11 + 11 + 4 + 1, "the two days' trace");
+        }
+
+        [Fact]
         public void RouteWithoutEndDateHasNoTrace()
         {
             C1DataGrid grid = Routes(null);
