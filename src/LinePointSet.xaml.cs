@@ -63,13 +63,14 @@ namespace K9PatrolManage
             GetInputPointInfo();
 
             // A path needs at least two points; the point just entered is already in the list when
-            // this is checked. Without a position the window stays open.
+            // this is checked. Without a position the window stays open, and the count is told
+            // only when it falls short.
             if (toolBar.linePointList != null && toolBar.linePointList.Count > 1 && !string.IsNullOrEmpty(tbxPosition.Text.Trim()))
             {
                 toolBar.CompleteLinePoinSet();
                 this.Close();
             }
-            else
+            else if (toolBar.linePointList == null || toolBar.linePointList.Count < 2)
             {
                 C1MessageBox.Show("到位点个数不足以生成巡检路径，请继续选择地图中的点！");
             }

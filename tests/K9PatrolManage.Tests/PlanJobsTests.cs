@@ -518,6 +518,22 @@ namespace K9PatrolManage.Tests
             Assert.Equal("到位点个数不足以生成巡检路径，请继续选择地图中的点！", System.Windows.MessageBox.LastMessage);
         }
 
+        [Fact]
+        public void RouteFinishedWithoutPositionAfterTwoCheckpoints()
+        {
+            OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100, 1200, 3300));
+            LinePointSet[] windows = OpenWindows.All.OfType<LinePointSet>().ToArray();
+            SetCheckpoint(windows[0], "南门");
+            Click("继续拾取", windows[0]);
+            SetCheckpoint(windows[1], "转角井");
+            Click("继续拾取", windows[1]);
+            Click("完成拾取", windows[2]);
+            Assert.Equal("请输入坐标点位置信息！", System.Windows.MessageBox.LastMessage);
+        }
+
         List<PatrolArea> Areas()
         {
             return Server<List<PatrolArea>>((c, done) =>
