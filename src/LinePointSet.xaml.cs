@@ -20,6 +20,9 @@ namespace K9PatrolManage
 
         private string areaType = null;
 
+        /// <summary>This window's point: the toolbar's list holds it once, however often it is confirmed.</summary>
+        private LinePoint lp = new LinePoint();
+
         public LinePointSet(PatrolPlanToolbar toolBar, Geometry geometry, string areaType)
         {
             InitializeComponent();
@@ -79,7 +82,6 @@ namespace K9PatrolManage
         /*获取早输入的坐标点信息*/
         private void GetInputPointInfo()
         {
-            LinePoint lp = new LinePoint();
             string position = tbxPosition.Text.Trim();
             string remark = tbxRemark.Text.Trim();
             string starttime = tdStart.Value.ToString();

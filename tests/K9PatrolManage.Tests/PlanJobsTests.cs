@@ -534,6 +534,20 @@ namespace K9PatrolManage.Tests
             Assert.Equal("请输入坐标点位置信息！", System.Windows.MessageBox.LastMessage);
         }
 
+        [Fact]
+        public void RouteCheckpointFinishedTooEarlyThenContinuedIsRecordedOnce()
+        {
+            PatrolPlanToolbar toolbar = OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
+            LinePointSet first = OpenWindows.All.OfType<LinePointSet>().First();
+            SetCheckpoint(first, "南门");
+            Click("完成拾取", first);
+            Click("继续拾取", first);
+            Assert.Single(toolbar.linePointList);
+        }
+
         List<PatrolArea> Areas()
         {
             return Server<List<PatrolArea>>((c, done) =>
