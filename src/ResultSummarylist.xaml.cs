@@ -37,6 +37,8 @@ namespace K9PatrolManage
             InitializeComponent();
             this.results = results;
             this.query = query;
+            // A new summary starts with nothing excluded.
+            if (PatrolDataSession.CanceledPlanRows != null) PatrolDataSession.CanceledPlanRows.Clear();
 
 
             // A server error message takes precedence, so the grid stays hidden even if features

@@ -39,7 +39,6 @@ namespace K9PatrolManage.Tests
             BaseToolBar.BaseViewManager = new ViewManager(map) { Width = 1000, Height = 700 };
             BaseToolBar.BaseScaleBar = new ScaleBar(map);
             LocatePatrolMen.PatrolMenInterval = 60;
-            PatrolDataSession.CanceledPlanRows.Clear();          // a new client session starts with no rows excluded
         }
 
         /// <summary>The map service's layers as the host lists them: those of IDs 0-15 that describe themselves, all visible.</summary>

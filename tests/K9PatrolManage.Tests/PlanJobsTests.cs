@@ -403,6 +403,25 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void EquipmentPlansFromLaterSummaryWithNothingExcluded()
+        {
+            OpenToolbar("阀门巡检");
+            Click("开始绘制");
+            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
+            Click("查询");
+            C1DataGrid summary = null;
+            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != null && summary.Rows.Count == 3, "summary");
+            summary.SelectedIndex = 0;
+            ClickInRow(summary, summary.Rows[0], "排除");
+            C1DataGrid first = summary;
+            Click("查询");
+            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != first && summary.Rows.Count == 3, "later summary");
+            ClickTitleButton("apply.png");
+            WaitForMessage("成功制定3条巡检计划！");
+            WaitUntil(() => BoardOpen, "board reopened");
+        }
+
+        [Fact]
         public void EquipmentPlanCreateWithNoRowTicked()
         {
             OpenToolbar("阀门巡检");
