@@ -157,6 +157,7 @@ namespace K9PatrolManage
         /// <summary>
         /// The success message needs both a Success status and IsDroped. Any other reply shows
         /// nothing. A failed or cancelled call makes the getters throw, which lands in the catch.
+        /// A reply read without fault reads the list of types again.
         /// </summary>
         private void patrolService_DropPlanTypeByNameCompleted(object sender, DropPlanTypeByNameCompletedEventArgs e)
         {
@@ -164,6 +165,7 @@ namespace K9PatrolManage
             {
                 if (e.Result == ErrorMsg.Success && e.IsDroped)
                     C1MessageBox.Show("删除成功!");
+                GetMetaTypes();
             }
             catch
             {

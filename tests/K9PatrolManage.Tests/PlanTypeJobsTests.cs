@@ -197,6 +197,19 @@ namespace K9PatrolManage.Tests
             Assert.DoesNotContain(MetaTypes(), t => t.MetaTypeName.StartsWith("待删"));
         }
 
+        [Fact]
+        public void DeletedTypeLeavesTheList()
+        {
+            Assert.Equal(ErrorMsg.Success, CreateType("待删单类", "点范围", false));
+            new InitWizardDialog().InitModifyWizard();
+            TextBlock row = null;
+            WaitUntil(() => (row = ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "待删单类")) != null, "type list");
+            ModuleHost.Find<HyperlinkButton>((StackPanel)((FrameworkElement)row.Parent).Parent, b => Equals(b.Content, "删除")).UserClick();
+            WaitForMessage("删除成功!");
+            WaitUntil(() => ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "待删单类") == null, "list read again");
+            Assert.NotNull(ModuleHost.Find<TextBlock>(Wizard, t => t.Text == "阀门巡检"));
+        }
+
         /// <summary>Opens the workflow description page and waits for its flows.</summary>
         static ComboBox OpenFlowDescriptions()
         {
