@@ -23,6 +23,9 @@ namespace K9PatrolManage
         HandoverDirection direction = HandoverDirection.Forward;
         int backID = 0;
 
+        /// <summary>Raised when the case is handed on, before the box closes.</summary>
+        public event EventHandler HandoverSuccessed;
+
         /// <summary>
         /// Must run before esc is assigned, so init() only creates the direction radios and leaves
         /// them all unchecked; a checked radio here would reach rdoDirection_Checked with no
@@ -39,8 +42,11 @@ namespace K9PatrolManage
             esc.HandoverCaseCompleted += (s, e) =>
                 {
                     // The service returns an empty string on success and any other text is shown
-                    // as the error.
+                    // as the error; on success the box closes.
                     C1MessageBox.Show(string.IsNullOrEmpty(e.Result) ? "移交成功" : e.Result);
+                    if (!string.IsNullOrEmpty(e.Result)) return;
+                    HandoverSuccessed(null, null);
+                    (Tag as BoxPage).Close();
                 };
             esc.GetStepHandoverToUsersCompleted += (s, e) =>
             {

@@ -190,6 +190,8 @@ namespace K9PatrolManage
                 return;
             }
             CaseHandover caseHandover = new CaseHandover((e.UserState as EventInfo).ID0, e.Result);
+            // The list is reloaded after a successful handover.
+            caseHandover.HandoverSuccessed += (s, a) => requestData();
             BaseViewManager.OpenModalPopupBox1(caseHandover, "事件移交", true, MapGISClientControl.PopupBoxEffect.DoubleCurtain, 740, 480);
         }
         /// <summary>

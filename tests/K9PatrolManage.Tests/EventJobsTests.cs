@@ -216,7 +216,7 @@ namespace K9PatrolManage.Tests
             OpenEvents(new EventMan(Session.UserInfo), "事件管理");
             C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
             ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
-            Opened<CaseHandover>();
+            CaseHandover box = Opened<CaseHandover>();
             C1TreeViewItem step = (C1TreeViewItem)Named<C1TreeView>("tvUsers").Items[0];
             Assert.Equal("抢修", ((LayerManage.ItemHeader)step.Header).Text);
             LayerManage.ItemHeader zhang = (LayerManage.ItemHeader)((C1TreeViewItem)step.Items[0]).Header;
@@ -226,6 +226,8 @@ namespace K9PatrolManage.Tests
             Named<TextBox>("txtRemark").Text = "请抢修";
             Named<Button>("btnOk").UserClick();
             WaitForMessage("移交成功");
+            Assert.DoesNotContain(box.Tag as UIElement, OpenWindows.All);
+            Row<EventInfo>(grid, i => i.CASENAME == name && i.ActiveName == "抢修");     // the list reloaded
             EventInfo handed = Assert.Single(ToDo("2"), i => i.CASENAME == name);
             Assert.Equal("抢修", handed.ActiveName);
         }
