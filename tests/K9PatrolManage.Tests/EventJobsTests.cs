@@ -143,6 +143,26 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void DoneCaseDetailAndLocation()
+        {
+            EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1TabControl tabs = ModuleHost.Find<C1TabControl>(events, t => true);
+            C1TabItem item = tabs.Items.Cast<C1TabItem>().First(i => Equals(i.Header, "历史事件"));
+            tabs.SelectedItem = item;
+            C1DataGrid grid = ModuleHost.Find<C1DataGrid>((UIElement)item.Content, g => g.Name == "dgDone");
+            DataGridRow row = Row<DoneEvent>(grid, d => d.CaseNo == "2024000003");
+            Assert.Equal(new[] { "案件类型", "案件名称", "案件编号", "已办节点", "归档日期", "前承办人", "后承办人", "后节点名称", "详情", "定位" },
+                grid.Columns.Select(c => c.Header));
+            ClickCell(row, grid, "详情");
+            Opened<ShowDetail>();
+            WaitUntil(() => Named<TextBlock>("txtNo").Text == "2024000003", "detail shown");
+            ClickCell(row, grid, "定位");
+            Assert.DoesNotContain(events.Tag as UIElement, OpenWindows.All);
+            Assert.Contains(((Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics,
+                g => g.Geometry is Zondy.MapGIS.CIVClient.Geometry.MapPoint && ((Zondy.MapGIS.CIVClient.Geometry.MapPoint)g.Geometry).X == 1250);
+        }
+
+        [Fact]
         public void CaseDetailIsEdited()
         {
             OpenEvents(new EventMan(Session.UserInfo), "事件管理");
