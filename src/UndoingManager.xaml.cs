@@ -124,8 +124,8 @@ namespace K9PatrolManage
         private void btnRemove_Click(object sender, RoutedEventArgs e)
         {
 
-            // Permission is checked again at click time because the delete button is never hidden
-            // by the Loaded handler.
+            // Permission is checked again at click time because the Loaded handler hides the
+            // delete button by the view and the 事件移交 function, not by 事件删除.
             if (!UserFunctionQuery.IsAdmin() && !UserFunctionQuery.HasFunction("事件删除"))
             {
                 C1.Silverlight.C1MessageBox.Show("对不起，您无权进行此项操作，请联系管理员。");

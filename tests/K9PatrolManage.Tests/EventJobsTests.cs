@@ -290,7 +290,7 @@ namespace K9PatrolManage.Tests
             ClickCell(Row<EventInfo>(grid, i => i.CaseNo == "2024000001"), grid, "详情");
             Assert.DoesNotContain(grid.Rows, r => ((EventInfo)r.DataItem).CaseNo == "2024000002");
             Assert.Equal(Visibility.Collapsed, Named<Image>("imgAdd").Visibility);
-            Assert.Equal(Visibility.Collapsed, grid.Columns.First(c => Equals(c.Header, "移交")).Visibility);
+            Assert.Equal(new[] { "详情", "定位" }, grid.Columns.OfType<DataGridTemplateColumn>().Where(c => c.Visibility == Visibility.Visible).Select(c => c.Header));
             Opened<ShowDetail>();
             Assert.Equal(Visibility.Collapsed, Named<Button>("btnModify").Visibility);
         }
