@@ -20,6 +20,9 @@ namespace K9PatrolManage
 
         private string areaType = null;
 
+        /// <summary>This window's point: the toolbar's list holds it once, however often it is confirmed.</summary>
+        private LinePoint lp = new LinePoint();
+
         public LinePointSet(PatrolPlanToolbar toolBar, Geometry geometry, string areaType)
         {
             InitializeComponent();
@@ -63,13 +66,14 @@ namespace K9PatrolManage
             GetInputPointInfo();
 
             // A path needs at least two points; the point just entered is already in the list when
-            // this is checked. Without a position the window stays open.
+            // this is checked. Without a position the window stays open, and the count is told
+            // only when it falls short.
             if (toolBar.linePointList != null && toolBar.linePointList.Count > 1 && !string.IsNullOrEmpty(tbxPosition.Text.Trim()))
             {
                 toolBar.CompleteLinePoinSet();
                 this.Close();
             }
-            else
+            else if (toolBar.linePointList == null || toolBar.linePointList.Count < 2)
             {
                 C1MessageBox.Show("到位点个数不足以生成巡检路径，请继续选择地图中的点！");
             }
@@ -78,7 +82,6 @@ namespace K9PatrolManage
         /*获取早输入的坐标点信息*/
         private void GetInputPointInfo()
         {
-            LinePoint lp = new LinePoint();
             string position = tbxPosition.Text.Trim();
             string remark = tbxRemark.Text.Trim();
             string starttime = tdStart.Value.ToString();

@@ -124,8 +124,8 @@ namespace K9PatrolManage
         private void btnRemove_Click(object sender, RoutedEventArgs e)
         {
 
-            // Permission is checked again at click time because the delete button is never hidden
-            // by the Loaded handler.
+            // Permission is checked again at click time because the Loaded handler hides the
+            // delete button by the view and the 事件移交 function, not by 事件删除.
             if (!UserFunctionQuery.IsAdmin() && !UserFunctionQuery.HasFunction("事件删除"))
             {
                 C1.Silverlight.C1MessageBox.Show("对不起，您无权进行此项操作，请联系管理员。");
@@ -190,6 +190,8 @@ namespace K9PatrolManage
                 return;
             }
             CaseHandover caseHandover = new CaseHandover((e.UserState as EventInfo).ID0, e.Result);
+            // The list is reloaded after a successful handover.
+            caseHandover.HandoverSuccessed += (s, a) => requestData();
             BaseViewManager.OpenModalPopupBox1(caseHandover, "事件移交", true, MapGISClientControl.PopupBoxEffect.DoubleCurtain, 740, 480);
         }
         /// <summary>

@@ -172,6 +172,26 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void DoneCaseDetailAndLocation()
+        {
+            EventManager events = OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1TabControl tabs = ModuleHost.Find<C1TabControl>(events, t => true);
+            C1TabItem item = tabs.Items.Cast<C1TabItem>().First(i => Equals(i.Header, "历史事件"));
+            tabs.SelectedItem = item;
+            C1DataGrid grid = ModuleHost.Find<C1DataGrid>((UIElement)item.Content, g => g.Name == "dgDone");
+            DataGridRow row = Row<DoneEvent>(grid, d => d.CaseNo == "2024000003");
+            Assert.Equal(new[] { "案件类型", "案件名称", "案件编号", "已办节点", "归档日期", "前承办人", "后承办人", "后节点名称", "详情", "定位" },
+                grid.Columns.Select(c => c.Header));
+            ClickCell(row, grid, "详情");
+            Opened<ShowDetail>();
+            WaitUntil(() => Named<TextBlock>("txtNo").Text == "2024000003", "detail shown");
+            ClickCell(row, grid, "定位");
+            Assert.DoesNotContain(events.Tag as UIElement, OpenWindows.All);
+            Assert.Contains(((Zondy.MapGIS.CIVClient.GraphicsLayer)BaseToolBar.DrawMap.Layers["patrolTraceLayer"]).Graphics,
+                g => g.Geometry is Zondy.MapGIS.CIVClient.Geometry.MapPoint && ((Zondy.MapGIS.CIVClient.Geometry.MapPoint)g.Geometry).X == 1250);
+        }
+
+        [Fact]
         public void CaseDetailIsEdited()
         {
             OpenEvents(new EventMan(Session.UserInfo), "事件管理");
@@ -245,7 +265,7 @@ namespace K9PatrolManage.Tests
             OpenEvents(new EventMan(Session.UserInfo), "事件管理");
             C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
             ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
-            Opened<CaseHandover>();
+            CaseHandover box = Opened<CaseHandover>();
             C1TreeViewItem step = (C1TreeViewItem)Named<C1TreeView>("tvUsers").Items[0];
             Assert.Equal("抢修", ((LayerManage.ItemHeader)step.Header).Text);
             LayerManage.ItemHeader zhang = (LayerManage.ItemHeader)((C1TreeViewItem)step.Items[0]).Header;
@@ -255,6 +275,8 @@ namespace K9PatrolManage.Tests
             Named<TextBox>("txtRemark").Text = "请抢修";
             Named<Button>("btnOk").UserClick();
             WaitForMessage("移交成功");
+            Assert.DoesNotContain(box.Tag as UIElement, OpenWindows.All);
+            Row<EventInfo>(grid, i => i.CASENAME == name && i.ActiveName == "抢修");     // the list reloaded
             EventInfo handed = Assert.Single(ToDo("2"), i => i.CASENAME == name);
             Assert.Equal("抢修", handed.ActiveName);
         }
@@ -297,7 +319,7 @@ namespace K9PatrolManage.Tests
             ClickCell(Row<EventInfo>(grid, i => i.CaseNo == "2024000001"), grid, "详情");
             Assert.DoesNotContain(grid.Rows, r => ((EventInfo)r.DataItem).CaseNo == "2024000002");
             Assert.Equal(Visibility.Collapsed, Named<Image>("imgAdd").Visibility);
-            Assert.Equal(Visibility.Collapsed, grid.Columns.First(c => Equals(c.Header, "移交")).Visibility);
+            Assert.Equal(new[] { "详情", "定位" }, grid.Columns.OfType<DataGridTemplateColumn>().Where(c => c.Visibility == Visibility.Visible).Select(c => c.Header));
             Opened<ShowDetail>();
             Assert.Equal(Visibility.Collapsed, Named<Button>("btnModify").Visibility);
         }

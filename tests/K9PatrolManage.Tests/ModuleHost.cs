@@ -40,7 +40,6 @@ namespace K9PatrolManage.Tests
             BaseToolBar.BaseScaleBar = new ScaleBar(map);
             LocatePatrolMen.PatrolMenInterval = 60;
             Application.LoadComponent(Application.Current.Resources, new Uri("/K9PatrolManage.Tests;component/Theme.xaml", UriKind.Relative));   // the start's theme
-            PatrolDataSession.CanceledPlanRows.Clear();          // a new client session starts with no rows excluded
         }
 
         /// <summary>The map service's layers as the host lists them: those of IDs 0-15 that describe themselves, all visible.</summary>

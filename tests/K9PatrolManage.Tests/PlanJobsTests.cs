@@ -336,6 +336,20 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void EventsReportedAgainstRoute()
+        {
+            server.Execute("INSERT INTO 事件关联 (事件编号, 计划表名, 计划ID, 关联字段, 关联值) VALUES ('2024000001', '管线巡检', 1, '位置', '起点泵站'), "
+                + "('2024000001', '管线巡检', 1, '口径', 'DN300'), ('2024000002', '管线巡检', 1, '位置', '东门阀井')");
+            PatrolPlanSlate board = OpenBoard();
+            C1DataGrid grid = Pick(board, "管线巡检");
+            ClickInRow(grid, Row(grid, "ID", "1"), "事件");
+            WaitUntil(() => FindShown<ButtonBase>(b => Equals(b.Content, "事件:2024000002"), true) != null, "case list");
+            Click("事件:2024000002");
+            TextBox links = null;
+            WaitUntil(() => (links = Named<TextBox>("txtEVENT_LinkInfo")) != null && links.Text == "位置:东门阀井;", "the second case's links");
+        }
+
+        [Fact]
         public void PlanFeedback()
         {
             PatrolPlanSlate board = OpenBoard();
@@ -443,6 +457,25 @@ namespace K9PatrolManage.Tests
             ClickTitleButton("apply.png");
             WaitForMessage("成功制定2条巡检计划！");
             Assert.Equal(new[] { before[0] + 1, before[1], before[2] + 1 }, new[] { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") });
+        }
+
+        [Fact]
+        public void EquipmentPlansFromLaterSummaryWithNothingExcluded()
+        {
+            OpenToolbar("阀门巡检");
+            Click("开始绘制");
+            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
+            Click("查询");
+            C1DataGrid summary = null;
+            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != null && summary.Rows.Count == 3, "summary");
+            summary.SelectedIndex = 0;
+            ClickInRow(summary, summary.Rows[0], "排除");
+            C1DataGrid first = summary;
+            Click("查询");
+            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != first && summary.Rows.Count == 3, "later summary");
+            ClickTitleButton("apply.png");
+            WaitForMessage("成功制定3条巡检计划！");
+            WaitUntil(() => BoardOpen, "board reopened");
         }
 
         [Fact]
@@ -559,6 +592,36 @@ namespace K9PatrolManage.Tests
             SetCheckpoint(first, "南门");
             Click("完成拾取", first);
             Assert.Equal("到位点个数不足以生成巡检路径，请继续选择地图中的点！", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void RouteFinishedWithoutPositionAfterTwoCheckpoints()
+        {
+            OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100, 1200, 3300));
+            LinePointSet[] windows = OpenWindows.All.OfType<LinePointSet>().ToArray();
+            SetCheckpoint(windows[0], "南门");
+            Click("继续拾取", windows[0]);
+            SetCheckpoint(windows[1], "转角井");
+            Click("继续拾取", windows[1]);
+            Click("完成拾取", windows[2]);
+            Assert.Equal("请输入坐标点位置信息！", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void RouteCheckpointFinishedTooEarlyThenContinuedIsRecordedOnce()
+        {
+            PatrolPlanToolbar toolbar = OpenToolbar("管线巡检");
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
+            LinePointSet first = OpenWindows.All.OfType<LinePointSet>().First();
+            SetCheckpoint(first, "南门");
+            Click("完成拾取", first);
+            Click("继续拾取", first);
+            Assert.Single(toolbar.linePointList);
         }
 
         List<PatrolArea> Areas()
