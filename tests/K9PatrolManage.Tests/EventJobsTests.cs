@@ -257,6 +257,7 @@ namespace K9PatrolManage.Tests
             WaitForMessage("移交成功");
             EventInfo handed = Assert.Single(ToDo("2"), i => i.CASENAME == name);
             Assert.Equal("抢修", handed.ActiveName);
+            Assert.DoesNotContain(ToDo("1"), i => i.CASENAME == name);
         }
 
         [Fact]
@@ -321,6 +322,9 @@ namespace K9PatrolManage.Tests
             PasswordManager screen = ChangePassword("admin", "k9-2024", "k9-2024");
             WaitForMessage("密码修改成功！");
             Assert.DoesNotContain(screen.Tag as UIElement, OpenWindows.All);
+            System.Windows.MessageBox.LastMessage = null;
+            ChangePassword("k9-2024", "admin", "admin");        // the new password is the one asked for now
+            WaitForMessage("密码修改成功！");
         }
 
         static PasswordManager ChangePassword(string old, string password, string confirm)

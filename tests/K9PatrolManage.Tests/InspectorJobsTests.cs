@@ -20,14 +20,6 @@ namespace K9PatrolManage.Tests
     /// <summary>The user's steps that the job tests share.</summary>
     internal static class JobSteps
     {
-        /// <summary>A call to the server through the module's proxy, its completion run on this thread's dispatcher.</summary>
-        public static T Done<T>(System.Threading.Tasks.Task<T> call)
-        {
-            // The task completes on another thread just after the proxy's completion has run here.
-            for (int i = 0; i < 200 && !call.IsCompleted; i++) Dispatcher.RunUntil(() => call.IsCompleted, TimeSpan.FromMilliseconds(100));
-            return call.Result;
-        }
-
         public static BoxPage Box(string title)
         {
             return OpenWindows.All.OfType<BoxPage>().LastOrDefault(b => b.Title == title);
@@ -69,12 +61,10 @@ namespace K9PatrolManage.Tests
     /// <summary>Inspectors, handsets, an inspector's trace and the work statistics, as the user does them.</summary>
     public class InspectorJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
-        readonly PatrolServerFixture server;
         readonly ViewManager vm;
 
         public InspectorJobsTests(PatrolServerFixture server)
         {
-            this.server = server;
             ModuleHost.Start(server);
             vm = BaseToolBar.BaseViewManager;
         }
@@ -101,18 +91,18 @@ namespace K9PatrolManage.Tests
         /// <summary>A new handset (through the module's proxy), by its number.</summary>
         int NewHandset(string number)
         {
-            Done(server.Call<ErrorMsg>((c, done) => { c.AddPhoneCompleted += (s, e) => done.SetResult(e.Result); c.AddPhoneAsync(new PhoneMod { strPhone_Number = number }); }));
-            return Done(server.Call<System.Collections.Generic.List<PhoneMod>>((c, done) => { c.GetPhoneCompleted += (s, e) => done.SetResult(e.phones); c.GetPhoneAsync(); }))
+            Server<ErrorMsg>((c, done) => { c.AddPhoneCompleted += (s, e) => done.SetResult(e.Result); c.AddPhoneAsync(new PhoneMod { strPhone_Number = number }); });
+            return Server<System.Collections.Generic.List<PhoneMod>>((c, done) => { c.GetPhoneCompleted += (s, e) => done.SetResult(e.phones); c.GetPhoneAsync(); })
                 .Single(p => p.strPhone_Number == number).nPhone_Id;
         }
 
         void NewInspector(string name, int phoneId)
         {
-            Assert.Equal(ErrorMsg.Success, Done(server.Call<ErrorMsg>((c, done) =>
+            Assert.Equal(ErrorMsg.Success, Server<ErrorMsg>((c, done) =>
             {
                 c.AddPatrolMenCompleted += (s, e) => done.SetResult(e.Result);
                 c.AddPatrolMenAsync(new PatrolMenMod { strPTMen_Name = name, nPTMen_PhoneID = phoneId }, "login" + name, "pwd", 1);
-            })));
+            }));
         }
 
         static string Unique()
@@ -153,7 +143,8 @@ namespace K9PatrolManage.Tests
             InRow<HyperlinkButton>(grid, i => i == added, b => true).UserClick();
             C1.Silverlight.Imaging.C1Image shown = Named<C1.Silverlight.Imaging.C1Image>(Opens(name + " 的详细信息"), "photo");
             WaitUntil(() => shown.Source is BitmapImage, "photo shown");
-            Assert.EndsWith(".png", ((BitmapImage)shown.Source).UriSource.ToString());
+            using (System.Net.Http.HttpClient http = new System.Net.Http.HttpClient())
+                Assert.Equal(File.ReadAllBytes(photo), http.GetByteArrayAsync(((BitmapImage)shown.Source).UriSource).Result);     // served where the detail asks
             File.Delete(photo);
         }
 
@@ -300,7 +291,6 @@ namespace K9PatrolManage.Tests
             WaitUntil(() => grid.Rows.Any(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number && ((Model.PhoneMod)r.DataItem).Phone_Remark == "备用"), "edit listed");
         }
 
-        /// <summary>Needs issue 10's slip mend on branch slips: the OK/Cancel confirmation is tested for OK.</summary>
         [Theory]
         [InlineData(false, "确认删除手持端 {0} ?")]
         [InlineData(true, "手持端 {0} 正在使用，确认删除？")]
@@ -334,6 +324,9 @@ namespace K9PatrolManage.Tests
             Named<DatePicker>(screen, "dpEnd").SelectedDate = DateTime.Today.AddDays(-1);
             Named<Button>(screen, "btnOk").UserClick();
             WaitUntil(() => Distance(grid, "王五") == "950", "yesterday's statistics");
+            Func<string, string> shown = man => string.Join(" ", grid.Columns.Select(c => ((TextBlock)grid.Rows.Single(r => ((PatrolManStatistics)r.DataItem).PATROLMANNAME == man).GetCellPresenter(c).CellContent).Text));
+            Assert.Equal("王五 2/3/1 2/2/1 2 1 1 950 75", shown("王五"));
+            Assert.Equal("赵六 0/0/0 0/0/0 0 1 0 180 30", shown("赵六"));        // his anomaly of yesterday was cancelled
             ComboBox type = Named<ComboBox>(screen, "cmbType"), years = Named<ComboBox>(screen, "YearComboBox");
             type.SelectedIndex = 1;
             years.SelectedIndex = 0;                        // ten years ago: nothing done then

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Runtime.Serialization.Json;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -62,6 +63,15 @@ namespace K9PatrolManage.Tests
         {
             Setup(server);
             System.Windows.MessageBox.LastMessage = null;
+        }
+
+        /// <summary>Calls the server through the module's proxy, made as the module makes it, running the dispatcher until the reply.</summary>
+        public static T Server<T>(Action<PatrolServices.PatrolServiceClient, TaskCompletionSource<T>> call)
+        {
+            TaskCompletionSource<T> reply = new TaskCompletionSource<T>();
+            call(WcfServiceClientFactory<PatrolServices.PatrolServiceClient, PatrolServices.IPatrolService>.CreateServiceClient(new Uri(Session.PatrolServerURL + "/PatrolService.svc")), reply);
+            WaitUntil(() => reply.Task.IsCompleted, "server reply");
+            return reply.Task.Result;
         }
 
         /// <summary>Runs the dispatcher until the condition holds (at most 20 s).</summary>

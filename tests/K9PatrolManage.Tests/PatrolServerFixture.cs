@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
-using K9PatrolManage.PatrolServices;
-using MapGISClientControl;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Data.Sqlite;
 
@@ -24,16 +21,6 @@ namespace K9PatrolManage.Tests
 
         /// <summary>Like the host's Session.PatrolServerURL: with an application path.</summary>
         public string PatrolServerUrl { get; private set; }
-
-        /// <summary>Calls the module's proxy, made as the module makes it, and waits for its completion.</summary>
-        public Task<T> Call<T>(Action<PatrolServiceClient, TaskCompletionSource<T>> call)
-        {
-            PatrolServiceClient client = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>
-                .CreateServiceClient(new Uri(PatrolServerUrl + "/PatrolService.svc"));
-            TaskCompletionSource<T> done = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
-            call(client, done);
-            return done.Task.WaitAsync(TimeSpan.FromSeconds(60));
-        }
 
         public void Dispose()
         {

@@ -18,11 +18,8 @@ namespace K9PatrolManage.Tests
     /// <summary>The plan board's jobs, each driven from the board the host opens, as the user gives input.</summary>
     public class PlanJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
-        readonly PatrolServerFixture server;
-
         public PlanJobsTests(PatrolServerFixture server)
         {
-            this.server = server;
             ModuleHost.Start(server);
         }
 
@@ -85,15 +82,6 @@ namespace K9PatrolManage.Tests
         static void ClickInRow(C1DataGrid grid, DataGridRow row, string link)
         {
             Click(link, row.GetCellPresenter(grid.Columns.First(c => ModuleHost.Find<ButtonBase>(row.GetCellPresenter(c), b => Equals(b.Content, link)) != null)));
-        }
-
-        /// <summary>Calls the server through the module's proxy, running the dispatcher meanwhile.</summary>
-        T Server<T>(Action<PatrolServiceClient, TaskCompletionSource<T>> call)
-        {
-            TaskCompletionSource<T> reply = null;
-            server.Call<T>((c, done) => { reply = done; call(c, done); });
-            WaitUntil(() => reply.Task.IsCompleted, "server reply");
-            return reply.Task.Result;
         }
 
         List<PatrolServices.PatrolPieceModel> Plans(string table)
@@ -412,12 +400,28 @@ namespace K9PatrolManage.Tests
             Named<TextBox>("txtValue").Text = "DN100";
             Click("确定");
             Assert.Equal("口径 = 'DN100'", ModuleHost.Find<TextBox>(toolbar, t => t.Name == "txtCon").Text);
+            Click("设置条件");
+            fields = Named<ComboBox>("cmbField");
+            WaitUntil(() => fields.Items.Count > 0, "layer fields");
+            fields.SelectedItem = fields.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, "编号"));
+            Named<ComboBox>("cmbOperator").SelectedIndex = 1;        // <>
+            Named<TextBox>("txtValue").Text = "FM-001";
+            Click("确定");
+            Assert.Equal("口径 = 'DN100' and 编号 <> 'FM-001'", ModuleHost.Find<TextBox>(toolbar, t => t.Name == "txtCon").Text);
             Click("查询");
             TextBlock found = null;
-            WaitUntil(() => (found = Named<TextBlock>("txtMsg")) != null && found.Text == "共2条", "filtered result");
+            WaitUntil(() => (found = Named<TextBlock>("txtMsg")) != null && found.Text == "共1条", "filtered result");
             ClickTitleButton("list.png");
             C1DataGrid rows = FindShown<C1DataGrid>(g => g.Name == "_dataGrid", true);
-            WaitUntil(() => rows.Rows.Count == 2, "result rows");
+            WaitUntil(() => rows.Rows.Count == 1, "result rows");
+            ClickOpens("btnStat");                                  // 统计: the query's features counted by a field
+            fields = Named<ComboBox>("cmbField");
+            WaitUntil(() => fields.Items.Count > 0, "layer fields");
+            fields.SelectedItem = fields.Items.Cast<ComboBoxItem>().Single(i => Equals(i.Content, "口径"));
+            StackPanel counts = Named<StackPanel>("lstCounts");
+            WaitUntil(() => counts.Children.Count > 0, "counts");
+            Assert.Equal(new[] { "DN100：1", "合计：1" }, counts.Children.Cast<TextBlock>().Select(t => t.Text));
+            ((BoxPage)OpenWindows.All.Last()).Close();
             Tick(rows, Row(rows, "编号", "FM-003"));
             FindShown<Image>(i => i.Name == "imgAdd", true).UserClick();
             WaitForMessage("成功制定1条巡检计划！");

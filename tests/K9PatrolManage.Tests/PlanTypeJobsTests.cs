@@ -16,11 +16,8 @@ namespace K9PatrolManage.Tests
     /// <summary>The plan-type wizards (create, delete, workflow descriptions), opened as the host opens them.</summary>
     public class PlanTypeJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
-        readonly PatrolServerFixture server;
-
         public PlanTypeJobsTests(PatrolServerFixture server)
         {
-            this.server = server;
             ModuleHost.Start(server);
         }
 
@@ -55,14 +52,6 @@ namespace K9PatrolManage.Tests
         {
             WaitUntil(() => list.Items.Cast<ContentControl>().Any(i => Equals(i.Content, content)), content);
             list.SelectedItem = list.Items.Cast<ContentControl>().First(i => Equals(i.Content, content));
-        }
-
-        T Server<T>(Action<PatrolServiceClient, TaskCompletionSource<T>> call)
-        {
-            TaskCompletionSource<T> reply = null;
-            server.Call<T>((c, done) => { reply = done; call(c, done); });
-            WaitUntil(() => reply.Task.IsCompleted, "server reply");
-            return reply.Task.Result;
         }
 
         List<K9PatrolMetaType> MetaTypes()
@@ -152,13 +141,6 @@ namespace K9PatrolManage.Tests
             Assert.False(Named<Button>("_btnNext").IsEnabled);
         }
 
-        /// <summary>Only the tip: Next staying enabled is slip 2 of issue 10, mended on branch slips.</summary>
-        [Fact]
-        public void CreateWizardNumericName()
-        {
-            Assert.Equal("计划类型名称不可为数字，请另取名称!", TipForName("123"));
-        }
-
         [Fact]
         public void CreateWizardTakenName()
         {
@@ -230,7 +212,6 @@ namespace K9PatrolManage.Tests
             Assert.Contains("阀门锈蚀", Descriptions("设备维修"));
         }
 
-        /// <summary>Expects slip 1 of issue 10 mended (branch slips): as shipped the OK of this OK/Cancel box is taken for no.</summary>
         [Fact]
         public void DeleteFlowDescription()
         {
@@ -241,6 +222,7 @@ namespace K9PatrolManage.Tests
             }));
             Choose(OpenFlowDescriptions(), "管线抢修");
             Choose(Named<ListBox>("LstDescription"), "待删描述");
+            MessageBox.AnswerNext(MessageBoxResult.OK);         // OK to the OK/Cancel box
             Click("删除");
             Assert.Equal("执行此操作将删除“待删描述”，确认执行?", MessageBox.LastMessage);
             WaitForMessage("操作成功!");

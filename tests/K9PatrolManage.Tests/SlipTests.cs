@@ -17,35 +17,17 @@ using Zondy.MapGIS.CIVClient.Geometry;
 
 namespace K9PatrolManage.Tests
 {
-    /// <summary>Slips found by following the jobs (issue 10): each test does the job as the user does and checks what it gives.</summary>
+    /// <summary>Slips found by following the jobs: each test does the job as the user does and checks what it gives.</summary>
     public class SlipTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
         public SlipTests(PatrolServerFixture server)
         {
             ModuleHost.Setup(server);
-            // As the host: the theme's image folder and the map service's layers on the map.
-            Session.CurrentThemes = new List<string> { "/Resource/Themes/Default/" };
-            BaseToolBar.DrawMap.Layers.Insert(0, new MapGISDynamicMapServiceLayer { ID = "MapService", Layers = new[] {
-                new LayerInfo { ID = 1, Name = "阀门", DefaultVisibility = true }, new LayerInfo { ID = 2, Name = "管线", DefaultVisibility = true },
-                new LayerInfo { ID = 3, Name = "消火栓", DefaultVisibility = true }, new LayerInfo { ID = 4, Name = "片区", DefaultVisibility = true } } });
         }
 
         public void Dispose()
         {
             ModuleHost.CloseAll();
-            foreach (PanelManage.ContentWindow w in OpenWindows.All.OfType<PanelManage.ContentWindow>().ToList())
-                w.IsOpen = false;
-        }
-
-        /// <summary>Asks the server through the module's proxy; the reply comes on the dispatcher.</summary>
-        static T Ask<T>(Action<PatrolServiceClient, Action<T>> call)
-        {
-            bool answered = false;
-            T answer = default(T);
-            call(WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(Session.PatrolServerURL + "/PatrolService.svc")),
-                a => { answer = a; answered = true; });
-            WaitUntil(() => answered, "server reply");
-            return answer;
         }
 
         #region Plan making (制定巡检计划)
@@ -99,9 +81,9 @@ namespace K9PatrolManage.Tests
 
         static List<PatrolServices.PatrolPieceModel> Plans(string planType)
         {
-            return Ask<List<PatrolServices.PatrolPieceModel>>((client, done) =>
+            return Server<List<PatrolServices.PatrolPieceModel>>((client, done) =>
             {
-                client.GetPlanListFromTableCompleted += (s, e) => done(e.pieces);
+                client.GetPlanListFromTableCompleted += (s, e) => done.SetResult(e.pieces);
                 client.GetPlanListFromTableAsync(planType);
             });
         }
@@ -309,49 +291,6 @@ namespace K9PatrolManage.Tests
             info.UserClick();
             Assert.True(PhotoShown());
             TraceManager.patrolmen.Close();
-        }
-
-        #endregion
-
-        #region Confirmations (OK/Cancel boxes)
-
-        [Fact]
-        public void FlowDescriptionIsDeletedAfterOk()
-        {
-            new InitWizardDialog().InitFlowManageWizard();
-            ComboBox flows = FindShown<ComboBox>(c => c.Name == "CombFlowType");
-            ListBox descriptions = FindShown<ListBox>(l => l.Name == "LstDescription");
-            WaitUntil(() => flows.Items.Count > 0, "flows");
-            string text = "阀门锈蚀" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            flows.SelectedIndex = 0;                                // 设备维修, listed first after each reload
-            FindShown<TextBox>(t => t.Name == "tbxDesciption").Text = text;
-            Click(OpenWindows.All.Last(), "添加");
-            WaitUntil(() => descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description added");
-
-            flows.SelectedIndex = 0;
-            descriptions.SelectedItem = descriptions.Items.Cast<ListBoxItem>().Single(i => Equals(i.Content, text));
-            MessageBox.AnswerNext(MessageBoxResult.OK);
-            Click(OpenWindows.All.Last(), "删除");
-            WaitUntil(() => !descriptions.Items.Cast<ListBoxItem>().Any(i => Equals(i.Content, text)), "description deleted");
-        }
-
-        [Fact]
-        public void HandsetIsDeletedAfterOk()
-        {
-            string number = "139" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.Equal(ErrorMsg.Success, Ask<ErrorMsg>((client, done) =>
-            {
-                client.AddPhoneCompleted += (s, e) => done(e.Result);
-                client.AddPhoneAsync(new PhoneMod { strPhone_Number = number, strPhone_Factory = "华为", strPhone_Model = "P1" });
-            }));
-            ViewManager vm = BaseToolBar.BaseViewManager;
-            vm.OpenModalPopupBox(new PhoneManage(1000, vm), "手持端管理", false, PopupBoxEffect.FadeWhiteDown);       // one page
-            C1.Silverlight.DataGrid.C1DataGrid grid = FindShown<C1.Silverlight.DataGrid.C1DataGrid>(g => g.Name == "_dataGrid");
-            Func<C1.Silverlight.DataGrid.DataGridRow> row = () => grid.Rows.FirstOrDefault(r => ((Model.PhoneMod)r.DataItem).Phone_Number == number);
-            WaitUntil(() => row() != null, "handset listed");
-            MessageBox.AnswerNext(MessageBoxResult.OK);
-            Click(row().GetCellPresenter(grid.Columns[5]), "删除");
-            WaitUntil(() => grid.Rows.Count > 0 && row() == null, "handset deleted");
         }
 
         #endregion

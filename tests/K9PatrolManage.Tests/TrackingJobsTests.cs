@@ -20,12 +20,10 @@ namespace K9PatrolManage.Tests
     /// <summary>Live positions, trace deletion, messages and the route comparison, as the user does them.</summary>
     public class TrackingJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
-        readonly PatrolServerFixture server;
         readonly ViewManager vm;
 
         public TrackingJobsTests(PatrolServerFixture server)
         {
-            this.server = server;
             ModuleHost.Start(server);
             vm = BaseToolBar.BaseViewManager;
             TraceManager.patrolmen = null;
@@ -127,13 +125,14 @@ namespace K9PatrolManage.Tests
 
         // Job 6: deleting bad trace points.
 
-        int Stored()
+        /// <summary>王五's trace points of today as stored, "time,x,y" each.</summary>
+        static List<string> Stored()
         {
-            return Done(server.Call<Dictionary<DateTime, string>>((c, done) =>
+            return Server<Dictionary<DateTime, string>>((c, done) =>
             {
                 c.GetHisLoctionCompleted += (s, e) => done.SetResult(e.Result);
                 c.GetHisLoctionAsync(3, DateTime.Today, DateTime.Today.AddDays(1).AddSeconds(-1), 0);
-            })).Values.Sum(v => v.TrimEnd('|').Split('|').Length);
+            }).Values.SelectMany(v => v.TrimEnd('|').Split('|')).ToList();
         }
 
         /// <summary>Shows 王五's trace of today from his marker and deletes the two points in the rectangle.</summary>
@@ -152,17 +151,19 @@ namespace K9PatrolManage.Tests
         [Fact]
         public void TracePointsInTheRectangleAreDeletedOnCommit()
         {
-            int shown, stored = Stored();
+            int shown;
+            List<string> stored = Stored();
             BoxPage bar = TodaysTraceLessTwoPoints(new Envelope(1070, 3050, 1130, 3100), out shown);     // (1080,3060) and (1120,3090)
             Named<Image>(bar, "imgCommitDelete").UserClick();
             WaitForMessage("删除成功！");
-            Assert.Equal(stored - 2, Stored());
+            Assert.Equal(stored.Where(p => !p.EndsWith(",1080,3060") && !p.EndsWith(",1120,3090")), Stored());
         }
 
         [Fact]
         public void RolledBackTracePointsReturnAndNothingIsLeftToCommit()
         {
-            int shown, stored = Stored();
+            int shown;
+            List<string> stored = Stored();
             BoxPage bar = TodaysTraceLessTwoPoints(new Envelope(1190, 3140, 1250, 3190), out shown);     // (1200,3150) and (1240,3180)
             Named<Image>(bar, "imgRollbackDelete").UserClick();
             Assert.Equal(shown, TracePaths());
