@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -55,6 +56,34 @@ namespace K9PatrolManage.Tests
         {
             BaseToolBar.BaseViewManager.OpenModalPopupBox(screen, title, false, PopupBoxEffect.FadeWhiteDown);
             return screen;
+        }
+
+        public static List<PatrolMen> Markers()
+        {
+            return Session.CanvasPatrolmen.Children.OfType<PatrolMen>().ToList();
+        }
+
+        public static PatrolMen Marker(string name)
+        {
+            return Markers().SingleOrDefault(m => m.thisMan.PTMen_Name == name);
+        }
+
+        /// <summary>Opens the monitoring bar and shows the inspectors on the map.</summary>
+        public static BoxPage ShowMen()
+        {
+            ViewManager vm = BaseToolBar.BaseViewManager;
+            vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
+            BoxPage bar = Box("巡检监控");
+            Named<Image>(bar, "imgShowMen").UserClick();
+            WaitUntil(() => Marker("王五") != null && Marker("赵六") != null, "both inspectors on the map");
+            return bar;
+        }
+
+        /// <summary>The user points at the marker, which shows its buttons, and clicks one.</summary>
+        public static void Press(PatrolMen marker, string button)
+        {
+            Named<Image>(marker, "_image").UserMouseEnter();
+            Named<Button>(marker, button).UserClick();
         }
     }
 
@@ -178,6 +207,31 @@ namespace K9PatrolManage.Tests
             ModuleHost.CloseAll();
             Inspectors(m => true);
             Assert.DoesNotContain(Named<C1DataGrid>(Box("巡检员管理"), "_dataGrid").Rows, r => ((Model.PatrolMenMod)r.DataItem).PTMen_Name == name + "新");
+        }
+
+        [Fact]
+        public void PhotoUploadedOnEditShowsInTheDetailFromTheMarker()
+        {
+            string photo = Path.Combine(Path.GetTempPath(), Unique() + ".png");
+            File.WriteAllBytes(photo, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 });
+            C1DataGrid grid = Inspectors(m => m.PTMen_Name == "王五");
+            InRow<Button>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == "王五", b => Equals(b.Content, "编辑")).UserClick();
+            BoxPage form = Opens("编辑 王五 基本信息");
+            OpenFileDialog.ChooseNext(photo);
+            Named<Button>(form, "btChooseFile").UserClick();
+            Named<Button>(form, "btnUpload").UserClick();
+            WaitForMessage("上传成功！");
+            Named<Button>(form, "btnSubInfo").UserClick();
+            WaitUntil(() => Box("编辑 王五 基本信息") == null, "edit done");
+            File.Delete(photo);
+            ModuleHost.CloseAll();
+
+            TraceManager.patrolmen = null;
+            ShowMen();
+            Press(Marker("王五"), "InfoBtn");
+            C1.Silverlight.Imaging.C1Image shown = Named<C1.Silverlight.Imaging.C1Image>(Opens("王五 的详细信息"), "photo");
+            WaitUntil(() => shown.Source is BitmapImage, "photo shown");
+            TraceManager.patrolmen.Close();
         }
 
         /// <summary>The add form's checks, in the order it makes them; the server refuses an empty login name and password.</summary>

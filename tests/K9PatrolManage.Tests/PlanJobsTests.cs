@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
@@ -402,8 +403,31 @@ namespace K9PatrolManage.Tests
             get { return OpenWindows.All.Any(w => w is BoxPage && ((BoxPage)w).Content is PatrolPlanSlate); }
         }
 
+        /// <summary>Draws the area with the valve toolbar, queries and waits for the results.</summary>
+        static void QueryValves(Zondy.MapGIS.CIVClient.Geometry.Polygon area)
+        {
+            OpenToolbar("阀门巡检");
+            Click("开始绘制");
+            Assert.True(BaseToolBar.DrawObject.UserDraw(area));
+            Click("查询");
+            WaitUntil(() => FindShown<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + "list.png"), true) != null, "results");
+        }
+
+        /// <summary>Opens the list of results and, once its first page shows, turns to the second, whose rows replace the first page's.</summary>
+        static ResultList SecondPage()
+        {
+            ClickTitleButton("list.png");
+            ResultList list = FindShown<ResultList>(l => true, true);
+            C1DataGrid grid = ModuleHost.Find<C1DataGrid>(list, g => true);
+            WaitUntil(() => grid.Rows.Count == 4, "first page");
+            object first = grid.Rows[0].DataItem;
+            ModuleHost.Find<Pager>(list, p => true).PageIndex = 1;
+            WaitUntil(() => grid.Rows.Count == 4 && grid.Rows[0].DataItem != first, "second page");
+            return list;
+        }
+
         [Fact]
-        public void EquipmentPlansFromPickedRows()
+        public void EquipmentPlansFromAllRowsOfTheCondition()
         {
             int before = Plans("阀门巡检").Count(p => p.StrGeoArea == "1310,3390");
             PatrolPlanToolbar toolbar = OpenToolbar("阀门巡检");
@@ -439,7 +463,7 @@ namespace K9PatrolManage.Tests
             WaitUntil(() => counts.Children.Count > 0, "counts");
             Assert.Equal(new[] { "DN100：1", "合计：1" }, counts.Children.Cast<TextBlock>().Select(t => t.Text));
             ((BoxPage)OpenWindows.All.Last()).Close();
-            Tick(rows, Row(rows, "编号", "FM-003"));
+            FindShown<CheckBox>(c => c.Name == "chkAll", true).UserClick();      // every row of the condition, FM-003
             FindShown<Image>(i => i.Name == "imgAdd", true).UserClick();
             WaitForMessage("成功制定1条巡检计划！");
             WaitUntil(() => BoardOpen, "board reopened");
@@ -447,14 +471,31 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void EquipmentPlanFromRowTickedAfterPagingAndExport()
+        {
+            int before = Plans("阀门巡检").Count(p => p.StrGeoArea == "1050,3150");
+            BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
+            QueryValves(Area(1000, 3000, 1600, 3600));
+            ResultList list = SecondPage();
+            string export = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            SaveFileDialog.ChooseNext(export);
+            ModuleHost.Find<Image>((BoxPage)list.Tag, i => i.Name == "btnExport").UserClick();
+            WaitForMessage("输出完成！");
+            File.Delete(export);
+            C1DataGrid rows = ModuleHost.Find<C1DataGrid>(list, g => true);
+            Tick(rows, Row(rows, "编号", "FM-005"));
+            FindShown<Image>(i => i.Name == "imgAdd", true).UserClick();
+            WaitForMessage("成功制定1条巡检计划！");
+            WaitUntil(() => BoardOpen, "board reopened");
+            Assert.Equal(before + 1, Plans("阀门巡检").Count(p => p.StrGeoArea == "1050,3150"));
+        }
+
+        [Fact]
         public void EquipmentPlansFromSummaryLessExcluded()
         {
             Func<string, int> count = at => Plans("阀门巡检").Count(p => p.StrGeoArea == at);
             int[] before = { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") };
-            OpenToolbar("阀门巡检");
-            Click("开始绘制");
-            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
-            Click("查询");
+            QueryValves(Area(1150, 3350, 1350, 3450));
             C1DataGrid summary = null;
             WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != null && summary.Rows.Count == 3, "summary");
             DataGridRow valve2 = summary.Rows.Single(r => Cell(summary, r, "要素").Contains("FM-002"));
@@ -466,36 +507,42 @@ namespace K9PatrolManage.Tests
             Assert.Equal(new[] { before[0] + 1, before[1], before[2] + 1 }, new[] { count("1200.5,3400.5"), count("1250,3420"), count("1310,3390") });
         }
 
+        /// <summary>A later summary starts with nothing excluded, and paging the list leaves it every result.</summary>
         [Fact]
-        public void EquipmentPlansFromLaterSummaryWithNothingExcluded()
+        public void EquipmentPlansFromLaterSummaryTakeEveryResult()
         {
-            OpenToolbar("阀门巡检");
-            Click("开始绘制");
-            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
-            Click("查询");
+            BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
+            QueryValves(Area(1000, 3000, 1600, 3600));
             C1DataGrid summary = null;
-            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != null && summary.Rows.Count == 3, "summary");
+            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != null && summary.Rows.Count > 0, "summary");
             summary.SelectedIndex = 0;
             ClickInRow(summary, summary.Rows[0], "排除");
             C1DataGrid first = summary;
             Click("查询");
-            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != first && summary.Rows.Count == 3, "later summary");
+            WaitUntil(() => (summary = FindShown<C1DataGrid>(g => g.Name == "detailsDataGrid", true)) != first && summary.Rows.Count > 0, "later summary");
+            ((BoxPage)SecondPage().Tag).Close();
             ClickTitleButton("apply.png");
-            WaitForMessage("成功制定3条巡检计划！");
+            WaitForMessage("成功制定10条巡检计划！");
             WaitUntil(() => BoardOpen, "board reopened");
         }
 
         [Fact]
         public void EquipmentPlanCreateWithNoRowTicked()
         {
-            OpenToolbar("阀门巡检");
-            Click("开始绘制");
-            BaseToolBar.DrawObject.UserDraw(Area(1150, 3350, 1350, 3450));
-            Click("查询");
-            WaitUntil(() => FindShown<Image>(i => Equals(i.Tag, SessionManage.Session.CurrentThemes[0] + "list.png"), true) != null, "results");
+            QueryValves(Area(1150, 3350, 1350, 3450));
             ClickTitleButton("list.png");
             FindShown<Image>(i => i.Name == "imgAdd", true).UserClick();
             Assert.Equal("请选择查询结果以创建计划！", System.Windows.MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void EquipmentQueryBeforeDrawing()
+        {
+            PatrolPlanToolbar toolbar = OpenToolbar("阀门巡检");
+            Click("查询");
+            Assert.Equal("请选择查询范围再重试", System.Windows.MessageBox.LastMessage);
+            Assert.Equal(Visibility.Visible, ModuleHost.Find<Grid>(toolbar, g => g.Name == "LayoutRoot").Visibility);
+            Assert.Equal(Visibility.Collapsed, FindShown<PanelManage.Loading>(l => true, true).Visibility);
         }
 
         [Fact]
@@ -545,6 +592,15 @@ namespace K9PatrolManage.Tests
             ModuleHost.Find<C1.Silverlight.DateTimeEditors.C1TimeEditor>(window, t => t.Name == "tdEnd").Value = new TimeSpan(9, 30, 0);
         }
 
+        /// <summary>Draws the route with the toolbar, not ending it yet (确认结束路径绘制? Cancel); returns the checkpoint windows, one a vertex.</summary>
+        static LinePointSet[] DrawRoute(params double[] xy)
+        {
+            Click("绘制线路");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
+            Assert.True(BaseToolBar.DrawObject.UserDraw(Line(xy)));
+            return OpenWindows.All.OfType<LinePointSet>().ToArray();
+        }
+
         [Fact]
         public void RoutePlanFromDrawnLine()
         {
@@ -580,22 +636,18 @@ namespace K9PatrolManage.Tests
         public void RouteCheckpointWithoutPosition()
         {
             PatrolPlanToolbar toolbar = OpenToolbar("管线巡检");
-            Click("绘制线路");
-            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
-            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
-            Click("继续拾取", OpenWindows.All.OfType<LinePointSet>().First());
+            LinePointSet first = DrawRoute(1000, 3100, 1200, 3100)[0];
+            Click("继续拾取", first);
             Assert.Equal("请输入坐标点位置信息！", System.Windows.MessageBox.LastMessage);
             Assert.Empty(toolbar.linePointList);
+            Assert.Contains(first, OpenWindows.All);
         }
 
         [Fact]
         public void RouteFinishedWithOneCheckpoint()
         {
             OpenToolbar("管线巡检");
-            Click("绘制线路");
-            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
-            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
-            LinePointSet first = OpenWindows.All.OfType<LinePointSet>().First();
+            LinePointSet first = DrawRoute(1000, 3100, 1200, 3100)[0];
             SetCheckpoint(first, "南门");
             Click("完成拾取", first);
             Assert.Equal("到位点个数不足以生成巡检路径，请继续选择地图中的点！", System.Windows.MessageBox.LastMessage);
@@ -605,26 +657,25 @@ namespace K9PatrolManage.Tests
         public void RouteFinishedWithoutPositionAfterTwoCheckpoints()
         {
             OpenToolbar("管线巡检");
-            Click("绘制线路");
-            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
-            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100, 1200, 3300));
-            LinePointSet[] windows = OpenWindows.All.OfType<LinePointSet>().ToArray();
+            LinePointSet[] windows = DrawRoute(1000, 3100, 1200, 3100, 1200, 3300);
             SetCheckpoint(windows[0], "南门");
             Click("继续拾取", windows[0]);
             SetCheckpoint(windows[1], "转角井");
             Click("继续拾取", windows[1]);
             Click("完成拾取", windows[2]);
             Assert.Equal("请输入坐标点位置信息！", System.Windows.MessageBox.LastMessage);
+            Assert.Contains(windows[2], OpenWindows.All);
+            SetCheckpoint(windows[2], "北门");
+            Click("完成拾取", windows[2]);
+            LinePoints confirm = FindShown<LinePoints>(l => true, true);           // 确认路径到位点信息
+            Assert.All(new[] { "南门", "转角井", "北门" }, p => Assert.NotNull(ModuleHost.Find<TextBox>(confirm, t => t.Text == p)));
         }
 
         [Fact]
         public void RouteCheckpointFinishedTooEarlyThenContinuedIsRecordedOnce()
         {
             PatrolPlanToolbar toolbar = OpenToolbar("管线巡检");
-            Click("绘制线路");
-            System.Windows.MessageBox.AnswerNext(MessageBoxResult.Cancel);
-            BaseToolBar.DrawObject.UserDraw(Line(1000, 3100, 1200, 3100));
-            LinePointSet first = OpenWindows.All.OfType<LinePointSet>().First();
+            LinePointSet first = DrawRoute(1000, 3100, 1200, 3100)[0];
             SetCheckpoint(first, "南门");
             Click("完成拾取", first);
             Click("继续拾取", first);

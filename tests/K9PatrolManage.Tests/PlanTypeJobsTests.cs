@@ -71,14 +71,14 @@ namespace K9PatrolManage.Tests
             return Named<TextBlock>("txtInputTip").Text;
         }
 
-        /// <summary>The user picks the equipment layer in the first step's layer tree and waits for its description.</summary>
+        /// <summary>The user picks the equipment layer in the first step's layer tree and waits for its description (the step's checks run on it).</summary>
         static void PickLayer(string layer)
         {
             C1TreeView tree = ModuleHost.Find<C1TreeView>(Named<C1DropDown>("drpType"), t => true);
             C1TreeViewItem item = tree.Items.Cast<C1TreeViewItem>().SelectMany(i => i.Items.Cast<C1TreeViewItem>())
                 .Single(i => ((LayerManage.ItemHeader)i.Header).Text == layer);
             item.UserClick();
-            WaitUntil(() => Named<TextBlock>("txtSelection").Text != "", "layer description");
+            WaitUntil(() => Named<TextBlock>("txtSelection").Text == layer, "layer description");
         }
 
         [Fact]
@@ -149,6 +149,44 @@ namespace K9PatrolManage.Tests
             // The types arrive from the server after the step shows; the check runs as the user types.
             WaitUntil(() => { name.Text = name.Text == "阀门巡检" ? "阀门巡检 " : "阀门巡检"; return Named<TextBlock>("txtInputTip").Text == "计划类型已存在，请另取名称!"; }, "taken name");
             Assert.False(Named<Button>("_btnNext").IsEnabled);
+        }
+
+        [Fact]
+        public void CreateWizardNumericName()
+        {
+            TipForName("a1");
+            PickLayer("阀门");
+            Assert.True(Named<Button>("_btnNext").IsEnabled);
+            Named<TextBox>("TxtPlanTypeName").Text = "1";
+            Assert.Equal("计划类型名称不可为数字，请另取名称!", Named<TextBlock>("txtInputTip").Text);
+            Assert.False(Named<Button>("_btnNext").IsEnabled);
+            PickLayer("消火栓");
+            Assert.False(Named<Button>("_btnNext").IsEnabled);
+        }
+
+        [Fact]
+        public void CreateWizardNextRunWithoutTheLastRunsGroups()
+        {
+            TipForName("分组阀门巡检");
+            PickLayer("阀门");
+            Named<CheckBox>("ChkNeedFeedback").UserClick();
+            Named<CheckBox>("ChkGroupFeedback").UserClick();
+            Next();
+            Next();                                                 // 详情 and event fields as preset
+            Named<TextBox>("tbxGroupName").Text = "外观";
+            Click("添加");
+            Next();
+            Next();                                                 // no feedback fields
+            Click("执行");
+            WaitUntil(() => Named<TextBlock>("tbkResult").Text.StartsWith("新巡检类型名称：分组阀门巡检"), "wizard executed");
+            ModuleHost.CloseAll();
+
+            TipForName("单阀门巡检");
+            PickLayer("阀门");
+            Next();
+            Next();
+            Assert.False(Named<TextBox>("tbxGroupName").IsEnabled);
+            Assert.Equal("*您的计划已设置反馈不分组，请点击“下一步”继续.", Named<TextBlock>("txtInputTip").Text);
         }
 
         ErrorMsg CreateType(string name, string parent, bool hasChildren)

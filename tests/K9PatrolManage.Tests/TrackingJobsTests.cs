@@ -38,33 +38,6 @@ namespace K9PatrolManage.Tests
             ModuleHost.CloseAll();
         }
 
-        static List<PatrolMen> Markers()
-        {
-            return Session.CanvasPatrolmen.Children.OfType<PatrolMen>().ToList();
-        }
-
-        static PatrolMen Marker(string name)
-        {
-            return Markers().SingleOrDefault(m => m.thisMan.PTMen_Name == name);
-        }
-
-        /// <summary>Opens the monitoring bar and shows the inspectors on the map.</summary>
-        BoxPage ShowMen()
-        {
-            vm.OpenModalPopupBox1(new TraceManager(vm), "巡检监控", false, PopupBoxEffect.FadeWhiteDown, 300, 80);
-            BoxPage bar = Box("巡检监控");
-            Named<Image>(bar, "imgShowMen").UserClick();
-            WaitUntil(() => Marker("王五") != null && Marker("赵六") != null, "both inspectors on the map");
-            return bar;
-        }
-
-        /// <summary>The user points at the marker, which shows its buttons, and clicks one.</summary>
-        static void Press(PatrolMen marker, string button)
-        {
-            Named<Image>(marker, "_image").UserMouseEnter();
-            Named<Button>(marker, button).UserClick();
-        }
-
         // Job 4: live inspector positions.
 
         [Fact]
