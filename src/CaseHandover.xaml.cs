@@ -41,6 +41,11 @@ namespace K9PatrolManage
             esc = BaseEventManager.NewEventServiceClient;
             esc.HandoverCaseCompleted += (s, e) =>
                 {
+                    if (e.Error != null)
+                    {
+                        C1MessageBox.Show(e.Error.Message);
+                        return;
+                    }
                     // The service returns an empty string on success and any other text is shown
                     // as the error; on success the box closes.
                     C1MessageBox.Show(string.IsNullOrEmpty(e.Result) ? "移交成功" : e.Result);
@@ -50,9 +55,15 @@ namespace K9PatrolManage
                 };
             esc.GetStepHandoverToUsersCompleted += (s, e) =>
             {
-                // The tree is rebuilt from scratch on each reply, so the old nodes must be cleared
-                // first or the users would be listed twice.
+                if (e.Error != null)
+                {
+                    C1MessageBox.Show(e.Error.Message);
+                    return;
+                }
+                // The tree is rebuilt from scratch on each reply, so the old nodes and the users
+                // checked on them must be cleared first or the users would be listed twice.
                 tvUsers.Items.Clear();
+                polymers.Clear();
                 buildeTree(e.Result, tvUsers.Items);
                 if (tvUsers.Items.Count > 0) (tvUsers.Items[0] as C1TreeViewItem).Expand();
             };
@@ -99,9 +110,16 @@ namespace K9PatrolManage
                 {
                     // The time limit is read when the box is clicked, so later edits to
                     // txtLimitTime do not change users who were already checked.
+                    double limit;
+                    if (!double.TryParse(txtLimitTime.Text, out limit) && (s as CheckBox).IsChecked == true)
+                    {
+                        C1MessageBox.Show("请输入正确数字以设置办理时限！");
+                        (s as CheckBox).IsChecked = false;
+                        return;
+                    }
                     ActivityAndUserPolymer polymer = new ActivityAndUserPolymer()
                     {
-                        Preset_TimeLimite = Convert.ToDouble(txtLimitTime.Text)
+                        Preset_TimeLimite = limit
                     };
                     string[] items = ((string)(s as CheckBox).Tag).Split(new char[] { '/' });
                     polymer.ActivityID = Convert.ToInt32(items[0]);
@@ -140,6 +158,7 @@ namespace K9PatrolManage
                 if (direction == HandoverDirection.Back && cmbBack.SelectedItem == null)
                 {
                     tvUsers.Items.Clear();
+                    polymers.Clear();
                     return;
                 }
                 // 0 means no target step for the other directions.

@@ -52,11 +52,16 @@ namespace K9PatrolManage
             bem.Esc.GetUndoingEventsCompleted += (sender, e) =>
             {
                 undoingLoading.Hide();
+                if (e.Error != null)
+                {
+                    C1MessageBox.Show(e.Error.Message);
+                    return;
+                }
                 bem.BindData(e.Result, _dataGrid, dpUndoing);
             };
             bem.Esc.GetFlowNamesByUserIDCompleted += Esc_GetFlowNamesByUserIDCompleted;
             bem.Esc.GetStepHandoverInfoCompleted += Esc_GetStepHandoverInfoCompleted;
-            bem.Esc.ArchiveCaseCompleted += (s, a) => C1.Silverlight.C1MessageBox.Show("完成事件归档！");
+            bem.Esc.ArchiveCaseCompleted += (s, a) => C1.Silverlight.C1MessageBox.Show(a.Error == null ? "完成事件归档！" : a.Error.Message);
             requestData();
         }
 
@@ -103,6 +108,11 @@ namespace K9PatrolManage
         /// </summary>
         void Esc_GetFlowNamesByUserIDCompleted(object sender, GetFlowNamesByUserIDCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             // A null or empty list means the user may start no flow, so the add dialog is not
             // opened.
             if (e.Result == null || e.Result.Count == 0)
@@ -138,13 +148,14 @@ namespace K9PatrolManage
                     DataGridCell currentCell = _dataGrid.GetCellFromFrameworkElement(sender as Button);
                     EventServiceClient esc = this.bem.Esc;
                     // The handler variable is declared first so the lambda can unsubscribe itself;
-                    // each delete then gets exactly one result callback, and repeated deletes do
-                    // not stack handlers on the shared client.
+                    // it rides as the call's user state, so each delete gets exactly its own result
+                    // callback, and repeated deletes do not stack handlers on the shared client.
                     EventHandler<DeleteEventByCaseNoCompletedEventArgs> deleteCompleted = null;
                     deleteCompleted = (s, a) =>
                     {
+                        if (a.UserState != (object)deleteCompleted) return;
                         esc.DeleteEventByCaseNoCompleted -= deleteCompleted;
-                        if (a.Result)
+                        if (a.Error == null && a.Result)
                         {
                             C1.Silverlight.C1MessageBox.Show("删除成功");
                             this.requestData();
@@ -155,7 +166,7 @@ namespace K9PatrolManage
                         }
                     };
                     esc.DeleteEventByCaseNoCompleted += deleteCompleted;
-                    this.bem.Esc.DeleteEventByCaseNoAsync((currentCell.Row.DataItem as EventInfo).CaseNo);
+                    this.bem.Esc.DeleteEventByCaseNoAsync((currentCell.Row.DataItem as EventInfo).CaseNo, deleteCompleted);
                 }
             });
         }
@@ -176,6 +187,11 @@ namespace K9PatrolManage
 
         private void Esc_GetStepHandoverInfoCompleted(object sender, GetStepHandoverInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             // With no forward direction the case is at the last workflow step, so archiving is
             // offered instead of a handover.
             if (!e.Result.HandoverDirections.ContainsKey(HandoverDirection.Forward))

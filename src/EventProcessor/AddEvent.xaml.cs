@@ -53,6 +53,7 @@ namespace K9PatrolManage.EventProcessor
                         System.IO.Stream stream = file.OpenRead();
                         byte[] fileBytes = new byte[stream.Length];
                         stream.Read(fileBytes, 0, fileBytes.Length);
+                        stream.Close();
                         // A name without '.' makes LastIndexOf return -1 and Substring throw. The
                         // counter keeps keys unique for files with the same name, for example
                         // a.jpg twice gives a_0.jpg and a_1.jpg.
@@ -70,6 +71,11 @@ namespace K9PatrolManage.EventProcessor
 
         void esc_AddEventCompleted(object sender, AddEventCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1.Silverlight.C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             // Success is recognised only by this exact reply text. Every result, success or not,
             // is still shown to the user.
             if (e.Result == "事件添加成功")

@@ -300,6 +300,99 @@ namespace K9PatrolManage.Tests
             Assert.DoesNotContain(ToDo(""), i => i.CASENAME == name);
         }
 
+        /// <summary>Opens the handover box of our case from the to-do list; the box's own client asks the given server.</summary>
+        CaseHandover OpenHandover(string name, string boxServer)
+        {
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            DataGridRow row = Row<EventInfo>(grid, i => i.CASENAME == name);
+            Session.PatrolServerURL = boxServer;
+            ClickCell(row, grid, "移交");
+            return Opened<CaseHandover>();
+        }
+
+        static LayerManage.ItemHeader FirstUser()
+        {
+            return (LayerManage.ItemHeader)((C1TreeViewItem)((C1TreeViewItem)Named<C1TreeView>("tvUsers").Items[0]).Items[0]).Header;
+        }
+
+        [Fact]
+        public void HandoverSendsOnlyUsersCheckedOnTheShownTree()
+        {
+            string name = AddCase("解放路阀门漏水");
+            OpenHandover(name, server.PatrolServerUrl);
+            LayerManage.ItemHeader zhang = FirstUser();
+            zhang.HeaderCheckBox.UserClick();
+            ModuleHost.Find<RadioButton>(Named<StackPanel>("pnlDirections"), r => Equals(r.Content, "移交下一环节")).UserClick();
+            WaitUntil(() => FirstUser() != zhang, "tree rebuilt");
+            Assert.False(FirstUser().HeaderCheckBox.IsChecked);
+            Named<Button>("btnOk").UserClick();
+            WaitForMessage("请选择一位承办人");
+            Assert.Contains(ToDo("1"), i => i.CASENAME == name);
+        }
+
+        [Fact]
+        public void HandoverTimeLimitMustBeANumber()
+        {
+            string name = AddCase("光明路井盖缺失");
+            CaseHandover box = OpenHandover(name, server.PatrolServerUrl);
+            Named<TextBox>("txtLimitTime").Text = "";
+            FirstUser().HeaderCheckBox.UserClick();
+            WaitForMessage("请输入正确数字以设置办理时限！");
+            Assert.False(FirstUser().HeaderCheckBox.IsChecked);
+            Assert.Contains(box.Tag as UIElement, OpenWindows.All);
+        }
+
+        [Fact]
+        public void HandoverServiceFailuresAreShown()
+        {
+            string name = AddCase("新华路管线渗漏");
+            CaseHandover box = OpenHandover(name, "http://127.0.0.1:1/patrol");      // the server is out of reach from the box
+            ModuleHost.Find<RadioButton>(Named<StackPanel>("pnlDirections"), r => Equals(r.Content, "移交下一环节")).UserClick();
+            WaitUntil(() => System.Windows.MessageBox.LastMessage != null, "user lookup failure shown");
+            System.Windows.MessageBox.LastMessage = null;
+            FirstUser().HeaderCheckBox.UserClick();
+            Named<Button>("btnOk").UserClick();
+            WaitUntil(() => System.Windows.MessageBox.LastMessage != null, "handover failure shown");
+            Assert.NotEqual("移交成功", System.Windows.MessageBox.LastMessage);
+            Assert.Contains(box.Tag as UIElement, OpenWindows.All);
+        }
+
+        [Fact]
+        public void AddServiceFailureIsShown()
+        {
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            Row<EventInfo>(Named<C1DataGrid>("_dataGrid"), i => true);
+            Session.PatrolServerURL = "http://127.0.0.1:1/patrol";                    // the server is out of reach from the add box
+            Named<Image>("imgAdd").UserClick();
+            AddEvent box = Opened<AddEvent>();
+            Named<ComboBox>("cmbFlowNames").SelectedItem = "管线抢修";
+            Named<TextBox>("txtCaseName").Text = "断网时上报";
+            Named<Button>("btnSave").UserClick();
+            WaitUntil(() => System.Windows.MessageBox.LastMessage != null, "failure shown");
+            Assert.NotEqual("事件添加成功", System.Windows.MessageBox.LastMessage);
+            Assert.Contains(box.Tag as UIElement, OpenWindows.All);
+        }
+
+        [Fact]
+        public void CaseArchivedMeanwhileIsNotReportedArchived()
+        {
+            string name = AddCase("青年路管线破裂");
+            EventInfo item = ToDo("1").Single(i => i.CASENAME == name);
+            Assert.Equal("", Events<string>((c, done) =>
+            {
+                c.HandoverCaseCompleted += (s, e) => done.SetResult(e.Result);
+                c.HandoverCaseAsync((int)item.ID0, 1, HandoverDirection.Forward, "", new List<ActivityAndUserPolymer> { new ActivityAndUserPolymer { ActivityID = 6, UserID = 1 } });
+            }));
+            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
+            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
+            System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);            // Yes to 归档
+            ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
+            WaitForMessage("已达到工作流终点，无法向下移交。是否归档？");
+            server.Execute("UPDATE 事件 SET 是否归档 = 1 WHERE 事件名称 = @p0", name);   // archived meanwhile elsewhere
+            WaitForMessage("案件不存在或已归档");
+        }
+
         [Fact]
         public void CaseIsDeleted()
         {
