@@ -113,9 +113,12 @@ namespace K9PatrolManage
                     this._dataGrid.Refresh();
                 }
             }
-            catch { }
-            // Reached even when conversion throws, because the catch is empty, so the tip is
-            // always hidden.
+            catch
+            {
+                C1MessageBox.Show("巡检异常信息获取失败！");
+            }
+            // Reached even when the call fails or conversion throws, because the catch only
+            // tells the user, so the tip is always hidden.
             pmLoad.Hide();
         }
         #endregion

@@ -49,7 +49,7 @@ namespace K9PatrolManage
             {
                 // A failed call, a null result or an empty result each shows one placeholder node.
                 // An exception in this handler is swallowed and leaves the view empty.
-                if (e.Result == ErrorMsg.Success && e.feedBackDetail != null && e.feedBackDetail.Count > 0)
+                if (e.Error == null && e.Result == ErrorMsg.Success && e.feedBackDetail != null && e.feedBackDetail.Count > 0)
                 {
                     feedbackRows = e.feedBackDetail;
                     GenerateResultTree();
