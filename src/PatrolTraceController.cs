@@ -165,16 +165,14 @@ namespace K9PatrolManage
                 long tempTotalDurationInMilliSeconds = 0;
                 // Walks the leg spans to find the leg being played at the current storyboard time.
                 // Example: spans 2000, 3000, 1000 and time 2500 ms give index 1. At exactly 2000
-                // both legs 0 and 1 match, and the later one wins. Only spans before the last are
-                // tested, so during the final leg the index keeps its previous value.
+                // both legs 0 and 1 match, and the later one wins. Every leg is tested, the last
+                // one too, and a time past them all stays on the last leg.
+                currentPointIndex = patrolTimeSpan.Length - 1;
                 for (int i = 0; i < patrolTimeSpan.Length; i++)
                 {
-                    if (i + 1 < patrolTimeSpan.Length)
-                    {
-                        if (currentTimeInMilliSecond >= tempTotalDurationInMilliSeconds && currentTimeInMilliSecond <= tempTotalDurationInMilliSeconds + patrolTimeSpan[i])
-                            currentPointIndex = i;
-                        tempTotalDurationInMilliSeconds += patrolTimeSpan[i];
-                    }
+                    if (currentTimeInMilliSecond >= tempTotalDurationInMilliSeconds && currentTimeInMilliSecond <= tempTotalDurationInMilliSeconds + patrolTimeSpan[i])
+                        currentPointIndex = i;
+                    tempTotalDurationInMilliSeconds += patrolTimeSpan[i];
                 }
                 // The key frames hold screen positions, which go stale once the extent moves. So
                 // the storyboard and picture timer stop here, and drawMap_ExtentChanged rebuilds
@@ -571,7 +569,8 @@ namespace K9PatrolManage
                         string value = traceValue.Value;
 
                         List<DateTime> times = new List<DateTime>();
-                        key.Trim('|').Split('|').ToList().ForEach(k => times.Add(Convert.ToDateTime(k)));
+                        // An entry whose points were all deleted has an empty key and no times.
+                        key.Trim('|').Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries).ToList().ForEach(k => times.Add(Convert.ToDateTime(k)));
                         List<string> positions = value.Trim('|').Split('|').ToList();
                         Dictionary<DateTime, string> timePositions = new Dictionary<DateTime, string>();
                         // A time repeated within one entry keeps only its last position.
@@ -772,6 +771,10 @@ namespace K9PatrolManage
             //去掉为空集合的对象
             if (dypointCollection.Count <= 0)
                 return;
+            // A single point is walked as one zero-length leg, so the figure stands there for that
+            // leg and the replay goes on.
+            if (dypointCollection.Count == 1)
+                dypointCollection.Add(dypointCollection[0]);
             count = 0;
             Session.CanvasPatrolAnimation.Children.Clear();
             storyboard = null;
@@ -867,7 +870,10 @@ namespace K9PatrolManage
         {
             // Advances to the next entry of the same date, or to the first entry of the next date
             // (PlayPatrolAnimation turns traceIndex -1 into 0). Only after the last entry of the
-            // last date does playback end and reset the session flags.
+            // last date does playback end and reset the session flags. A replay that the user
+            // closed, or that a newer trace replaced, goes no further.
+            if (insideguid != guid || Session.AnimatedPatrolCleared)
+                return;
             if (theDate != TraceKeyValuePairByDate.Last().Key || traceIndex != TraceKeyValuePairByDate.Last().Value.Count - 1)
             {
                 if (traceIndex == TraceKeyValuePairByDate[theDate].Count - 1)
@@ -1019,6 +1025,10 @@ namespace K9PatrolManage
         /// </summary>
         public void CloseHistorySpot()
         {
+            // A replay still playing stops here, so its completion does not read the emptied data.
+            if (storyboard != null)
+                storyboard.Stop();
+            dispatcherTimer.Stop();
             Session.CanvasPatrolAnimation.Children.Clear();
             (drawMap.Layers["patrolTimeLayer"] as GraphicsLayer).Graphics.Clear();
             (drawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Clear();
