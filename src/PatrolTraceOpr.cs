@@ -144,17 +144,17 @@ namespace K9PatrolManage
         /// </returns> 
         public static int PointAtLineLeftRight(Point ptStart, Point ptEnd, Point ptTest)
         {      
-           // Shifting both ends by the test point makes the cross product below measure the test
-           // point's side. For example, start (0,0), end (1,0), test (0.5,1) gives 1, meaning
-           // left.
-           ptStart.X -= ptTest.X;
-           ptStart.Y -= ptTest.Y;
-           ptEnd.X -= ptTest.X;
-           ptEnd.Y  -= ptTest.Y;
+           // Both ends taken relative to the test point make the cross product below measure the
+           // test point's side. For example, start (0,0), end (1,0), test (0.5,1) gives 1, meaning
+           // left. The given points are left as they are.
+           double startX = (double)ptStart.X - ptTest.X;
+           double startY = (double)ptStart.Y - ptTest.Y;
+           double endX = (double)ptEnd.X - ptTest.X;
+           double endY = (double)ptEnd.Y - ptTest.Y;
 
-            // Convert.ToInt32 rounds to even, so a cross product of 0.5 or less in magnitude
-            // reports 0. Values beyond the Int32 range throw.
-            int iTemp = Convert.ToInt32(ptStart.X * ptEnd.Y - ptStart.Y * ptEnd.X); 
+            // Only the sign counts, so a tiny cross product (degrees, short segments) keeps its
+            // side, and a large one (projected coordinates) cannot overflow.
+            double iTemp = startX * endY - startY * endX; 
             if (0 == iTemp) 
                 return 0; 
             else if (iTemp > 0) 
@@ -175,6 +175,11 @@ namespace K9PatrolManage
         /// <returns></returns>
         public static bool IsTwoLineIntersect(Point ptLine1Start,Point ptLine1End,Point ptLine2Start,Point ptLine2End)
         {
+            //快速排斥实验: segments whose bounding boxes do not meet cannot intersect, which also
+            //settles two segments on one line, where every side test below gives 0.
+            if (Math.Max(ptLine1Start.X, ptLine1End.X) < Math.Min(ptLine2Start.X, ptLine2End.X) || Math.Max(ptLine2Start.X, ptLine2End.X) < Math.Min(ptLine1Start.X, ptLine1End.X) ||
+                Math.Max(ptLine1Start.Y, ptLine1End.Y) < Math.Min(ptLine2Start.Y, ptLine2End.Y) || Math.Max(ptLine2Start.Y, ptLine2End.Y) < Math.Min(ptLine1Start.Y, ptLine1End.Y))
+                return false;
             //跨立实验
             int nTemp1 = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1Start);
             int nTemp2 = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1End);
