@@ -224,8 +224,8 @@ namespace K9PatrolManage
         }
 
         /// <summary>
-        /// Takes the officer out of both position dictionaries and drops the popup mapping. The
-        /// popup's IsOpen is not changed here.
+        /// Takes the officer out of both position dictionaries, closes his popup, takes him out of
+        /// it and drops the popup mapping.
         /// </summary>
         public void Remove(PatrolMen patrolMen)
         {
@@ -249,7 +249,11 @@ namespace K9PatrolManage
                         PatrolMenCaller = item.Key;
                 }
                 if (PatrolMenCaller != null)
+                {
+                    PatrolMenCaller.IsOpen = false;
+                    PatrolMenCaller.Child = null;
                     PatrolMenPopupDictionary.Remove(PatrolMenCaller);
+                }
             }
             catch { }
         }
@@ -315,13 +319,16 @@ namespace K9PatrolManage
             catch { }
         }
         /// <summary>
-        /// Closes the popups of officers not on the way and detaches their child, so Refresh skips
-        /// them. The popup entries and PatrolMenDictionary are left as they were.
+        /// Closes the popups of officers not on the way, detaches their child and drops their
+        /// popup entries, and empties PatrolMenDictionary, so an officer added again gets a new
+        /// popup.
         /// </summary>
         public void Clear()
         {
             try
             {
+                PatrolMenDictionary.Clear();
+                List<Popup> cleared = new List<Popup>();
                 foreach (KeyValuePair<Popup, KeyValuePair<PatrolMen, MapPoint>> item in PatrolMenPopupDictionary)
                 {
                     Popup PatrolMenCaller = item.Key;
@@ -337,24 +344,26 @@ namespace K9PatrolManage
                                 PatrolMenCaller.Child.SetValue(PatrolMen.VisibilityProperty, System.Windows.Visibility.Collapsed);
                                 PatrolMenCaller.IsOpen = false;
                                 PatrolMenCaller.Child = null;
+                                cleared.Add(PatrolMenCaller);
                                 PatrolMenCaller = null;
                             }
                         }
                     }
                 }
+                cleared.ForEach(p => PatrolMenPopupDictionary.Remove(p));
             }
             catch { }
         }
 
         /// <summary>
-        /// This mirrors Clear for officers on the way, and it also empties PatrolMenOnTheWay. The
-        /// popup entries remain.
+        /// This mirrors Clear for officers on the way, and it empties PatrolMenOnTheWay.
         /// </summary>
         public void ClearAnimation()
         {
             try
             {
                 PatrolMenOnTheWay.Clear();
+                List<Popup> cleared = new List<Popup>();
                 foreach (KeyValuePair<Popup, KeyValuePair<PatrolMen, MapPoint>> item in PatrolMenPopupDictionary)
                 {
                     Popup PatrolMenCaller = item.Key;
@@ -370,11 +379,13 @@ namespace K9PatrolManage
                                 PatrolMenCaller.Child.SetValue(PatrolMen.VisibilityProperty, System.Windows.Visibility.Collapsed);
                                 PatrolMenCaller.IsOpen = false;
                                 PatrolMenCaller.Child = null;
+                                cleared.Add(PatrolMenCaller);
                                 PatrolMenCaller = null;
                             }
                         }
                     }
                 }
+                cleared.ForEach(p => PatrolMenPopupDictionary.Remove(p));
             }
             catch { }
         }
