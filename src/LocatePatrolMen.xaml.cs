@@ -135,9 +135,10 @@ namespace K9PatrolManage
 
         public void Show()
         {
-            // Runs one round at once so figures appear without waiting a full interval.
-            this.timer_Tick(null, null);
+            // Runs one round at once so figures appear without waiting a full interval. The round
+            // stops the timer again, and its replies restart it, so one request chain is in flight.
             this.timer.Start();
+            this.timer_Tick(null, null);
         }
 
         /// <summary>
@@ -281,8 +282,12 @@ namespace K9PatrolManage
                 copiedMan.PTMen_Exist = patrolMan.nPTMen_Exist == 1 ? true : false;
 
                 // CurLocate is comma-separated, and only the second and third fields are used, as
-                // X and Y. For "a,114.3,30.5" the point is (114.3, 30.5). Fewer than three fields
-                // throws and ends the round.
+                // X and Y. For "a,114.3,30.5" the point is (114.3, 30.5). A record with fewer than
+                // three fields or an unreadable number is skipped, so the others are still shown.
+                string[] fields = curLocationMod.CurLocate.Split(',');
+                double x, y;
+                if (fields.Length < 3 || !double.TryParse(fields[1], out x) || !double.TryParse(fields[2], out y))
+                    continue;
                 finalX = curLocationMod.CurLocate.Split(',')[0].ToString();
                 ss = curLocationMod.CurLocate.Split(',')[1].ToString();
                 sp = curLocationMod.CurLocate.Split(',')[2].ToString();

@@ -323,7 +323,12 @@ PatrolMenMod).nPTMen_ID).ToString();
                 patrolService.GetLinePointsCompleted -= new EventHandler<GetLinePointsCompletedEventArgs>(patrolService_GetLinePointsCompleted);
                 patrolService.GetLinePointsCompleted += new EventHandler<GetLinePointsCompletedEventArgs>(patrolService_GetLinePointsCompleted);
             }
-            catch { }
+            catch
+            {
+                // A cleared selection draws nothing; a route that cannot be read or drawn is told.
+                if (_dataGrid.SelectedItem != null)
+                    C1.Silverlight.C1MessageBox.Show("巡检路线信息有误，无法显示！");
+            }
         }
         /// <summary>
         /// 到位查询完成
@@ -353,7 +358,11 @@ PatrolMenMod).nPTMen_ID).ToString();
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                // A failed call throws when e.Result is read, as for the plan types above.
+                C1.Silverlight.C1MessageBox.Show("未查询到到位点，请检查服务配置。");
+            }
         }
         /// <summary>
         /// 显示轨迹
