@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using System.Threading;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
+using C1.Silverlight.DateTimeEditors;
 using C1.Silverlight.DataGrid;
 using GDev.PopupBox;
 using K9PatrolManage.PatrolServices;
@@ -21,9 +24,11 @@ namespace K9PatrolManage.Tests
     public class TrackingJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
         readonly ViewManager vm;
+        readonly PatrolServerFixture server;
 
         public TrackingJobsTests(PatrolServerFixture server)
         {
+            this.server = server;
             ModuleHost.Start(server);
             vm = BaseToolBar.BaseViewManager;
             TraceManager.patrolmen = null;
@@ -167,6 +172,97 @@ namespace K9PatrolManage.Tests
             if (state == "replay") WaitForMessage("此段时间无巡检员轨迹信息!");     // the replay, of no days chosen, ends
         }
 
+        [Fact]
+        public void RollbackAfterEveryPointOfTheTraceIsDeleted()
+        {
+            BoxPage bar = ShowMen();
+            Press(Marker("王五"), "TraceBtn");
+            WaitUntil(() => TracePaths() > 0, "today's trace");
+            int shown = TracePaths();
+            Named<Image>(bar, "imgStartDelete").UserClick();
+            Assert.True(BaseToolBar.DrawObject.UserDraw(new Envelope(990, 2990, 1450, 3340)));     // all twelve points of today
+            Assert.Equal(0, TracePaths());
+            Named<Image>(bar, "imgRollbackDelete").UserClick();
+            Assert.Equal(shown, TracePaths());
+        }
+
+        // Trace replay from the inspector's detail.
+
+        /// <summary>Opens 王五's detail from his marker (another one when one is open), with the day and the speed.</summary>
+        static BoxPage Detail(int daysBack, string speed)
+        {
+            Func<int> open = () => OpenWindows.All.OfType<BoxPage>().Count(b => b.Title == "王五 的详细信息");
+            int before = open();
+            Press(Marker("王五"), "InfoBtn");
+            WaitUntil(() => open() > before, "王五's detail");
+            BoxPage detail = Box("王五 的详细信息");
+            Named<C1DateTimePicker>(detail, "pickStart").DateTime = DateTime.Today.AddDays(-daysBack);
+            Named<C1DateTimePicker>(detail, "pickFinish").DateTime = DateTime.Today.AddDays(-daysBack);
+            Named<TextBox>(detail, "AnimationRadio").Text = speed;
+            return detail;
+        }
+
+        static PatrolMen Walker()
+        {
+            return Session.CanvasPatrolAnimation.Children.OfType<PatrolMen>().SingleOrDefault();
+        }
+
+        [Theory]
+        [InlineData("hide men")]
+        [InlineData("close")]
+        [InlineData("restart")]
+        public void ReplayClosedOrRestartedWhilePlayingGoesNoFurther(string act)
+        {
+            BoxPage bar = ShowMen();
+            BoxPage first = Detail(1, "10"), second = act == "restart" ? Detail(1, "10") : null;
+            Named<Button>(first, "btnPerformTrace").UserClick();
+            WaitUntil(() => Walker() != null, "walking figure");     // yesterday morning's walk plays
+            PatrolMen walker = Walker();
+            if (act == "hide men") Named<Image>(bar, "imgHideMen").UserClick();
+            if (act == "close") PatrolTraceController.Instance.CloseHistorySpot();
+            if (act != "restart")
+            {
+                Assert.False(Dispatcher.RunUntil(() => Walker() != null, TimeSpan.FromSeconds(1)));
+                return;
+            }
+            Named<Button>(second, "btnPerformTrace").UserClick();
+            WaitUntil(() => Walker() != null && Walker() != walker, "the new replay's figure");
+            WaitUntil(() => Session.PatrolTraceCleared == TraceForm.Null && Session.AnimatedPatrolCleared, "the new replay ends");
+        }
+
+        [Fact]
+        public void ReplayWalksAStretchOfOnePoint()
+        {
+            // Four days ago: three points from 10:00, then, after a silence, one point at 12:00.
+            server.Execute("INSERT INTO 轨迹点 (巡检员ID, 时间, 横座标, 纵座标) "
+                + "SELECT ID, datetime('now', 'localtime', 'start of day', '-4 days', '+600 minutes'), 1100, 3200 FROM 用户 WHERE 登录名 = 'wangwu' "
+                + "UNION ALL SELECT ID, datetime('now', 'localtime', 'start of day', '-4 days', '+605 minutes'), 1150, 3200 FROM 用户 WHERE 登录名 = 'wangwu' "
+                + "UNION ALL SELECT ID, datetime('now', 'localtime', 'start of day', '-4 days', '+610 minutes'), 1200, 3200 FROM 用户 WHERE 登录名 = 'wangwu' "
+                + "UNION ALL SELECT ID, datetime('now', 'localtime', 'start of day', '-4 days', '+720 minutes'), 1300, 3200 FROM 用户 WHERE 登录名 = 'wangwu'");
+            ShowMen();
+            Named<Button>(Detail(4, "10"), "btnPerformTrace").UserClick();
+            WaitUntil(() => Walker() != null, "walking figure");
+            WaitUntil(() => Session.PatrolTraceCleared == TraceForm.Null && Session.AnimatedPatrolCleared, "replay ends");
+            Assert.Null(MessageBox.LastMessage);
+        }
+
+        [Fact]
+        public void PanDuringTheLastLegResumesOnThatLeg()
+        {
+            ShowMen();
+            BoxPage detail = Detail(1, "10");
+            // The afternoon's walk has four legs of 100 m, 1.1 s each at this speed; the user pans
+            // 3.8 s into it, in its last leg.
+            bool panned = false;
+            BaseToolBar.DrawMap.ExtentChanging += (s, e) => { Thread.Sleep(3800); panned = true; };
+            Named<Button>(detail, "btnPerformTrace").UserClick();
+            WaitUntil(() => Walker() != null, "walking figure");       // the morning's walk, which ends when the dispatcher next runs
+            BaseToolBar.DrawMap.PanTo(new MapPoint(1300, 3300));
+            WaitUntil(() => panned, "the pan");
+            Point at = BaseToolBar.DrawMap.MapToScreen(new MapPoint(1500, 3300));
+            Assert.Equal(at.Y - 130, Canvas.GetTop(Walker()));        // the walk resumes from the last leg's start
+        }
+
         // Job 7: a message to an inspector.
 
         [Theory]
@@ -220,6 +316,80 @@ namespace K9PatrolManage.Tests
             Named<Button>(Box("轨迹比对"), "btnShowTrace").UserClick();
             // The day before yesterday's 12 points in the morning, then yesterday's trace.
             WaitUntil(() => TracePaths() == 11 + 11 + 4 + 1, "the two days' trace");
+        }
+
+        // Inspectors' popups on the map (PatrolmenCollection).
+
+        PatrolMen Officer(bool onTheWay)
+        {
+            return new PatrolMen(vm, BaseToolBar.DrawMap, new Model.PatrolMenMod { PTMen_ID = 3, PTMen_Name = "王五", IsOnline = true }, false, onTheWay);
+        }
+
+        static bool Shown(PatrolMen man)
+        {
+            Popup popup = man.Parent as Popup;
+            return popup != null && popup.IsOpen;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ClearedInspectorAddedAgainIsShown(bool onTheWay)
+        {
+            PatrolmenCollection men = new PatrolmenCollection(BaseToolBar.DrawMap, new StackPanel());
+            PatrolMen man = Officer(onTheWay);
+            men.Add(man, new MapPoint(1440, 3330));
+            men.Refresh();
+            Assert.True(Shown(man));
+            if (onTheWay) men.ClearAnimation(); else men.Clear();
+            Assert.False(Shown(man));
+            men.Add(man, new MapPoint(1440, 3330));
+            men.Refresh();
+            Assert.True(Shown(man));
+            men.Remove(man);
+        }
+
+        [Fact]
+        public void RemovedInspectorsPopupCloses()
+        {
+            PatrolmenCollection men = new PatrolmenCollection(BaseToolBar.DrawMap, new StackPanel());
+            PatrolMen man = Officer(false);
+            men.Add(man, new MapPoint(1440, 3330));
+            men.Refresh();
+            Popup popup = (Popup)man.Parent;
+            men.Remove(man);
+            Assert.False(popup.IsOpen);
+            men.Refresh();
+            Assert.False(popup.IsOpen);
+        }
+
+        // Trace geometry (PatrolTraceOpr).
+
+        static Util.Point P(float x, float y)
+        {
+            return new Util.Point { X = x, Y = y };
+        }
+
+        [Fact]
+        public void SegmentsIntersectOnlyWhereTheyMeet()
+        {
+            // On one line: apart, and end to end.
+            Assert.False(PatrolTraceOpr.IsTwoLineIntersect(P(0, 0), P(1, 0), P(2, 0), P(3, 0)));
+            Assert.True(PatrolTraceOpr.IsTwoLineIntersect(P(0, 0), P(1, 0), P(1, 0), P(3, 0)));
+            // Crossing away from the origin; the points given stay as they were.
+            Util.Point a = P(0, 10), b = P(10, 10), c = P(5, 5), d = P(5, 15);
+            Assert.True(PatrolTraceOpr.IsTwoLineIntersect(a, b, c, d));
+            Assert.Equal(new[] { 0f, 10f, 10f, 10f, 5f, 5f, 5f, 15f }, new[] { a.X, a.Y, b.X, b.Y, c.X, c.Y, d.X, d.Y });
+        }
+
+        [Fact]
+        public void PointSideInDegreesAndInProjectedCoordinates()
+        {
+            // About ten metres in degrees: the cross product is far below one.
+            Assert.Equal(1, PatrolTraceOpr.PointAtLineLeftRight(P(114.3f, 30.5f), P(114.3001f, 30.5f), P(114.30005f, 30.5001f)));
+            Assert.Equal(-1, PatrolTraceOpr.PointAtLineLeftRight(P(114.3f, 30.5f), P(114.3001f, 30.5f), P(114.30005f, 30.4999f)));
+            // Projected metres: the cross product is beyond Int32.
+            Assert.Equal(1, PatrolTraceOpr.PointAtLineLeftRight(P(500000, 3400000), P(600000, 3400000), P(550000, 3500000)));
         }
 
         [Fact]
