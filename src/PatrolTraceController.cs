@@ -216,7 +216,8 @@ namespace K9PatrolManage
             // The delete-result handler is attached to the client created here.
             this.patrolService.CommitTraceDeleteCompleted += ((s, e) =>
             {
-                if (e.Result == PatrolServices.ErrorMsg.Success)
+                // A call that failed shows the failure; its points stay for Rollback.
+                if (e.Error == null && e.Result == PatrolServices.ErrorMsg.Success)
                 {
                     this.deletedPoints.Clear();
                     C1MessageBox.Show("删除成功！");
