@@ -303,6 +303,7 @@ namespace K9PatrolManage
         {
             resultWindow.ShowWaitAnimation();
             (resultWindow.Content as ResultSummarylist).Visibility = System.Windows.Visibility.Collapsed;
+            PreparePointRecordRows.Clear();
             results.FeatureSet.Features.ToList().ForEach(g => PreparePointRecordRows.Add(g.Attributes));
             if (PatrolDataSession.CanceledPlanRows != null && PatrolDataSession.CanceledPlanRows.Count > 0)
             {
@@ -465,7 +466,7 @@ namespace K9PatrolManage
             }
             C1.Silverlight.C1MessageBox.Show(prompt, "计划制定结果", C1.Silverlight.C1MessageBoxButton.OK, C1.Silverlight.C1MessageBoxIcon.Information, (r =>
             {
-                if (e.Result == ErrorMsg.Success)
+                if (e.Error == null && e.Result == ErrorMsg.Success)
                 {
                     initDraw();
                     viewManager.OpenModalPopupBox(new PatrolPlanSlate(viewManager, panelManage), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
@@ -508,7 +509,7 @@ namespace K9PatrolManage
                 }
                 C1.Silverlight.C1MessageBox.Show(prompt, "计划制定结果", C1.Silverlight.C1MessageBoxButton.OK, C1.Silverlight.C1MessageBoxIcon.Information, (r =>
                 {
-                    if (e.Result == ErrorMsg.Success)
+                    if (e.Error == null && e.Result == ErrorMsg.Success)
                     {
                         initDraw();
                         viewManager.OpenModalPopupBox(new PatrolPlanSlate(viewManager, panelManage), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
@@ -568,7 +569,7 @@ namespace K9PatrolManage
                         {
                             if (planRow.ContainsKey(column.Name))
                             {
-                                column.Value = planRow[column.Name].ToString();
+                                column.Value = Convert.ToString(planRow[column.Name]);
                             }
                             if (column.Name == "区域")
                             {
@@ -628,7 +629,16 @@ namespace K9PatrolManage
                             else
                             {
                                 string temp = str.Substring(0, 1000);
-                                int index = temp.LastIndexOf(';');
+                                // A statement ends at the ';' before the next INSERT, not at a ';' inside a text value;
+                                // a statement longer than the chunk is sent whole.
+                                int index = temp.LastIndexOf(";INSERT INTO ");
+                                if (index < 0)
+                                    index = str.IndexOf(";INSERT INTO ");
+                                if (index < 0)
+                                {
+                                    oprs.Add(str);
+                                    break;
+                                }
                                 temp = str.Substring(0, index);
                                 str = str.Substring(index + 1);
                                 oprs.Add(temp);
@@ -668,7 +678,7 @@ namespace K9PatrolManage
                     }
                     C1.Silverlight.C1MessageBox.Show(prompt, "计划制定结果", C1.Silverlight.C1MessageBoxButton.OK, C1.Silverlight.C1MessageBoxIcon.Information, (r =>
                     {
-                        if (e.Result == ErrorMsg.Success)
+                        if (e.Error == null && e.Result == ErrorMsg.Success)
                         {
                             initDraw();
                             resultWindow.IsOpen = false;
