@@ -65,7 +65,7 @@ namespace K9PatrolManage
             this.query = query;
             queryTask = new QueryTask(SessionManage.Session.MapServiceUrl + "/" + results.LayerID);
             queryTask.ExecuteCompleted += new EventHandler<QueryEventArgs>(QueryTask_ExecuteCompleted);
-            queryTask.Failed += (s, ex) => C1MessageBox.Show(ex.Error.ToString());
+            queryTask.Failed += (s, ex) => { _dataPager.IsEnabled = true; pmLoad.Hide(); C1MessageBox.Show(ex.Error.ToString()); };
 
             this.txtDetail.Text = string.Format("共{0}条{1}记录", total.ToString(), results.LayerName);
             //初始化分页                                                
@@ -150,7 +150,7 @@ namespace K9PatrolManage
             {
                 Dictionary<string, object> attributes = new Dictionary<string, object>();
                 // Empty values show as "-" in the grid.
-                item.Attributes.ToList().ForEach(kv => attributes.Add(kv.Key, string.IsNullOrEmpty(kv.Value.ToString())?"-":kv.Value));
+                item.Attributes.ToList().ForEach(kv => attributes.Add(kv.Key, string.IsNullOrEmpty(Convert.ToString(kv.Value))?"-":kv.Value));
                 yield return attributes;
             }
         }
@@ -239,7 +239,8 @@ namespace K9PatrolManage
         /// <summary>
         /// Without select-all, checked rows are collected in notAllPlanRows. With select-all,
         /// unchecked rows are collected in canceledPlanRows as exclusions. Contains and Remove
-        /// compare dictionary references.
+        /// compare dictionary references; a page read again has new ones, so a row's feature
+        /// already collected (same OID) stands for it.
         /// </summary>
         private void chkItm_Checked(object sender, RoutedEventArgs e)
         {
@@ -252,6 +253,7 @@ namespace K9PatrolManage
                 // and the attributes are read from that index.
                 _dataGrid.SelectedIndex = index;
                 Dictionary<string, object> attrs = results.FeatureSet.Features[_dataGrid.SelectedIndex].Attributes;
+                attrs = notAllPlanRows.Concat(canceledPlanRows).FirstOrDefault(r => r["OID"].ToString() == attrs["OID"].ToString()) ?? attrs;
                 if (!Convert.ToBoolean(this.chkAll.IsChecked))
                 {
                     //比对之前的节点集合

@@ -91,7 +91,7 @@ namespace K9PatrolManage
                         // builder1 keeps pairs with empty values too, so a feature whose shown
                         // values are all empty still gets a summary.
                         builder1.Append(att.Key + ":" + att.Value + ",");
-                        if (!string.IsNullOrEmpty(att.Value.ToString()))
+                        if (!string.IsNullOrEmpty(Convert.ToString(att.Value)))
                         {
                             builder.Append(att.Key + ":" + att.Value + ",");
                         }
@@ -105,11 +105,12 @@ namespace K9PatrolManage
                 String result = "";
                 // Every pair ends with a comma. Long text is cut to 54 characters plus "...", and
                 // short text only drops the final comma, so "名称:A,类型:B," becomes "名称:A,类型:B".
+                // A feature with no pair shown gets an empty summary.
                 if (res.Length > 54)
                 {
                     result = res.Substring(0, 54) + "...";
                 }
-                else
+                else if (res.Length > 0)
                 {
                     result = res.Substring(0, res.Length - 1);
                 }
