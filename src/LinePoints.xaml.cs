@@ -66,8 +66,18 @@ namespace K9PatrolManage
                 string mapPointPath = "";
                 foreach (StackPanel stackPanel in stpLinePoints.Children)
                 {
-                    // Each row must keep the child order built by generateStackPanel.
-                    LinePoint linePoint = getLinePoint(stackPanel);
+                    // Each row must keep the child order built by generateStackPanel. A coordinate
+                    // that is no number keeps the popup open.
+                    LinePoint linePoint;
+                    try
+                    {
+                        linePoint = getLinePoint(stackPanel);
+                    }
+                    catch (FormatException)
+                    {
+                        C1.Silverlight.C1MessageBox.Show("请输入正确的坐标！");
+                        return;
+                    }
                     linePointList.Add(linePoint);
                     mapPointPath += linePoint.CoordernateX + "," + linePoint.CoordernateY + "|";
                 }

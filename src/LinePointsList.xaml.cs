@@ -60,8 +60,8 @@ namespace K9PatrolManage
                     {
                         PagedCollectionView view = new PagedCollectionView(e.linePoints);
                         // Roughly 25 px per row, minus one row, e.g. height 700 gives round(28) -
-                        // 1 = 27 rows per page.
-                        PageSize = Convert.ToInt32(Math.Round(_dataGrid.Height / 25)) - 1;
+                        // 1 = 27 rows per page; at least one.
+                        PageSize = Math.Max(1, Convert.ToInt32(Math.Round(_dataGrid.Height / 25)) - 1);
                         view.PageSize = PageSize;
                         _dataGrid.ItemsSource = view;
                         _dataPager.Source = view;
@@ -73,6 +73,7 @@ namespace K9PatrolManage
             catch
             {
                 pmLoad.Hide();
+                C1.Silverlight.C1MessageBox.Show("到位点查询异常，请检查服务配置！");
             }
             
         }
@@ -89,7 +90,7 @@ namespace K9PatrolManage
             DataGridCell cell = this._dataGrid.GetCellFromFrameworkElement(btn);
             LinePoint point = cell.Row.DataItem as LinePoint;
             // Kept in a field because the extent handler pans to it after the zoom finishes.
-            location = StringToMapPoint(point.CoordernateX + "," + point.CoordernateY);
+            location = new MapPoint((double)point.CoordernateX, (double)point.CoordernateY);
 
             //当距离太远时，Pan会出问题
             MapGISClientControl.BaseToolBar.DrawMap.ZoomToResolution(MapGISClientControl.BaseToolBar.DrawMap.Resolution/2);
