@@ -595,6 +595,8 @@ namespace K9PatrolManage
 
         private void TreeOfLife_Loaded(object sender, RoutedEventArgs e)
         {
+            if (TreeOfLife.Items.Count == 0 || (TreeOfLife.Items[0] as TreeViewItem).Tag == null)
+                return;
             PatrolServices.PTMTTBL meta = ((TreeOfLife.Items[0] as TreeViewItem).Tag as PatrolServices.PTMTTBL);
             CurrentTableName = meta.StrPlanTableName;
             tbkCurrentPlan.Text = CurrentTableName;
@@ -714,7 +716,7 @@ namespace K9PatrolManage
         private void QueryPlanByTableName(string TableName)
         {
             pmLoad.Show();
-            patrolService.GetPlanListFromTableAsync(TableName);
+            patrolService.GetPlanListFromTableAsync(TableName, TableName);
             // Removing first keeps a single subscription, however many times a table is queried.
             patrolService.GetPlanListFromTableCompleted -= new EventHandler<GetPlanListFromTableCompletedEventArgs>(patrolService_GetPlanListFromTableCompleted);
             patrolService.GetPlanListFromTableCompleted += new EventHandler<GetPlanListFromTableCompletedEventArgs>(patrolService_GetPlanListFromTableCompleted);
@@ -729,10 +731,13 @@ namespace K9PatrolManage
         {
             try
             {
+                // A reply for a table no longer selected is dropped.
+                if (!Equals(e.UserState, CurrentTableName))
+                    return;
                 if (e.Result == ErrorMsg.Success)
                 {
-                    // The row type is chosen from CurrentAreaType when the result arrives, not
-                    // when the request was sent.
+                    // The row type is chosen from CurrentAreaType when the result arrives; the
+                    // reply is the current table's, so the type is that table's.
                     if (CurrentAreaType == "点范围")
                     {
                         List<PatrolPieceModel> models = new List<PatrolPieceModel>();
