@@ -491,6 +491,69 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void EquipmentPlanFromRowTickedAgainAfterPagingBack()
+        {
+            int before = Plans("阀门巡检").Count(p => p.StrGeoArea == "1380,3350");
+            BaseToolBar.BaseViewManager.Height = 285;       // four rows a page
+            QueryValves(Area(1000, 3000, 1600, 3600));
+            ClickTitleButton("list.png");
+            ResultList list = FindShown<ResultList>(l => true, true);
+            C1DataGrid rows = ModuleHost.Find<C1DataGrid>(list, g => true);
+            WaitUntil(() => rows.Rows.Count == 4, "first page");
+            Tick(rows, Row(rows, "编号", "FM-004"));
+            foreach (int page in new[] { 1, 0 })
+            {
+                object shown = rows.Rows[0].DataItem;
+                ModuleHost.Find<Pager>(list, p => true).PageIndex = page;
+                WaitUntil(() => rows.Rows.Count == 4 && rows.Rows[0].DataItem != shown, "page " + page);
+            }
+            Tick(rows, Row(rows, "编号", "FM-004"));           // shown unticked on the page read again
+            FindShown<Image>(i => i.Name == "imgAdd", true).UserClick();
+            WaitForMessage("成功制定1条巡检计划！");
+            Assert.Equal(before + 1, Plans("阀门巡检").Count(p => p.StrGeoArea == "1380,3350"));
+        }
+
+        /// <summary>A valve plan made from one result row, as the result list hands it to a new toolbar.</summary>
+        void PlanFromRow(string position, string caliber, double x)
+        {
+            QueryValves(Area(1150, 3350, 1350, 3450));
+            System.Windows.MessageBox.LastMessage = null;
+            Dictionary<string, object> row = new Dictionary<string, object> { { "OID", 11 }, { "编号", "FM-011" }, { "位置", position }, { "口径", caliber }, { "横座标", x }, { "纵座标", 3777.0 } };
+            FindShown<PatrolPlanToolbar>(t => true, true).CompletePointPlan(new List<Dictionary<string, object>> { row });
+            WaitForMessage("成功制定1条巡检计划！");
+            Assert.Single(Plans("阀门巡检"), p => p.StrGeoArea == x + ",3777");
+        }
+
+        [Fact]
+        public void EquipmentPlansFromRowsWithLongTextOrSemicolon()
+        {
+            PlanFromRow(new string('甲', 1100), "DN100", 1777);
+            PlanFromRow(new string('甲', 500) + ";" + new string('乙', 600), "DN100", 1778);
+        }
+
+        [Fact]
+        public void EquipmentPlanFromRowWithNullValue()
+        {
+            PlanFromRow("测试路", null, 1779);
+        }
+
+        [Fact]
+        public void SummaryOfFeaturesWithNoFieldShownOrNullValue()
+        {
+            Zondy.MapGIS.CIVClient.Graphic keysOnly = new Zondy.MapGIS.CIVClient.Graphic(), none = new Zondy.MapGIS.CIVClient.Graphic(), nulled = new Zondy.MapGIS.CIVClient.Graphic();
+            keysOnly.Attributes.Add("OID", 1);
+            keysOnly.Attributes.Add("横座标", 1200.5);
+            keysOnly.Attributes.Add("纵座标", 3400.5);
+            nulled.Attributes.Add("编号", null);
+            nulled.Attributes.Add("位置", "人民路5号");
+            Zondy.MapGIS.CIVClient.Tasks.QueryTaskResult result = new Zondy.MapGIS.CIVClient.Tasks.QueryTaskResult { FeatureSet = new Zondy.MapGIS.CIVClient.Tasks.FeatureSet(), LayerName = "阀门" };
+            result.FeatureSet.Features.AddRange(new[] { keysOnly, none, nulled });
+            ResultSummarylist summary = new ResultSummarylist(result, new Zondy.MapGIS.CIVClient.Tasks.Query());
+            C1DataGrid grid = ModuleHost.Find<C1DataGrid>(summary, g => g.Name == "detailsDataGrid");
+            Assert.Equal(new[] { "", "", "位置:人民路5号" }, ((System.Windows.Data.PagedCollectionView)grid.ItemsSource).Cast<DetailItem>().Select(d => d.Details));
+        }
+
+        [Fact]
         public void EquipmentPlansFromSummaryLessExcluded()
         {
             Func<string, int> count = at => Plans("阀门巡检").Count(p => p.StrGeoArea == at);
@@ -680,6 +743,70 @@ namespace K9PatrolManage.Tests
             Click("完成拾取", first);
             Click("继续拾取", first);
             Assert.Single(toolbar.linePointList);
+        }
+
+        /// <summary>Draws a route of two checkpoints (南门, 北门); returns the box to confirm them.</summary>
+        static LinePoints DrawTwoCheckpointRoute()
+        {
+            OpenToolbar("管线巡检");
+            LinePointSet[] windows = DrawRoute(1000, 3100, 1200, 3100);
+            SetCheckpoint(windows[0], "南门");
+            Click("继续拾取", windows[0]);
+            SetCheckpoint(windows[1], "北门");
+            Click("完成拾取", windows[1]);
+            LinePoints confirm = null;
+            WaitUntil(() => (confirm = FindShown<LinePoints>(l => true, true)) != null, "checkpoints to confirm");
+            return confirm;
+        }
+
+        [Fact]
+        public void RouteCheckpointCoordinateClearedBeforeConfirming()
+        {
+            LinePoints confirm = DrawTwoCheckpointRoute();
+            TextBox x = ModuleHost.Find<TextBox>(confirm, t => t.Text == "1200");
+            x.Text = "";
+            Click("确定");
+            Assert.Equal("请输入正确的坐标！", System.Windows.MessageBox.LastMessage);
+            Assert.Contains(OpenWindows.All, w => w is BoxPage && ((BoxPage)w).Content == confirm);
+            x.Text = "1200";
+            Click("确定");
+            WaitForMessage("成功添加2个路径到位点！");
+        }
+
+        const string Unreached = "http://127.0.0.1:1/patrol";
+
+        /// <summary>Route, area and equipment plans whose service call fails: the message, and no board reopened.</summary>
+        [Fact]
+        public void PlansWhenTheServerIsNotReached()
+        {
+            DrawTwoCheckpointRoute();
+            SessionManage.Session.PatrolServerURL = Unreached;
+            Click("确定");
+            WaitForMessage("计划制定异常，请检查服务配置！");
+            RunQueued("the box's answer");
+            Assert.False(BoardOpen);
+
+            SessionManage.Session.PatrolServerURL = server.PatrolServerUrl;
+            OpenToolbar("区域巡检");
+            Click("开始绘制");
+            Assert.True(BaseToolBar.DrawObject.UserDraw(Area(2600, 3000, 2700, 3100)));
+            AreaSet window = OpenWindows.All.OfType<AreaSet>().Single();
+            ModuleHost.Find<TextBox>(window, t => t.Name == "tbxName").Text = "四号片区";
+            SessionManage.Session.PatrolServerURL = Unreached;
+            System.Windows.MessageBox.LastMessage = null;
+            Click("完成", window);
+            WaitForMessage("计划制定异常，请检查服务配置！");
+            RunQueued("the box's answer");
+            Assert.False(BoardOpen);
+
+            SessionManage.Session.PatrolServerURL = server.PatrolServerUrl;
+            QueryValves(Area(1150, 3350, 1350, 3450));
+            ClickTitleButton("apply.png");                   // asks for the table's columns, then inserts
+            SessionManage.Session.PatrolServerURL = Unreached;
+            System.Windows.MessageBox.LastMessage = null;
+            WaitForMessage("计划制定异常，请检查服务配置！");
+            RunQueued("the box's answer");
+            Assert.False(BoardOpen);
         }
 
         List<PatrolArea> Areas()
