@@ -169,8 +169,8 @@ namespace K9PatrolManage
             if (endId > total)
                 endId = total;
             query.Paging = "mid:" + startId + "," + endId;
-            // The pager stays disabled until the page data arrives and the grid is refilled, so
-            // only one page request runs at a time.
+            // The pager stays disabled until the page data arrives and the grid is refilled (or
+            // the query fails), so only one page request runs at a time.
             _dataPager.IsEnabled = false;
             queryTask.ExecuteAsync(query);
         }
