@@ -123,11 +123,13 @@ namespace K9PatrolManage
         }
 
         /// <summary>
-        /// The base type decides whether an equipment layer is required, so the page is
-        /// re-validated and the layer tree rebuilt.
+        /// The base type decides whether an equipment layer is required and of which geometry, so
+        /// the chosen layer is dropped, the page re-validated and the layer tree rebuilt.
         /// </summary>
         private void CombPlanBaseType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            this.layerId = -1;
+            this.txtSelection.Text = "";
             BeginJudge();
 
             LoadTreeView(BaseToolBar.DrawMap);
@@ -464,6 +466,11 @@ namespace K9PatrolManage
 
         private void client_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             // Get the returned JSON string.
             string result = e.Result;
 
@@ -496,9 +503,12 @@ namespace K9PatrolManage
                 }
                 else if (areaType == "区范围")
                 {
-                    this.ButtonNext.IsEnabled = true;
-                    this.txtInputTip.Text = "";
-                    this.stpInputTip.Visibility = Visibility.Collapsed;
+                    if (!JudgeNameIsExists() && !double.TryParse(this.TxtPlanTypeName.Text, NumberStyles.Any, CultureInfo.CurrentCulture.NumberFormat, out double parsedNum))
+                    {
+                        this.ButtonNext.IsEnabled = true;
+                        this.txtInputTip.Text = "";
+                        this.stpInputTip.Visibility = Visibility.Collapsed;
+                    }
                 }
                 else
                 {

@@ -28,7 +28,10 @@ namespace K9PatrolManage
             this.Title = _title;
             this.Instructions = _instructions;
 
-            // Hook to events fired by WizardDialog object
+            // Hook to events fired by WizardDialog object; removed first, so a pane loaded again
+            // keeps one subscription each
+            this.WizardDialog.SelectedPageChanging -= WizardDialog_SelectedPageChanging;
+            this.WizardDialog.SelectedPageChanged -= WizardDialog_SelectedPageChanged;
             this.WizardDialog.SelectedPageChanging += WizardDialog_SelectedPageChanging;
             this.WizardDialog.SelectedPageChanged += WizardDialog_SelectedPageChanged;
 

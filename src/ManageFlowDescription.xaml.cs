@@ -220,6 +220,7 @@ namespace K9PatrolManage
             }
             catch
             {
+                C1MessageBox.Show("操作异常，请检查服务配置!");
             }
         }
 

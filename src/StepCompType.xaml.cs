@@ -170,8 +170,15 @@ namespace K9PatrolManage
         /// <param name="e"></param>
         void patrolService_ExecuteCreateProcessCompleted(object sender, PatrolServices.ExecuteCreateProcessCompletedEventArgs e)
         {
-            // Reading e.Result rethrows any call error. The empty catch then ends the handler with
-            // no message box, no text change and no reset.
+            // A call error is shown, and Back comes back so the user can go back or run again;
+            // the wizard state is kept.
+            if (e.Error != null)
+            {
+                C1.Silverlight.C1MessageBox.Show(e.Error.Message);
+                this.tbkResult.Text = "计划创建向导执行失败，请重试！";
+                this.ButtonBack.Visibility = Visibility.Visible;
+                return;
+            }
             try
             {
                 string message = e.Result == ErrorMsg.Success ? "创建成功：“" + WizardPageWords.NewMetaTypeName + "”！" : "创建失败！";

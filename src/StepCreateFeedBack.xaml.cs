@@ -164,7 +164,7 @@ namespace K9PatrolManage
             try
             {
                 // The combos are filled only when the call succeeds with a non-empty list. Any
-                // exception is swallowed, and the combos keep their current items.
+                // exception shows a tip, and the combos keep their current items.
                 if (e.Result == ErrorMsg.Success && e.flows.Count > 0)
                 {
                     // This list is kept so CombFlowType_SelectionChanged can later filter
@@ -194,7 +194,11 @@ namespace K9PatrolManage
                     });
                 }
             }
-            catch { }
+            catch
+            {
+                txtInputTip.Text = "流程获取失败，请检查服务配置!";
+                this.stpInputTip.Visibility = System.Windows.Visibility.Visible;
+            }
         }
 
         private void CombOperSymbol_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -347,6 +351,12 @@ namespace K9PatrolManage
                     if (this.CombConditionValue.Visibility == System.Windows.Visibility.Collapsed && !double.TryParse(this.TxtConditionValue.Text.Trim(), out conditionValue))
                     {
                         txtInputTip.Text = "请输入事件触发条件对应的值.";
+                        this.stpInputTip.Visibility = System.Windows.Visibility.Visible;
+                        return;
+                    }
+                    if ((((this.CombDataType.SelectedItem as ComboBoxItem)).Content).ToString() == "布尔型" ? this.CombConditionValue.SelectedIndex < 0 : this.CombOperSymbol.SelectedIndex < 0)
+                    {
+                        txtInputTip.Text = "请选择事件触发条件.";
                         this.stpInputTip.Visibility = System.Windows.Visibility.Visible;
                         return;
                     }

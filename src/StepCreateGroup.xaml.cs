@@ -138,6 +138,8 @@ namespace K9PatrolManage
                                 WizardPageWords.NewFeedBackRows.Remove(item);
                             }
                             this.DelGroupName(groupName);
+                            if (!(groupNames.Count > 0))
+                                ButtonNext.IsEnabled = false;
                         }
                     }));
                 }

@@ -104,7 +104,11 @@ namespace K9PatrolManage
                         });
                 }
             }
-            catch { }
+            catch
+            {
+                this.txtInputTip.Text = "属性列获取失败，请检查服务配置!";
+                this.stpInputTip.Visibility = Visibility.Visible;
+            }
         }
 
         /// <summary>
@@ -151,8 +155,9 @@ namespace K9PatrolManage
                 return;
             }
 
-            // Duplicates are found only among tableColumns, by exact, case-sensitive name.
-            bool ifExist = false;
+            // Duplicates are found among the listed base-table columns and tableColumns, by exact,
+            // case-sensitive name.
+            bool ifExist = BeAChildOfList(column.Name);
             foreach (TableColumn item in tableColumns)
             {
                 if (item.Name == column.Name)
@@ -228,7 +233,7 @@ namespace K9PatrolManage
                         int nXiaoshu = 0;
                         // Length is "total,scale" as two comma-separated integers, e.g. "10,3"
                         // becomes "(10,3)".
-                        if (this.TxtLength.Text.Trim().Split(',').Length > 1
+                        if (this.TxtLength.Text.Trim().Split(',').Length == 2
                             && int.TryParse(this.TxtLength.Text.Trim().Split(',')[0], out nZhengshu)
                             && int.TryParse(this.TxtLength.Text.Trim().Split(',')[1], out nXiaoshu))
                         {
@@ -275,6 +280,13 @@ namespace K9PatrolManage
                         column.Length = "";
                         // Expects a yes/no item to be selected; its Tag "1" or "0" becomes the
                         // default value.
+                        if (this.CombBoolDefaultValue.SelectedIndex < 0)
+                        {
+                            this.txtInputTip.Text = "布尔型默认值设置错误，请选择“是”或“否”以设置默认值.";
+                            this.stpInputTip.Visibility = Visibility.Visible;
+                            column = null;
+                            break;
+                        }
                         column.DefaultValue = (this.CombBoolDefaultValue.SelectedItem as ComboBoxItem).Tag.ToString();
                         break;
                     default:

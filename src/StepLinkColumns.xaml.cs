@@ -306,9 +306,13 @@ namespace K9PatrolManage
 
         private void client_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            // On error or cancel the field list stays unchanged, and no tip is shown.
+            // On error or cancel the field list stays unchanged, and a tip is shown.
             if (e.Error != null || e.Cancelled)
+            {
+                this.txtInputTip.Text = "图层字段获取失败，请检查地图服务!";
+                this.stpInputTip.Visibility = System.Windows.Visibility.Visible;
                 return;
+            }
             string resource = e.Result;
             FeatureLayer layer = new FeatureLayer();
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(FeatureLayer));
@@ -317,8 +321,8 @@ namespace K9PatrolManage
             {
                 layer = serializer.ReadObject(stream2) as FeatureLayer;
                 List<Zondy.MapGIS.CIVClient.FeatureLayerField> fieldCollection = layer.Fields;
-                // The list is cleared only after parsing succeeds. A malformed reply or a null
-                // layer throws first and is swallowed, leaving the old items.
+                // The list is cleared only after parsing succeeds. A malformed reply (with a tip)
+                // or a null layer throws first and is swallowed, leaving the old items.
                 LstFields.Items.Clear();
                 foreach (Zondy.MapGIS.CIVClient.FeatureLayerField field in fieldCollection)
                 {
@@ -328,6 +332,11 @@ namespace K9PatrolManage
                     item.Tag = field;
                     LstFields.Items.Add(item);
                 }
+            }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+                this.txtInputTip.Text = "图层字段获取失败，请检查地图服务!";
+                this.stpInputTip.Visibility = System.Windows.Visibility.Visible;
             }
             catch { }
         }
@@ -363,7 +372,7 @@ namespace K9PatrolManage
                 case "TIME_TYPE":
                     return "smalldatetime";
                 case "TIMESTAMP_TYPE":
-                    return "timestamp";
+                    return "datetime";
                 case "BINARY_TYPE":
                     return "varbinary";
                 case "BLOB_TYPE":
