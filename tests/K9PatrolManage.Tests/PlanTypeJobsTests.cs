@@ -189,6 +189,169 @@ namespace K9PatrolManage.Tests
             Assert.Equal("*您的计划已设置反馈不分组，请点击“下一步”继续.", Named<TextBlock>("txtInputTip").Text);
         }
 
+        [Fact]
+        public void CreateWizardBaseTypeChangeDropsTheLayer()
+        {
+            TipForName("换类巡检");
+            PickLayer("阀门");
+            Assert.True(Named<Button>("_btnNext").IsEnabled);
+            Named<ComboBox>("CombPlanBaseType").SelectedIndex = 1;     // 路径巡检: a line layer is needed
+            Assert.False(Named<Button>("_btnNext").IsEnabled);
+            Assert.Equal("请选择设备类型!", Named<TextBlock>("txtInputTip").Text);
+        }
+
+        [Fact]
+        public void CreateWizardAreaTypeLayerChecksTheName()
+        {
+            Assert.Equal(ErrorMsg.Success, Server<ErrorMsg>((c, done) =>
+            {
+                c.ExecuteCreateProcessCompleted += (s, e) => done.SetResult(e.Result);
+                c.ExecuteCreateProcessAsync("片区父类", "区域巡检", "区范围", "", 0, true, false, new List<EventLinkWord>(),
+                    new List<PatrolServices.FeedBackRow>(), new List<PatrolServices.TableColumn>());
+            }));
+            new InitWizardDialog().InitCreateWizard();
+            Choose(Named<ComboBox>("CombPlanBaseType"), "片区父类");
+            C1TreeView tree = ModuleHost.Find<C1TreeView>(Named<C1DropDown>("drpType"), t => true);
+            tree.Items.Cast<C1TreeViewItem>().SelectMany(i => i.Items.Cast<C1TreeViewItem>())
+                .Single(i => ((LayerManage.ItemHeader)i.Header).Text == "片区").UserClick();
+            // The layer's description arrives with the name still empty.
+            Assert.False(Dispatcher.RunUntil(() => Named<Button>("_btnNext").IsEnabled, TimeSpan.FromSeconds(3)));
+            Assert.Equal("计划名称为空，请填写名称!", Named<TextBlock>("txtInputTip").Text);
+        }
+
+        [Fact]
+        public void CreateWizardLayerDescriptionFails()
+        {
+            TipForName("图层失败巡检");
+            SessionManage.Session.MapServiceUrl = SessionManage.Session.PatrolServerURL + "/NoMaps";
+            C1TreeView tree = ModuleHost.Find<C1TreeView>(Named<C1DropDown>("drpType"), t => true);
+            tree.Items.Cast<C1TreeViewItem>().SelectMany(i => i.Items.Cast<C1TreeViewItem>())
+                .Single(i => ((LayerManage.ItemHeader)i.Header).Text == "阀门").UserClick();
+            WaitUntil(() => MessageBox.LastMessage != null, "failure shown");
+            Assert.False(Named<Button>("_btnNext").IsEnabled);
+        }
+
+        /// <summary>Goes from the first step to the feedback step of a new point type with feedback (grouped or not).</summary>
+        static void ToFeedbackStep(string name, bool grouped)
+        {
+            TipForName(name);
+            PickLayer("阀门");
+            Named<CheckBox>("ChkNeedFeedback").UserClick();
+            if (grouped)
+                Named<CheckBox>("ChkGroupFeedback").UserClick();
+            Next();
+            Next();
+            if (grouped)
+            {
+                Named<TextBox>("tbxGroupName").Text = "外观";
+                Click("添加");
+            }
+            Next();
+        }
+
+        [Fact]
+        public void FeedbackEventNeedsItsCondition()
+        {
+            ToFeedbackStep("条件阀门巡检", false);
+            Named<TextBox>("TxtName").Text = "是否损坏";
+            Named<CheckBox>("ChkActiveEvent").UserClick();
+            Choose(Named<ComboBox>("CombFlowType"), "设备维修");
+            Choose(Named<ComboBox>("CombFlowDescription"), "阀门损坏");
+            Click("添加");                                         // no 是/否 picked
+            Assert.Equal("请选择事件触发条件.", Named<TextBlock>("txtInputTip").Text);
+
+            Choose(Named<ComboBox>("CombDataType"), "整型");
+            Named<CheckBox>("ChkActiveEvent").UserClick();
+            Named<TextBox>("TxtConditionValue").Text = "5";
+            Click("添加");                                         // no operator picked
+            Assert.Equal("请选择事件触发条件.", Named<TextBlock>("txtInputTip").Text);
+            Assert.Empty(Named<ListBox>("LstFdBk").Items);
+
+            Choose(Named<ComboBox>("CombOperSymbol"), ">");
+            Click("添加");
+            Assert.Single(Named<ListBox>("LstFdBk").Items);
+        }
+
+        [Fact]
+        public void DeletingTheLastUsedGroupDisablesNext()
+        {
+            ToFeedbackStep("删组阀门巡检", true);
+            Named<TextBox>("TxtName").Text = "锈蚀";
+            Choose(Named<ComboBox>("CombGroupName"), "外观");
+            Click("添加");
+            Assert.Single(Named<ListBox>("LstFdBk").Items);
+            Click("上一步");
+            RunQueued("group step");
+
+            ListBox groups = Named<ListBox>("LstGroupNames");
+            Choose(groups, "外观");
+            MessageBox.AnswerNext(MessageBoxResult.Yes);
+            Click("删除");
+            WaitUntil(() => groups.Items.Count == 0, "group deleted");
+            Assert.False(Named<Button>("_btnNext").IsEnabled);
+        }
+
+        [Fact]
+        public void CreateWizardExecuteFails()
+        {
+            TipForName("失败重试巡检");
+            PickLayer("阀门");
+            Next();
+            Next();
+            Next();
+            Next();
+            string server = SessionManage.Session.PatrolServerURL;
+            SessionManage.Session.PatrolServerURL = "http://127.0.0.1:1/patrol";   // nothing answers there
+            MessageBox.LastMessage = null;
+            Click("执行");
+            WaitUntil(() => MessageBox.LastMessage != null, "failure shown");
+            Assert.Equal("计划创建向导执行失败，请重试！", Named<TextBlock>("tbkResult").Text);
+            Assert.Equal(Visibility.Visible, Named<Button>("_btnBack").Visibility);
+
+            SessionManage.Session.PatrolServerURL = server;
+            Click("执行");
+            WaitForMessage("创建成功：“失败重试巡检”！");
+        }
+
+        /// <summary>The plan type column step (a wizard of that step alone), once the base type's columns are listed.</summary>
+        static ListBox ShowTypeColumns()
+        {
+            WizardPageWords.NewMetaTypeBaseName = "阀门巡检";
+            WizardDialog dialog = new WizardDialog();
+            dialog.Pages.Add(new StepCreateType());
+            dialog.ShowModal();
+            ListBox columns = Named<ListBox>("lstExistedColumns");
+            WaitUntil(() => columns.Items.Count > 0, "base columns");
+            return columns;
+        }
+
+        [Fact]
+        public void TypeColumnBooleanNeedsItsDefault()
+        {
+            ListBox columns = ShowTypeColumns();
+            int count = columns.Items.Count;
+            Named<TextBox>("TxtName").Text = "已检查";
+            Choose(Named<ComboBox>("CombDataType"), "布尔型");
+            Click("添加");
+            Assert.Equal("布尔型默认值设置错误，请选择“是”或“否”以设置默认值.", Named<TextBlock>("txtInputTip").Text);
+            Choose(Named<ComboBox>("CombBoolDefaultValue"), "是");
+            Click("添加");
+            Assert.Equal(count + 1, columns.Items.Count);
+        }
+
+        [Fact]
+        public void TypeColumnTakesNoBaseColumnName()
+        {
+            ListBox columns = ShowTypeColumns();
+            int count = columns.Items.Count;
+            string taken = (string)((ListBoxItem)columns.Items[0]).Content;
+            Named<TextBox>("TxtName").Text = taken;
+            Choose(Named<ComboBox>("CombDataType"), "整型");
+            Click("添加");
+            Assert.Equal("属性列“" + taken + "”已存在.", Named<TextBlock>("txtInputTip").Text);
+            Assert.Equal(count, columns.Items.Count);
+        }
+
         ErrorMsg CreateType(string name, string parent, bool hasChildren)
         {
             return Server<ErrorMsg>((c, done) =>

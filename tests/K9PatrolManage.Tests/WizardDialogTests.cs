@@ -54,6 +54,34 @@ namespace K9PatrolManage.Tests
         }
 
         [Fact]
+        public void PaneShownAgainIsActivatedAsBefore()
+        {
+            var dlg = new WizardDialog();
+            var first = new CountingPane();
+            dlg.Pages.Add(first);
+            dlg.Pages.Add(new CountingPane());
+            var next = (Button)dlg.FindName("_btnNext");
+            var back = (Button)dlg.FindName("_btnBack");
+            dlg.ShowModal();
+            try
+            {
+                var activations = new List<int>();
+                for (int i = 0; i < 3; i++)
+                {
+                    next.UserClick();
+                    ModuleHost.RunQueued("second page");
+                    int before = first.Activations;
+                    back.UserClick();
+                    ModuleHost.RunQueued("first page");
+                    activations.Add(first.Activations - before);
+                }
+                // Each return to the first page activates it as often as the first return did.
+                Assert.Equal(new[] { activations[0], activations[0], activations[0] }, activations);
+            }
+            finally { dlg.Close(); }
+        }
+
+        [Fact]
         public void PaneFindsItsDialogWhileShown()
         {
             var dlg = new WizardDialog();
