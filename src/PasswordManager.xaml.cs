@@ -32,6 +32,11 @@ namespace K9PatrolManage
 
         void sc_ChangeUserPasswordCompleted(object sender, ChangeUserPasswordCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1.Silverlight.C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             // A null or empty Result means success. Any other value is shown to the user as it is.
             if (string.IsNullOrEmpty(e.Result))
             {

@@ -79,6 +79,11 @@ namespace K9PatrolManage
         void psc_GetPatrolManStatisticsCompleted(object sender, GetPatrolManStatisticsCompletedEventArgs e)
         {
             this.pmLoad.Hide();
+            if (e.Error != null)
+            {
+                C1MessageBox.Show(e.Error.Message);
+                return;
+            }
 
             // A null or empty reply clears the grid and pager so no earlier result stays on
             // screen.
@@ -206,11 +211,10 @@ namespace K9PatrolManage
             // ShowDialog returns a nullable bool.
             if (sfd.ShowDialog() != false)
             {
-                Stream myStream = sfd.OpenFile();
                 // Reads the whole source list, so every row is exported, not just the visible
-                // page.
-                List<PatrolManStatistics> source = ((dgManAnalyzer.ItemsSource as PagedCollectionView)
-                    .SourceCollection as List<PatrolManStatistics>);
+                // page; a query that found no rows leaves no source and exports none.
+                List<PatrolManStatistics> source = dgManAnalyzer.ItemsSource == null ? new List<PatrolManStatistics>()
+                    : ((dgManAnalyzer.ItemsSource as PagedCollectionView).SourceCollection as List<PatrolManStatistics>);
 
                 List<IDictionary> DictList = new List<IDictionary>();
 
@@ -233,7 +237,7 @@ namespace K9PatrolManage
                 XDocument xdoc = Utility.ExportExcelFromC1DataGrid(DictList);
 
                 // Disposing the writer also closes the stream from OpenFile.
-                using (StreamWriter writer = new StreamWriter(myStream))
+                using (StreamWriter writer = new StreamWriter(sfd.OpenFile()))
                 {
                     xdoc.Save(writer);
                 }

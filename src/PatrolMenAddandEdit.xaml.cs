@@ -99,6 +99,7 @@ namespace K9PatrolManage
                         // upload handler turns it green.
                         btChooseFile.Foreground = new SolidColorBrush(Colors.Red);
                         btnSubInfo.Foreground = new SolidColorBrush(Colors.Orange);
+                        isUploaded = false;
                     }
                 }
             }
@@ -308,7 +309,7 @@ namespace K9PatrolManage
             string uristr = uri.AbsolutePath.Substring(1);
             uristr = uristr.Substring(0, uristr.IndexOf('/'));
             // The scheme is always http, whatever scheme the service URL uses.
-            Uri basedAdd = new Uri(Uri.UriSchemeHttp + Uri.SchemeDelimiter + uri.Host + ":" + uri.Port + @"/" + uristr + @"/" + "Handler.ashx" + "?flg=uploadpatrolmanphoto&newusername=" + HttpUtility.HtmlEncode(txtLoginName.Text.Trim()) + "&guid=" + HttpUtility.HtmlEncode(guid), UriKind.Absolute);
+            Uri basedAdd = new Uri(Uri.UriSchemeHttp + Uri.SchemeDelimiter + uri.Host + ":" + uri.Port + @"/" + uristr + @"/" + "Handler.ashx" + "?flg=uploadpatrolmanphoto&newusername=" + Uri.EscapeDataString(txtLoginName.Text.Trim()) + "&guid=" + HttpUtility.HtmlEncode(guid), UriKind.Absolute);
             WebClient client = new WebClient();
 
             client.OpenWriteCompleted += new OpenWriteCompletedEventHandler(webClient_OpenWriteCompleted);
@@ -321,6 +322,12 @@ namespace K9PatrolManage
         {
 
             Stream inputStream = e.UserState as Stream;
+            if (e.Error != null)
+            {
+                inputStream.Close();
+                C1.Silverlight.C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             Stream outputStream = e.Result;
             const int bufferSize = 4096;
             byte[] bytebuffer = new byte[bufferSize];
@@ -330,8 +337,18 @@ namespace K9PatrolManage
             {
                 outputStream.Write(bytebuffer, 0, bytesRead);
             }
-            // Closing the request stream is what sends the POST.
-            outputStream.Close();
+            // Closing the request stream is what sends the POST; a failed request or an error
+            // reply throws here.
+            try
+            {
+                outputStream.Close();
+            }
+            catch (Exception ex)
+            {
+                inputStream.Close();
+                C1.Silverlight.C1MessageBox.Show(ex.Message);
+                return;
+            }
             inputStream.Close();
             btChooseFile.Foreground = new SolidColorBrush(Colors.Green);
             btnSubInfo.Foreground = new SolidColorBrush(Colors.Red);

@@ -193,6 +193,11 @@ namespace K9PatrolManage
         }
         void patrolService_DelPatrolMenCompleted(object sender, PatrolServices.DelPatrolMenCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1.Silverlight.C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             try
             {
                 // The grid drops the rows only when the service reports Success. Otherwise the row
@@ -235,6 +240,12 @@ namespace K9PatrolManage
         private void patrolService_GetPatrolMenCompleted(object sender, PatrolServices.GetPatrolMenCompletedEventArgs e)
         {
             List<PatrolMenMod> list = new List<PatrolMenMod>();
+            if (e.Error != null)
+            {
+                Loading.Hide();
+                C1.Silverlight.C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             try
             {
                 if (e.Result == PatrolServices.ErrorMsg.Success)

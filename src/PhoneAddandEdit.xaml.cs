@@ -128,8 +128,8 @@ namespace K9PatrolManage
         {
             try
             {
-                // A failed or cancelled call makes Result throw, and the empty catch ends that
-                // case with no message, unlike the edit path.
+                // A failed or cancelled call makes Result throw, and the catch reports failure,
+                // as the edit path does.
                 if (e.Result == ErrorMsg.Success)
                 {
                     C1MessageBox.Show("添加成功！");
@@ -144,6 +144,7 @@ namespace K9PatrolManage
             }
             catch
             {
+                C1MessageBox.Show("添加失败");
             }
         }
     }

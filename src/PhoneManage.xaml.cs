@@ -128,7 +128,7 @@ namespace K9PatrolManage
                 {
                     C1MessageBox.Show("手持端设置为未使用?", "请检查手持端状态", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Question, result =>
                         {
-                            if (result == MessageBoxResult.Yes)
+                            if (result == MessageBoxResult.OK)
                             {
                                 C1MessageBox.Show("执行数据更新的操作");
                                 IsEdited = true;

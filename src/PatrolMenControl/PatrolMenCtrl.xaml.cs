@@ -43,7 +43,7 @@ namespace K9PatrolManage.PatrolMenControl
             try
             {
                 // The tree is filled only for a Success result with a non-null list. Any exception
-                // while building it is discarded, leaving whatever items were already added.
+                // while building it is shown, leaving whatever items were already added.
                 if (e.Result == PatrolServices.ErrorMsg.Success)
                 {
                     if (e.patrolmens != null)
@@ -52,7 +52,10 @@ namespace K9PatrolManage.PatrolMenControl
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                C1.Silverlight.C1MessageBox.Show(ex.Message);
+            }
         }
         /// <summary>
         /// Department nodes are added as siblings of the company node, not as its children. People
@@ -115,7 +118,11 @@ namespace K9PatrolManage.PatrolMenControl
 
                             // A person with no stored flag defaults to shown. The flags live in
                             // the session, so a rebuilt tree keeps the user's choices.
-                            if (SessionManage.Session.PatrolMenShowFlg == null || !(SessionManage.Session.PatrolMenShowFlg.Keys.Contains(m.nPTMen_ID)))
+                            if (SessionManage.Session.PatrolMenShowFlg == null)
+                            {
+                                SessionManage.Session.PatrolMenShowFlg = new Dictionary<int, bool>();
+                            }
+                            if (!(SessionManage.Session.PatrolMenShowFlg.Keys.Contains(m.nPTMen_ID)))
                             {
                                 SessionManage.Session.PatrolMenShowFlg.Add(m.nPTMen_ID, true);
                             }

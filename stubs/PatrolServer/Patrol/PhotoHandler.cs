@@ -45,12 +45,12 @@ namespace PatrolServer.Patrol
 
         /// <summary>
         /// Keeps the posted photo (JPEG, PNG or BMP, told by its first bytes) under the login name
-        /// and guid, which the screen sent HTML-encoded; posting the same guid again replaces it.
+        /// and guid (the screen sends the guid HTML-encoded); posting the same guid again replaces it.
         /// </summary>
         async Task Upload(HttpContext context)
         {
             IQueryCollection query = context.Request.Query;
-            string login = WebUtility.HtmlDecode(query["newusername"].ToString()).Trim();
+            string login = query["newusername"].ToString().Trim();
             string guid = WebUtility.HtmlDecode(query["guid"].ToString()).Trim();
             if (!HttpMethods.IsPost(context.Request.Method) || query["flg"] != "uploadpatrolmanphoto"
                 || login.Length == 0 || guid.Length == 0 || guid.Length > 50 || !guid.All(c => char.IsAsciiLetterOrDigit(c) || c == '-'))
