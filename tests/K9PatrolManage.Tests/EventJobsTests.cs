@@ -349,6 +349,15 @@ namespace K9PatrolManage.Tests
             WaitForMessage("密码修改成功！");
         }
 
+        [Fact]
+        public void PasswordChangeThatFailsIsShown()
+        {
+            Session.PatrolServerURL = "http://127.0.0.1:1/patrol";      // the server is down
+            PasswordManager screen = ChangePassword("admin", "abc123", "abc123");
+            WaitUntil(() => System.Windows.MessageBox.LastMessage != null, "failure shown");
+            Assert.Contains(screen.Tag as UIElement, OpenWindows.All);
+        }
+
         static PasswordManager ChangePassword(string old, string password, string confirm)
         {
             BaseToolBar.BaseViewManager.OpenModalPopupBox1(new PasswordManager(), "修改密码", false, PopupBoxEffect.FadeWhiteDown, 400, 300);

@@ -91,9 +91,11 @@ namespace K9PatrolManage.Tests
     public class InspectorJobsTests : IClassFixture<PatrolServerFixture>, IDisposable
     {
         readonly ViewManager vm;
+        readonly PatrolServerFixture server;
 
         public InspectorJobsTests(PatrolServerFixture server)
         {
+            this.server = server;
             ModuleHost.Start(server);
             vm = BaseToolBar.BaseViewManager;
         }
@@ -264,6 +266,51 @@ namespace K9PatrolManage.Tests
             Assert.NotNull(Box("添加巡检员"));
         }
 
+        /// <summary>A photo chosen after an upload is not the uploaded one; a photo the upload fails for is not uploaded.</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void InspectorPhotoNotUploadedIsRefused(bool refusedByServer)
+        {
+            string name = "吴" + Unique(), photo = Path.Combine(Path.GetTempPath(), Unique() + ".png");
+            File.WriteAllBytes(photo, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 });
+            NewInspector(name, 0);
+            C1DataGrid grid = Inspectors(m => m.PTMen_Name == name);
+            InRow<Button>(grid, i => ((Model.PatrolMenMod)i).PTMen_Name == name, b => Equals(b.Content, "编辑")).UserClick();
+            BoxPage form = Opens("编辑 " + name + " 基本信息");
+            OpenFileDialog.ChooseNext(refusedByServer ? typeof(InspectorJobsTests).Assembly.Location : photo);      // not an image: the server refuses it
+            Named<Button>(form, "btChooseFile").UserClick();
+            MessageBox.LastMessage = null;
+            Named<Button>(form, "btnUpload").UserClick();
+            WaitUntil(() => MessageBox.LastMessage != null, "upload answered");
+            Assert.Equal(refusedByServer, MessageBox.LastMessage != "上传成功！");
+            if (!refusedByServer)
+            {
+                OpenFileDialog.ChooseNext(typeof(InspectorJobsTests).Assembly.Location);
+                Named<Button>(form, "btChooseFile").UserClick();
+            }
+            Named<Button>(form, "btnSubInfo").UserClick();
+            Assert.Equal("所选文件未上传，请先上传！", MessageBox.LastMessage);
+            File.Delete(photo);
+        }
+
+        [Fact]
+        public void DisplayControlListsTheInspectorsWithNoFlagsKept()
+        {
+            Session.PatrolMenShowFlg = null;             // the host keeps no show flags yet
+            try
+            {
+                Named<Image>(Open(new TraceManager(vm), "巡检监控"), "imgEndDelete").UserClick();
+                C1.Silverlight.C1TreeView tree = Named<C1.Silverlight.C1TreeView>(Opens("巡线员显示控制"), "patrolMenTree");
+                WaitUntil(() => tree.Items.Cast<C1.Silverlight.C1TreeViewItem>().SelectMany(d => d.Items.Cast<C1.Silverlight.C1TreeViewItem>())
+                    .Any(m => ((PatrolMenControl.ItemHeader)m.Header).Text == "王五"), "王五 in the tree");
+            }
+            finally
+            {
+                if (Session.PatrolMenShowFlg == null) Session.PatrolMenShowFlg = new Dictionary<int, bool>();
+            }
+        }
+
         // Job 2: an inspector's detail, with the trace shown at once or replayed.
 
         BoxPage WangWusDetail(int daysBack)
@@ -412,6 +459,36 @@ namespace K9PatrolManage.Tests
             Named<DatePicker>(screen, "dpEnd").SelectedDate = DateTime.Today.AddDays(-2);
             Named<Button>(screen, "btnOk").UserClick();
             WaitUntil(() => Distance(grid, "王五") == "1500", "the two days' statistics");
+        }
+
+        [Fact]
+        public void StatisticsThatFailAreShown()
+        {
+            Session.PatrolServerURL = "http://127.0.0.1:1/patrol";      // the server is down
+            Open(new PatrolManAnalyzer(), "巡检统计");
+            WaitUntil(() => MessageBox.LastMessage != null, "failure shown");
+        }
+
+        [Fact]
+        public void StatisticsWithNoRowsAreExported()
+        {
+            server.Execute("UPDATE 巡检员 SET 用户ID = -用户ID");      // no inspector among the users: no rows
+            try
+            {
+                PatrolManAnalyzer screen = Open(new PatrolManAnalyzer(), "巡检统计");
+                WaitUntil(() => Named<PanelManage.Loading>(screen, "pmLoad").Visibility == Visibility.Collapsed, "today's statistics");
+                Assert.Null(Named<C1DataGrid>(screen, "dgManAnalyzer").ItemsSource);
+                string file = Path.Combine(Path.GetTempPath(), Unique() + ".xls");
+                SaveFileDialog.ChooseNext(file);
+                Named<Image>(Box("巡检统计"), "btnExport").UserClick();
+                WaitForMessage("输出完成！");
+                Assert.Contains("Workbook", File.ReadAllText(file));
+                File.Delete(file);
+            }
+            finally
+            {
+                server.Execute("UPDATE 巡检员 SET 用户ID = -用户ID");
+            }
         }
 
         /// <summary>In December no later month of this year can be picked, so that check cannot be reached then.</summary>
