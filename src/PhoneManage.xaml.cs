@@ -196,6 +196,11 @@ namespace K9PatrolManage
 
         void patrolService_DelPhoneCompleted(object sender, DelPhoneCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             // Any other result shows nothing and leaves the grid as it was.
             if (e.Result == ErrorMsg.Success)
             {

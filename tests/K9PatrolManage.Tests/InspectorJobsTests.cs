@@ -408,6 +408,25 @@ namespace K9PatrolManage.Tests
             WaitUntil(() => grid.Rows.All(r => ((Model.PhoneMod)r.DataItem).Phone_Number != number), "handset gone");
         }
 
+        [Fact]
+        public void HandsetDeleteThatFailsIsShown()
+        {
+            string number = "138" + Unique();
+            NewHandset(number);
+            server.Execute("CREATE TRIGGER 删除失败 BEFORE DELETE ON 手持端 BEGIN SELECT RAISE(ABORT, '数据库忙'); END");     // the server fails the delete
+            try
+            {
+                C1DataGrid grid = Handsets(p => p.Phone_Number == number);
+                MessageBox.AnswerNext(MessageBoxResult.OK);
+                InRow<Button>(grid, i => ((Model.PhoneMod)i).Phone_Number == number, b => Equals(b.Content, "删除")).UserClick();
+                WaitUntil(() => MessageBox.LastMessage.Contains("数据库忙"), "failure shown");
+            }
+            finally
+            {
+                server.Execute("DROP TRIGGER 删除失败");
+            }
+        }
+
         // Job 9: inspector work statistics.
 
         static string Distance(C1DataGrid grid, string man)
