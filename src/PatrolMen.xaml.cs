@@ -117,12 +117,16 @@ namespace K9PatrolManage
             // Hide times are the show order reversed. The last button shown fades longest (1000
             // ms) and the first shown fades shortest (250 ms).
             HiddenCircles(this.EventBtn, 1000);
+            this.EventBtn.Visibility = Visibility.Collapsed;
 
             HiddenCircles(this.CallBtn, 750);
+            this.CallBtn.Visibility = Visibility.Collapsed;
 
             HiddenCircles(this.TraceBtn, 500);
+            this.TraceBtn.Visibility = Visibility.Collapsed;
 
             HiddenCircles(this.InfoBtn, 250);
+            this.InfoBtn.Visibility = Visibility.Collapsed;
         }
 
         /** begin 动画
@@ -151,8 +155,6 @@ namespace K9PatrolManage
 
             Storyboard.SetTargetProperty(da, new PropertyPath("Opacity"));
             sb.Children.Add(da);
-            // The button is collapsed once it has faded out, unless it is being shown again.
-            sb.Completed += (s, e) => { if ((target as UIElement).Opacity == 0) (target as UIElement).Visibility = Visibility.Collapsed; };
             sb.Begin();
         }
 
