@@ -128,7 +128,7 @@ namespace K9PatrolManage
                 {
                     C1MessageBox.Show("手持端设置为未使用?", "请检查手持端状态", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Question, result =>
                         {
-                            if (result == MessageBoxResult.Yes)
+                            if (result == MessageBoxResult.OK)
                             {
                                 C1MessageBox.Show("执行数据更新的操作");
                                 IsEdited = true;
@@ -196,6 +196,11 @@ namespace K9PatrolManage
 
         void patrolService_DelPhoneCompleted(object sender, DelPhoneCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                C1MessageBox.Show(e.Error.Message);
+                return;
+            }
             // Any other result shows nothing and leaves the grid as it was.
             if (e.Result == ErrorMsg.Success)
             {
