@@ -282,10 +282,12 @@ namespace K9PatrolManage.Tests
             Assert.DoesNotContain(ToDo("1"), i => i.CASENAME == name);
         }
 
-        [Fact]
-        public void CaseAtLastStepIsArchived()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CaseAtLastStepIsArchived(bool archivedMeanwhile)
         {
-            string name = AddCase("建设路管线破裂");
+            string name = AddCase(archivedMeanwhile ? "青年路管线破裂" : "建设路管线破裂");
             EventInfo item = ToDo("1").Single(i => i.CASENAME == name);
             Assert.Equal("", Events<string>((c, done) =>
             {
@@ -296,6 +298,13 @@ namespace K9PatrolManage.Tests
             C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
             System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);            // Yes to 归档
             ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
+            if (archivedMeanwhile)
+            {
+                WaitForMessage("已达到工作流终点，无法向下移交。是否归档？");
+                server.Execute("UPDATE 事件 SET 是否归档 = 1 WHERE 事件名称 = @p0", name);   // archived meanwhile elsewhere
+                WaitForMessage("案件不存在或已归档");                                     // not reported archived
+                return;
+            }
             WaitForMessage("完成事件归档！");
             Assert.DoesNotContain(ToDo(""), i => i.CASENAME == name);
         }
@@ -372,25 +381,6 @@ namespace K9PatrolManage.Tests
             WaitUntil(() => System.Windows.MessageBox.LastMessage != null, "failure shown");
             Assert.NotEqual("事件添加成功", System.Windows.MessageBox.LastMessage);
             Assert.Contains(box.Tag as UIElement, OpenWindows.All);
-        }
-
-        [Fact]
-        public void CaseArchivedMeanwhileIsNotReportedArchived()
-        {
-            string name = AddCase("青年路管线破裂");
-            EventInfo item = ToDo("1").Single(i => i.CASENAME == name);
-            Assert.Equal("", Events<string>((c, done) =>
-            {
-                c.HandoverCaseCompleted += (s, e) => done.SetResult(e.Result);
-                c.HandoverCaseAsync((int)item.ID0, 1, HandoverDirection.Forward, "", new List<ActivityAndUserPolymer> { new ActivityAndUserPolymer { ActivityID = 6, UserID = 1 } });
-            }));
-            OpenEvents(new EventMan(Session.UserInfo), "事件管理");
-            C1DataGrid grid = Named<C1DataGrid>("_dataGrid");
-            System.Windows.MessageBox.AnswerNext(MessageBoxResult.OK);            // Yes to 归档
-            ClickCell(Row<EventInfo>(grid, i => i.CASENAME == name), grid, "移交");
-            WaitForMessage("已达到工作流终点，无法向下移交。是否归档？");
-            server.Execute("UPDATE 事件 SET 是否归档 = 1 WHERE 事件名称 = @p0", name);   // archived meanwhile elsewhere
-            WaitForMessage("案件不存在或已归档");
         }
 
         [Fact]
