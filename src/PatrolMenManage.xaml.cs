@@ -275,8 +275,10 @@ namespace K9PatrolManage
                         this._dataGrid.ItemsSource = pc;
                         this._dataPager.Source = pc;
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        C1.Silverlight.C1MessageBox.Show(ex.Message);
+                    }
                 }
                 // The overlay is hidden on every result. A non-Success result leaves the previous
                 // items in the grid.
