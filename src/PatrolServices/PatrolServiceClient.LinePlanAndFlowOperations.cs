@@ -24,16 +24,16 @@ namespace K9PatrolManage.PatrolServices {
             // GetDefaultValueForInitialization gives default(int), which is 0. It only gives the
             // out variable a starting value; the End call always overwrites it before the value is
             // used.
-            int pointCount = base.GetDefaultValueForInitialization<int>();
+            int changedRowCount = base.GetDefaultValueForInitialization<int>();
             // If the service call failed, End throws here. ClientBase catches the exception and
             // hands it to the completed callback as e.Error, so this array is never built in that
             // case.
-            K9PatrolManage.PatrolServices.ErrorMsg retVal = ((IPatrolService)(this)).EndAssignPointRowPlan(out pointCount, result);
+            K9PatrolManage.PatrolServices.ErrorMsg retVal = ((IPatrolService)(this)).EndAssignPointRowPlan(out changedRowCount, result);
             // The order is the out value first, then the ErrorMsg return value.
             // AssignPointRowPlanCompletedEventArgs receives this array as Results, so the order
             // must keep matching what that class reads.
             return new object[] {
-                    pointCount,
+                    changedRowCount,
                     retVal};
         }
         
