@@ -157,8 +157,8 @@ namespace K9PatrolManage.PatrolServices {
             // sends back.
             int pointCount = base.GetDefaultValueForInitialization<int>();
             K9PatrolManage.PatrolServices.ErrorMsg retVal = ((IPatrolService)(this)).EndInsertLinePlanRow(out pointCount, result);
-            // pointCount comes first and retVal second. InsertLinePlanRowEventArgs receives this
-            // order.
+            // pointCount comes first and retVal second. InsertLinePlanRowCompletedEventArgs
+            // receives this order.
             return new object[] {
                     pointCount,
                     retVal};

@@ -41,7 +41,7 @@ namespace K9PatrolManage.PatrolServices {
 		public System.Collections.Generic.List<K9PatrolManage.PatrolServices.K9PatrolMetaType> K9MetaTypes {
             get {
                 this.RaiseExceptionIfNecessary();
-                // Performs the same check as Result. The shown caller reads the list only after
+                // Performs the same check as Result. Its callers read the list only after
                 // the status is Success.
                 return ((System.Collections.Generic.List<K9PatrolManage.PatrolServices.K9PatrolMetaType>)(this.results[0]));
             }
