@@ -481,9 +481,9 @@ namespace K9PatrolManage
                     // Second-level entries are those whose parent name equals the area type text
                     // itself. Third-level entries are those whose parent name equals a
                     // second-level table name. No deeper levels are built.
-                    var speciaity_item = from child in meta_point where child.StrParentTabelName == "点范围" select child;
+                    var speciality_item = from child in meta_point where child.StrParentTabelName == "点范围" select child;
 
-                    foreach (PatrolServices.PTMTTBL parent in speciaity_item)
+                    foreach (PatrolServices.PTMTTBL parent in speciality_item)
                     {
                         TreeViewItem specialTreeViewItem = new TreeViewItem();
                         specialTreeViewItem.Header = parent.StrPlanTableName;
@@ -517,9 +517,9 @@ namespace K9PatrolManage
                     root1.Style = (Style)(Application.Current.Resources["detailTreeViewItemStyle"]);
                     root1.IsExpanded = true;
 
-                    var speciaity_item = from child in meta_line where child.StrParentTabelName == "线范围" select child;
+                    var speciality_item = from child in meta_line where child.StrParentTabelName == "线范围" select child;
 
-                    foreach (PatrolServices.PTMTTBL parent in speciaity_item)
+                    foreach (PatrolServices.PTMTTBL parent in speciality_item)
                     {
 
                         TreeViewItem specialTreeViewItem = new TreeViewItem();
@@ -554,9 +554,9 @@ namespace K9PatrolManage
                     root1.Style = (Style)(Application.Current.Resources["detailTreeViewItemStyle"]);
                     root1.IsExpanded = true;
 
-                    var speciaity_item = from child in meta_area where child.StrParentTabelName == "区范围" select child;
+                    var speciality_item = from child in meta_area where child.StrParentTabelName == "区范围" select child;
 
-                    foreach (PatrolServices.PTMTTBL parent in speciaity_item)
+                    foreach (PatrolServices.PTMTTBL parent in speciality_item)
                     {
 
                         TreeViewItem specialTreeViewItem = new TreeViewItem();
@@ -593,7 +593,7 @@ namespace K9PatrolManage
             }
         }
 
-        private void TreeOfLife_Loaded(object sender, RoutedEventArgs e)
+        private void QueryFirstTreeItemPlans(object sender, RoutedEventArgs e)
         {
             if (TreeOfLife.Items.Count == 0 || (TreeOfLife.Items[0] as TreeViewItem).Tag == null)
                 return;
@@ -683,14 +683,14 @@ namespace K9PatrolManage
                             models.Add(model);
                         });
 
-                    PagedCollectionView userCV = new PagedCollectionView(models);
+                    PagedCollectionView planCV = new PagedCollectionView(models);
                     // The page size follows the grid height set in Loaded. Example: a height of
                     // 560 gives 560 / 28 = 20, and minus 2 leaves 18 rows per page. Math.Round
                     // rounds exact halves to even.
                     PageSize = Convert.ToInt32(Math.Round(this._dataGrid.Height / 28)) - 2;
-                    userCV.PageSize = PageSize;
-                    this._dataGrid.ItemsSource = userCV;
-                    this._dataPager.Source = userCV;
+                    planCV.PageSize = PageSize;
+                    this._dataGrid.ItemsSource = planCV;
+                    this._dataPager.Source = planCV;
                 }
                 else
                 {
@@ -747,13 +747,13 @@ namespace K9PatrolManage
                                 models.Add(model);
                             });
 
-                        PagedCollectionView userCV = new PagedCollectionView(models);
+                        PagedCollectionView planCV = new PagedCollectionView(models);
                         // The same height-based page size as in the area list. A height of 560
                         // gives 18 rows.
                         PageSize = Convert.ToInt32(Math.Round(this._dataGrid.Height / 28)) - 2;
-                        userCV.PageSize = PageSize;
-                        this._dataGrid.ItemsSource = userCV;
-                        this._dataPager.Source = userCV;
+                        planCV.PageSize = PageSize;
+                        this._dataGrid.ItemsSource = planCV;
+                        this._dataPager.Source = planCV;
                     }
                     else
                     {
@@ -764,13 +764,13 @@ namespace K9PatrolManage
                             models.Add(model);
                         });
 
-                        PagedCollectionView userCV = new PagedCollectionView(models);
+                        PagedCollectionView planCV = new PagedCollectionView(models);
                         // The same height-based page size as in the area list. A height of 560
                         // gives 18 rows.
                         PageSize = Convert.ToInt32(Math.Round(this._dataGrid.Height / 28)) - 2;
-                        userCV.PageSize = PageSize;
-                        this._dataGrid.ItemsSource = userCV;
-                        this._dataPager.Source = userCV;
+                        planCV.PageSize = PageSize;
+                        this._dataGrid.ItemsSource = planCV;
+                        this._dataPager.Source = planCV;
                     }
                 }
                 else
@@ -851,14 +851,14 @@ namespace K9PatrolManage
             {
                 PatrolLinePieceModel model = cell.Row.DataItem as PatrolLinePieceModel;
                 strGeoArea = model.strGeoArea;
-                // Stored here because LocatoToMap reads it for the line arrival query instead of
+                // Stored here because LocateToMap reads it for the line arrival query instead of
                 // taking it as an argument.
                 lineplanID = model.nID;
             }
             // The draw tool is reset before anything is drawn, so a half-finished sketch does not
             // mix with the located geometry.
             initDraw();
-            LocatoToMap(CurrentAreaType, strGeoArea);
+            LocateToMap(CurrentAreaType, strGeoArea);
             (this.Tag as BoxPage).Close();
         }
 
@@ -868,7 +868,7 @@ namespace K9PatrolManage
         /// <param name="strGeoType"></param>
         /// <param name="strGeometry"></param>
         /// <returns></returns>
-        private Zondy.MapGIS.CIVClient.Geometry.Geometry LocatoToMap(string strGeoType, string strGeometry)
+        private Zondy.MapGIS.CIVClient.Geometry.Geometry LocateToMap(string strGeoType, string strGeometry)
         {
             Zondy.MapGIS.CIVClient.Geometry.Geometry geometry = null;
             Zondy.MapGIS.CIVClient.Geometry.PointCollection points = new Zondy.MapGIS.CIVClient.Geometry.PointCollection();
@@ -939,23 +939,23 @@ namespace K9PatrolManage
                         {
                             MapPoint mapPoint = points[i];
                             string graphicId = i.ToString();
-                            SimpleMarkerSymbol blueMarkerSymbol = new SimpleMarkerSymbol();
-                            blueMarkerSymbol.Color = new SolidColorBrush(System.Windows.Media.Colors.Red);
-                            blueMarkerSymbol.Size = 2;
-                            Graphic graphicPointg = new Graphic() { Geometry = mapPoint, Symbol = blueMarkerSymbol };
-                            (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(graphicPointg);
+                            SimpleMarkerSymbol markerSymbol = new SimpleMarkerSymbol();
+                            markerSymbol.Color = new SolidColorBrush(System.Windows.Media.Colors.Red);
+                            markerSymbol.Size = 2;
+                            Graphic graphicPoint = new Graphic() { Geometry = mapPoint, Symbol = markerSymbol };
+                            (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(graphicPoint);
                         }
                         polygon.Rings.Add(points);
                         geometry = polygon;
                         MapGISClientControl.BaseToolBar.DrawMap.ZoomTo(geometry.Extent);
-                        FillSymbol blueFillSymbol = new SimpleFillSymbol
+                        FillSymbol fillSymbol = new SimpleFillSymbol
                         {
                             BorderBrush = new SolidColorBrush(System.Windows.Media.Colors.Black),
                             BorderThickness = 2,
                             Fill = new SolidColorBrush(System.Windows.Media.Color.FromArgb(112, 112, 112, 112))
                         };
-                        Graphic graphicPolygong = new Graphic() { Symbol = blueFillSymbol, Geometry = geometry };
-                        (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(graphicPolygong);
+                        Graphic graphicPolygon = new Graphic() { Symbol = fillSymbol, Geometry = geometry };
+                        (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(graphicPolygon);
                         break;
                 }
             }
@@ -983,16 +983,16 @@ namespace K9PatrolManage
                         SimpleMarkerSymbol outMarkSymbol = new SimpleMarkerSymbol();
                         outMarkSymbol.Color = new SolidColorBrush(System.Windows.Media.Colors.Red);
                         outMarkSymbol.Size = 10;
-                        Graphic markHGraphic = new Graphic() { Geometry = graphicPoint, Symbol = outMarkSymbol };
+                        Graphic markGraphic = new Graphic() { Geometry = graphicPoint, Symbol = outMarkSymbol };
 
 
-                        (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(markHGraphic);
+                        (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(markGraphic);
                         //到位信息
-                        TextSymbol eqpnameTextSymbol = new TextSymbol();
-                        eqpnameTextSymbol.Text = text;
-                        eqpnameTextSymbol.Foreground = new SolidColorBrush(System.Windows.Media.Colors.Red);
-                        Graphic eqpnameTextGraphic = new Graphic() { Geometry = graphicPoint, Symbol = eqpnameTextSymbol };
-                        (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(eqpnameTextGraphic);
+                        TextSymbol arriveTextSymbol = new TextSymbol();
+                        arriveTextSymbol.Text = text;
+                        arriveTextSymbol.Foreground = new SolidColorBrush(System.Windows.Media.Colors.Red);
+                        Graphic arriveTextGraphic = new Graphic() { Geometry = graphicPoint, Symbol = arriveTextSymbol };
+                        (MapGISClientControl.BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(arriveTextGraphic);
                     }
                 }
             }
