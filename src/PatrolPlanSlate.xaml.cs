@@ -808,20 +808,14 @@ namespace K9PatrolManage
                 {
                     PatrolPieceModel model = cell.Row.DataItem as PatrolPieceModel;
                     //传递行唯一编码，表名-》设备类型
-                    int equipID = model.nID;
-                    string tableName = CurrentTableName;
-                    string gemoType = CurrentAreaType;
-                    PointDetail detail = new PointDetail(equipID, tableName, gemoType,this);
+                    PointDetail detail = new PointDetail(model.nID, CurrentTableName, CurrentAreaType,this);
                     viewManager.OpenModalPopupBox1(detail, "查看详情", true, PopupBoxEffect.SlideLeft, 400, 600);
                 }
                 else
                 {
                     PatrolLinePieceModel model = cell.Row.DataItem as PatrolLinePieceModel;
                     //传递行唯一编码，表名-》设备类型
-                    int equipID = model.nID;
-                    string tableName = CurrentTableName;
-                    string gemoType = CurrentAreaType;
-                    PointDetail detail = new PointDetail(equipID, tableName, gemoType, this);
+                    PointDetail detail = new PointDetail(model.nID, CurrentTableName, CurrentAreaType, this);
                     viewManager.OpenModalPopupBox1(detail, "查看详情", true, PopupBoxEffect.SlideLeft, 400, 600);
                 }
             }
@@ -977,7 +971,7 @@ namespace K9PatrolManage
                 {
                     foreach (K9PatrolManage.PatrolServices.LinePoint linePoint in e.linePoints)
                     {
-                        Zondy.MapGIS.CIVClient.Geometry.MapPoint graphicPoint = new Zondy.MapGIS.CIVClient.Geometry.MapPoint((double)linePoint.CoordernateX.Value, (double)linePoint.CoordernateY.Value);
+                        Zondy.MapGIS.CIVClient.Geometry.MapPoint graphicPoint = new Zondy.MapGIS.CIVClient.Geometry.MapPoint(linePoint.CoordernateX.Value, linePoint.CoordernateY.Value);
                         string text = linePoint.IsArrived == false ? "未到位:" + linePoint.Position + "," + linePoint.ArriveTime :
                             "已到位:" + linePoint.Position + "," + linePoint.ArriveTime;
                         SimpleMarkerSymbol outMarkSymbol = new SimpleMarkerSymbol();
