@@ -46,7 +46,7 @@ namespace K9PatrolManage
         private ContentWindow resultWindow;//查询结果列表
         private Query query;
         private QueryTaskResult results = new QueryTaskResult();
-        private int lineServiceInvokeTimes = 0;
+        private int completedServiceInvokeTimes = 0;
         private int wishServiceInvokeTimes = 0;
         private BoxPage boxPage;
         public bool IsCompleted = true;//判断是否绘制完成
@@ -172,8 +172,8 @@ namespace K9PatrolManage
             if (IsCompleted)
             {
                 MapToolBar.NoClear = true;
-                GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-                raphicslayer.Graphics.Clear();
+                GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+                graphicsLayer.Graphics.Clear();
                 viewManager.RemoveDrawEvent();
                 viewManager.AddDrawEvent(viewManager.DrawObject, DrawObject_DrawPolylineBeginComplete, DrawEventType.DrawBegined);
                 viewManager.AddDrawEvent(viewManager.DrawObject, DrawObject_DrawPolylineSingleComplete, DrawEventType.DrawSingleCompleted);
@@ -209,8 +209,8 @@ namespace K9PatrolManage
         {
             Symbol fsymbol = this.LayoutRoot.Resources["DefaultFillSymbol"] as Symbol;
             Graphic graphic = new Graphic() { Geometry = args.Geometry, Symbol = fsymbol };
-            GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-            raphicslayer.Graphics.Add(graphic);
+            GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+            graphicsLayer.Graphics.Add(graphic);
             ptgeometry = args.Geometry;
         }
         /// <summary>按钮事件--查询
@@ -258,7 +258,7 @@ namespace K9PatrolManage
             results.LayerID = layerId;
             results.guid = args.guid;
 
-            ResultSummarylist llstresult = new ResultSummarylist(results, query);
+            ResultSummarylist summaryList = new ResultSummarylist(results, query);
             resultWindow = new ContentWindow(panelManage, EquipType + "巡检点过滤");
             resultWindow.TargetMaxHeight = 250;
             resultWindow.Title = EquipType + "巡检点过滤";
@@ -266,15 +266,15 @@ namespace K9PatrolManage
             resultWindow.IsWidthResizeable = true;
             resultWindow.IsHeightResizeable = true;
             resultWindow.VerticalContentAlignment = VerticalAlignment.Top;
-            resultWindow.Content = llstresult;
+            resultWindow.Content = summaryList;
             resultWindow.IsOpen = true;
 
             if (results.FeatureSet.Features.Count > 0)
             {
                 ContentWindow.ButtonClick detail = new ContentWindow.ButtonClick(DetailButtonClick);
                 resultWindow.AddbuttonClickProperty(Session.CurrentThemes[0] + "list.png", detail);//查看详细结果
-                ContentWindow.ButtonClick excute = new ContentWindow.ButtonClick(ExcuteButtonClick);
-                resultWindow.AddbuttonClickProperty(Session.CurrentThemes[0] + "apply.png", excute);//执行查询操作
+                ContentWindow.ButtonClick execute = new ContentWindow.ButtonClick(ExecuteButtonClick);
+                resultWindow.AddbuttonClickProperty(Session.CurrentThemes[0] + "apply.png", execute);//执行查询操作
             }
 
             ContentWindow cw = (((((this.Parent as StackPanel).Parent as ScrollViewer).Parent as Grid).Parent as Border).Parent as Grid).Parent as ContentWindow;
@@ -299,7 +299,7 @@ namespace K9PatrolManage
         /// <summary>执行查询操作事件
         /// </summary>
         /// <param name="sender"></param>
-        private void ExcuteButtonClick(object sender, MouseEventArgs args)
+        private void ExecuteButtonClick(object sender, MouseEventArgs args)
         {
             resultWindow.ShowWaitAnimation();
             (resultWindow.Content as ResultSummarylist).Visibility = System.Windows.Visibility.Collapsed;
@@ -332,10 +332,10 @@ namespace K9PatrolManage
             MapPoint startPoint = BaseToolBar.DrawMap.ScreenToMap(mouseDownPoint);
             if (flag == 0)
             {
-                LinePointSet linePpintSet = new LinePointSet(this, startPoint, this.AreaType);
-                linePpintSet.Title = "设定到位点信息";
-                linePpintSet.Background = new SolidColorBrush(Color.FromArgb(112, 112, 112, 112));
-                linePpintSet.Show();
+                LinePointSet linePointSet = new LinePointSet(this, startPoint, this.AreaType);
+                linePointSet.Title = "设定到位点信息";
+                linePointSet.Background = new SolidColorBrush(Color.FromArgb(112, 112, 112, 112));
+                linePointSet.Show();
                 flag++;
             }
         }
@@ -349,8 +349,8 @@ namespace K9PatrolManage
             Polyline polyLineGraphObj = (Polyline)polylineGeo;
             ///创建线图形
             Graphic curGraphic = new Graphic { Symbol = this.viewManager.LineSymbol, Geometry = polyLineGraphObj };
-            GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-            raphicslayer.Graphics.Add(curGraphic);
+            GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+            graphicsLayer.Graphics.Add(curGraphic);
             C1.Silverlight.C1MessageBox.Show("确认结束路径绘制,进入下一步操作?", "结束路径绘制", C1.Silverlight.C1MessageBoxButton.YesNoCancel, C1.Silverlight.C1MessageBoxIcon.Question, (result =>
             {
                 if (result == MessageBoxResult.Yes)
@@ -377,16 +377,16 @@ namespace K9PatrolManage
             Polyline geometryPolyline = (Polyline)polylinegeo;
             MapPoint lastMapPoint = new MapPoint();
             lastMapPoint = geometryPolyline.Paths.Last().Last();
-            SimpleMarkerSymbol bss = new SimpleMarkerSymbol();
-            bss.Size = 5;
-            bss.Color = new SolidColorBrush(Colors.Red); ;
-            Graphic lastGraphic = new Graphic { Geometry = lastMapPoint, Symbol = bss };
-            GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-            raphicslayer.Graphics.Add(lastGraphic);
-            LinePointSet linePpintSet = new LinePointSet(this, lastMapPoint, this.AreaType);
-            linePpintSet.Title = "设定到位点信息";
-            linePpintSet.Background = new SolidColorBrush(Color.FromArgb(112, 112, 112, 112));
-            linePpintSet.Show();
+            SimpleMarkerSymbol markerSymbol = new SimpleMarkerSymbol();
+            markerSymbol.Size = 5;
+            markerSymbol.Color = new SolidColorBrush(Colors.Red); ;
+            Graphic lastGraphic = new Graphic { Geometry = lastMapPoint, Symbol = markerSymbol };
+            GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+            graphicsLayer.Graphics.Add(lastGraphic);
+            LinePointSet linePointSet = new LinePointSet(this, lastMapPoint, this.AreaType);
+            linePointSet.Title = "设定到位点信息";
+            linePointSet.Background = new SolidColorBrush(Color.FromArgb(112, 112, 112, 112));
+            linePointSet.Show();
         }
         #endregion
 
@@ -400,14 +400,14 @@ namespace K9PatrolManage
             MapPoint lastMapPoint = new MapPoint();
             lastMapPoint = polyGeo.Rings.Last()[polyGeo.Rings.Last().Count - 2];
             Graphic curGraphic = new Graphic { Symbol = this.viewManager.FillSymbol, Geometry = polyGeo };
-            GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-            raphicslayer.ClearGraphics();
-            raphicslayer.Graphics.Add(curGraphic);//刷新涂层
-            SimpleMarkerSymbol bss = new SimpleMarkerSymbol();
-            bss.Size = 5;
-            bss.Color = new SolidColorBrush(Colors.Red); ;
-            Graphic lastGraphic = new Graphic { Geometry = lastMapPoint, Symbol = bss };
-            raphicslayer.Graphics.Add(lastGraphic);
+            GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+            graphicsLayer.ClearGraphics();
+            graphicsLayer.Graphics.Add(curGraphic);//刷新涂层
+            SimpleMarkerSymbol markerSymbol = new SimpleMarkerSymbol();
+            markerSymbol.Size = 5;
+            markerSymbol.Color = new SolidColorBrush(Colors.Red); ;
+            Graphic lastGraphic = new Graphic { Geometry = lastMapPoint, Symbol = markerSymbol };
+            graphicsLayer.Graphics.Add(lastGraphic);
             AreaSet areaSet = new AreaSet(this, polyGeo, this.AreaType);
             areaSet.Title = "设定区域信息";
             areaSet.Background = new SolidColorBrush(Color.FromArgb(112, 112, 112, 112));
@@ -423,8 +423,8 @@ namespace K9PatrolManage
             ((((((this.Parent as StackPanel).Parent as ScrollViewer).Parent as Grid).Parent as Border).Parent as Grid).Parent as ContentWindow).IsOpen = false;
             IsCompleted = true;
             MapToolBar.NoClear = false;
-            GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-            raphicslayer.ClearGraphics();
+            GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+            graphicsLayer.ClearGraphics();
             Session.CanvasLinePoint.Children.Clear();
             initDraw();
         }
@@ -472,8 +472,8 @@ namespace K9PatrolManage
                     viewManager.OpenModalPopupBox(new PatrolPlanSlate(viewManager, panelManage), "巡检计划", false, PopupBoxEffect.FadeWhiteDown);
                 }
             }));
-            GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-            raphicslayer.ClearGraphics();
+            GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+            graphicsLayer.ClearGraphics();
             ((((((this.Parent as StackPanel).Parent as ScrollViewer).Parent as Grid).Parent as Border).Parent as Grid).Parent as ContentWindow).IsOpen = false;
         }
         #endregion
@@ -664,8 +664,8 @@ namespace K9PatrolManage
         {
             try
             {
-                lineServiceInvokeTimes++;
-                if (lineServiceInvokeTimes == wishServiceInvokeTimes)
+                completedServiceInvokeTimes++;
+                if (completedServiceInvokeTimes == wishServiceInvokeTimes)
                 {
                     string prompt = "";
                     try
@@ -787,8 +787,8 @@ namespace K9PatrolManage
         {
             //使绘制对象产生效果
             viewManager.DrawObject.IsEnabled = true;
-            GraphicsLayer raphicslayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
-            raphicslayer.ClearGraphics();
+            GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
+            graphicsLayer.ClearGraphics();
             viewManager.RemoveDrawEvent();
             viewManager.DrawObject.Deactivate();
             viewManager.DrawObject.DrawMode = DrawMode.FreeHandPoint;
