@@ -345,8 +345,7 @@ namespace K9PatrolManage
         public void DrawObject_DrawPolylineComplete(object sender, DrawEventArgs args)
         {
             this.viewManager.DrawObject.IsEnabled = false;
-            Geometry polylineGeo = args.Geometry;
-            Polyline polyLineGraphObj = (Polyline)polylineGeo;
+            Polyline polyLineGraphObj = (Polyline)args.Geometry;
             ///创建线图形
             Graphic curGraphic = new Graphic { Symbol = this.viewManager.LineSymbol, Geometry = polyLineGraphObj };
             GraphicsLayer graphicsLayer = BaseToolBar.DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer;
@@ -373,8 +372,7 @@ namespace K9PatrolManage
         /// <param name="args"></param>
         public void DrawObject_DrawPolylineSingleComplete(object sender, DrawEventArgs args)
         {
-            Geometry polylinegeo = args.Geometry;
-            Polyline geometryPolyline = (Polyline)polylinegeo;
+            Polyline geometryPolyline = (Polyline)args.Geometry;
             MapPoint lastMapPoint = new MapPoint();
             lastMapPoint = geometryPolyline.Paths.Last().Last();
             SimpleMarkerSymbol markerSymbol = new SimpleMarkerSymbol();
