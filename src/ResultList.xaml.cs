@@ -25,7 +25,7 @@ namespace K9PatrolManage
     public partial class ResultList : UserControl
     {
         // 变量声明
-        private ViewManager vMananger;
+        private ViewManager viewManager;
         private Query query = null;
         private QueryTask queryTask = null;
         private int total = 0;
@@ -48,13 +48,13 @@ namespace K9PatrolManage
             pmLoad.CloseTip();
             pmLoad.Show();
             this.exportDatas = new List<IDictionary>();
-            this.vMananger = BaseToolBar.BaseViewManager;
+            this.viewManager = BaseToolBar.BaseViewManager;
             this.geometry = geometry;
             this.IsPlanCreator = IsPlanCreator;
             this.toolBar = toolBar;
             // The grid size follows the host layout as measured at construction time.
-            this._dataGrid.Height = this.vMananger.LayoutRoot.ActualHeight-185;
-            this._dataGrid.Width = this.vMananger.LayoutRoot.ActualWidth - 150;
+            this._dataGrid.Height = this.viewManager.LayoutRoot.ActualHeight-185;
+            this._dataGrid.Width = this.viewManager.LayoutRoot.ActualWidth - 150;
             this._dataGrid.Loaded += new RoutedEventHandler(_dataGrid_Loaded);
             this._dataGrid.LoadedCellPresenter += new EventHandler<DataGridCellEventArgs>(_dataGrid_LoadedCellPresenter);
 
@@ -75,7 +75,7 @@ namespace K9PatrolManage
             // the record count. At 25 px per row, a 500 px grid gives 20 rows per page.
             pcv.PageSize = (int)_dataGrid.Height / 25;
             this._dataPager.Source = pcv;
-            this.Loaded += new RoutedEventHandler(GridList_Loaded);
+            this.Loaded += new RoutedEventHandler(ResultList_Loaded);
         }
 
         /// <summary>
@@ -102,18 +102,18 @@ namespace K9PatrolManage
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void GridList_Loaded(object sender, RoutedEventArgs e)
+        private void ResultList_Loaded(object sender, RoutedEventArgs e)
         {
 
-            (this.Tag as BoxPage).AddOperation(Utility.GetTitalImage("btnStat", "/Resource/statistics.png", "统计", img_MouseLeftButtonDown));
+            (this.Tag as BoxPage).AddOperation(Utility.GetTitalImage("btnStat", "/Resource/statistics.png", "统计", btnStat_MouseLeftButtonDown));
             (this.Tag as BoxPage).AddOperation(Utility.GetExportImageControl("导出", btnExport_MouseLeftButtonDown));
 
         }
 
-        private void img_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void btnStat_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             (this.Tag as BoxPage).Visibility = System.Windows.Visibility.Collapsed;
-            BoxPage box = vMananger.OpenModalPopupBox(new StatAndAccount(results.LayerID, results.guid, vMananger), results.LayerName + "统计", false, PopupBoxEffect.FlyInTop);
+            BoxPage box = viewManager.OpenModalPopupBox(new StatAndAccount(results.LayerID, results.guid, viewManager), results.LayerName + "统计", false, PopupBoxEffect.FlyInTop);
             box.CloseComplete += (s, a) => (this.Tag as BoxPage).Visibility = System.Windows.Visibility.Visible;
         }
 
@@ -230,7 +230,7 @@ namespace K9PatrolManage
 
         private void HyperlinkButton_Click(object sender, RoutedEventArgs e)
         {
-            vMananger.OpenModalPopupBox(new DetailList(results.FeatureSet.Features[_dataGrid.SelectedIndex], results.LayerName, this.vMananger.ActualWidth,this.vMananger.ActualHeight, this.vMananger), "查询", false, PopupBoxEffect.FlyInTop);
+            viewManager.OpenModalPopupBox(new DetailList(results.FeatureSet.Features[_dataGrid.SelectedIndex], results.LayerName, this.viewManager.ActualWidth,this.viewManager.ActualHeight, this.viewManager), "查询", false, PopupBoxEffect.FlyInTop);
         }
 
         List<Dictionary<string, object>> preparedPlanRows = new List<Dictionary<string, object>>();
