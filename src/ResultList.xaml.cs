@@ -247,11 +247,9 @@ namespace K9PatrolManage
             var cell = _dataGrid.GetCellFromFrameworkElement(sender as FrameworkElement);
             if (cell != null)
             {
-                var row = cell.Row;
-                var index = row.Index;
                 // Selecting the row makes SelectedIndex point at the row whose checkbox changed,
                 // and the attributes are read from that index.
-                _dataGrid.SelectedIndex = index;
+                _dataGrid.SelectedIndex = cell.Row.Index;
                 Dictionary<string, object> attrs = results.FeatureSet.Features[_dataGrid.SelectedIndex].Attributes;
                 attrs = notAllPlanRows.Concat(canceledPlanRows).FirstOrDefault(r => r["OID"].ToString() == attrs["OID"].ToString()) ?? attrs;
                 if (!Convert.ToBoolean(this.chkAll.IsChecked))
