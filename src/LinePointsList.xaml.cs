@@ -85,9 +85,7 @@ namespace K9PatrolManage
         /// <param name="e"></param>
         private void hyplkbtnLocate_Click(object sender, RoutedEventArgs e)
         {
-            HyperlinkButton btn = sender as HyperlinkButton;
-
-            DataGridCell cell = this._dataGrid.GetCellFromFrameworkElement(btn);
+            DataGridCell cell = this._dataGrid.GetCellFromFrameworkElement(sender as HyperlinkButton);
             LinePoint point = cell.Row.DataItem as LinePoint;
             // Kept in a field because the extent handler pans to it after the zoom finishes.
             location = new MapPoint((double)point.CoordernateX, (double)point.CoordernateY);
@@ -123,9 +121,7 @@ namespace K9PatrolManage
         /// <param name="e"></param>
         private void hyplkbtnFeedBack_Click(object sender, RoutedEventArgs e)
         {
-            HyperlinkButton btn = sender as HyperlinkButton;
-
-            DataGridCell cell = this._dataGrid.GetCellFromFrameworkElement(btn);
+            DataGridCell cell = this._dataGrid.GetCellFromFrameworkElement(sender as HyperlinkButton);
             LinePoint point = cell.Row.DataItem as LinePoint;
 
             FeedBackDetail feedBackDetail = new FeedBackDetail(tableName, point.ID, false);
