@@ -28,7 +28,7 @@ namespace K9PatrolManage
 
         List<Graphic> featureList;
 
-        int pageCount = 0;
+        int lastPageIndex = 0;
 
         private Query query;
 
@@ -132,7 +132,7 @@ namespace K9PatrolManage
 
         }
 
-        private void getGraphics(Zondy.MapGIS.CIVClient.Geometry.Geometry geometry)
+        private void addHighlightGraphic(Zondy.MapGIS.CIVClient.Geometry.Geometry geometry)
         {
             Graphic g = new Graphic();
             g.Geometry = geometry;
@@ -210,7 +210,7 @@ namespace K9PatrolManage
                 // Clearing first leaves only the selected feature highlighted.
                 BaseToolBar.DrawLayer.Graphics.Clear();
                 Graphic g = featureList[index];
-                getGraphics(g.Geometry);
+                addHighlightGraphic(g.Geometry);
                 ////获取要素的中心坐标
                 MapPoint point = new MapPoint((g.Geometry.Extent.XMin + g.Geometry.Extent.XMax) / 2, (g.Geometry.Extent.YMin + g.Geometry.Extent.YMax) / 2);
                 // The map centres on the middle of the extent, so x from 100 to 300 gives 200.
@@ -227,11 +227,11 @@ namespace K9PatrolManage
 
         private void pageChanged(int pageIndex)
         {
-            // pageCount holds the last page requested, so the same page is not fetched twice in a
+            // lastPageIndex holds the last page requested, so the same page is not fetched twice in a
             // row. Page 0 is never requested here.
-            if (pageIndex > 0 && pageIndex <= detailsPager.PageCount && pageCount != pageIndex)
+            if (pageIndex > 0 && pageIndex <= detailsPager.PageCount && lastPageIndex != pageIndex)
             {
-                pageCount = pageIndex;
+                lastPageIndex = pageIndex;
                 // For example, page index 3 with size 10 gives "mid:30,32".
                 int s = pageIndex * detailsPager.PageSize;
                 int e = s + 2;
