@@ -18,7 +18,7 @@ namespace K9PatrolManage
     {
         private List<Graphic> graphicList = new List<Graphic>();
 
-        private List<LinePoint> lintPoints = new List<LinePoint>();
+        private List<LinePoint> linePoints = new List<LinePoint>();
 
         private PatrolPlanToolbar patrolPlanToolbar;
 
