@@ -96,8 +96,8 @@ namespace K9PatrolManage
                 lp.StartTime = starttime;
                 lp.EndTime = endtime;
                 // The picked geometry must be a MapPoint, or the cast throws.
-                lp.CoordernateX = Convert.ToDouble(((MapPoint)geometry).X);
-                lp.CoordernateY = Convert.ToDouble(((MapPoint)geometry).Y);
+                lp.CoordernateX = ((MapPoint)geometry).X;
+                lp.CoordernateY = ((MapPoint)geometry).Y;
 
                 toolBar.GetLinePointSetResult(lp);
             }

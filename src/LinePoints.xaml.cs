@@ -173,8 +173,8 @@ namespace K9PatrolManage
                 CoordernateY = Convert.ToDouble((stp.Children[1] as TextBox).Text),
                 StartTime = Convert.ToString((stp.Children[2] as C1TimeEditor).Value),
                 EndTime = Convert.ToString((stp.Children[3] as C1TimeEditor).Value),
-                Position = Convert.ToString((stp.Children[4] as TextBox).Text),
-                Remark = Convert.ToString((stp.Children[5] as TextBox).Text)
+                Position = (stp.Children[4] as TextBox).Text,
+                Remark = (stp.Children[5] as TextBox).Text
             };
         }
 
