@@ -244,7 +244,7 @@ namespace K9PatrolManage
                 // The layer type maps to a SQL type and length, e.g. "STR_TYPE" gives "varchar"
                 // and "(200)", "DOUBLE_TYPE" gives "decimal" and "(18,3)". An unknown type gives
                 // "" for both.
-                column.DataType = GetchstrFromengstr(field.Type);
+                column.DataType = GetSqlType(field.Type);
                 column.Length = GetLength(column.DataType);
                 // Preset detail columns are always nullable.
                 column.CanBeNull = true;
@@ -292,16 +292,16 @@ namespace K9PatrolManage
             // already held.
             if (WizardPageWords.EquipmentLayerID < 0)
                 return;
-            WebClient clientsub = new WebClient();
+            WebClient client = new WebClient();
             // Requests the layer description as JSON, e.g. MapServiceUrl + "/3?f=json" for layer
             // 3.
-            Uri eventuri = new Uri(SessionManage.Session.MapServiceUrl + "/" + WizardPageWords.EquipmentLayerID + "?f=json", UriKind.Absolute);
-            clientsub.Encoding = Encoding.UTF8;
+            Uri uri = new Uri(SessionManage.Session.MapServiceUrl + "/" + WizardPageWords.EquipmentLayerID + "?f=json", UriKind.Absolute);
+            client.Encoding = Encoding.UTF8;
             // A new client is made per load, and its completion updates LstFields directly. This
             // relies on Silverlight's WebClient raising the event on the UI thread that started
             // it.
-            clientsub.DownloadStringCompleted += new DownloadStringCompletedEventHandler(client_DownloadStringCompleted);
-            clientsub.DownloadStringAsync(eventuri);
+            client.DownloadStringCompleted += new DownloadStringCompletedEventHandler(client_DownloadStringCompleted);
+            client.DownloadStringAsync(uri);
         }
 
         private void client_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
@@ -316,10 +316,10 @@ namespace K9PatrolManage
             string resource = e.Result;
             FeatureLayer layer = new FeatureLayer();
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(FeatureLayer));
-            MemoryStream stream2 = new MemoryStream(UTF8Encoding.UTF8.GetBytes(resource));
+            MemoryStream stream = new MemoryStream(UTF8Encoding.UTF8.GetBytes(resource));
             try
             {
-                layer = serializer.ReadObject(stream2) as FeatureLayer;
+                layer = serializer.ReadObject(stream) as FeatureLayer;
                 List<Zondy.MapGIS.CIVClient.FeatureLayerField> fieldCollection = layer.Fields;
                 // The list is cleared only after parsing succeeds. A malformed reply (with a tip)
                 // or a null layer throws first and is swallowed, leaving the old items.
@@ -345,9 +345,9 @@ namespace K9PatrolManage
         /// Maps MapGIS field type names to SQL column types. Several types share a target, e.g. all
         /// media types become "image".
         /// </summary>
-        private string GetchstrFromengstr(string eng)
+        private string GetSqlType(string fieldType)
         {
-            switch (eng)
+            switch (fieldType)
             {
                 case "STR_TYPE":
                     return "varchar";
