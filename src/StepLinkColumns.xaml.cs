@@ -163,7 +163,7 @@ namespace K9PatrolManage
         {
             // When detail columns are allowed, the selected field also becomes a detail column.
             // That call's tip text is then overwritten below.
-            if (Convert.ToBoolean(BtnAddColumn.IsEnabled))
+            if (BtnAddColumn.IsEnabled)
                 BtnAddColumn_Click(null, null);
 
             if (this.LstFields.SelectedIndex < 0)
