@@ -60,9 +60,9 @@ namespace K9PatrolManage
             flowNameCode.Description = Convert.ToString((this.LstDescription.SelectedItem as ListBoxItem).Content);
 
 
-            C1MessageBox.Show("执行此操作将删除“" + flowNameCode.Description + "”，确认执行?", "警告", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Error, (result1) =>
+            C1MessageBox.Show("执行此操作将删除“" + flowNameCode.Description + "”，确认执行?", "警告", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Error, (result) =>
             {
-                if (result1 == MessageBoxResult.OK)
+                if (result == MessageBoxResult.OK)
                 { 
                     //从配置表删除
                     PatrolServiceClient patrolService = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(Session.PatrolServerURL + "/PatrolService.svc"));
@@ -104,9 +104,9 @@ namespace K9PatrolManage
         void BtnAddColumn_Click(object sender, RoutedEventArgs e)
         {
             // The name is trimmed, so whitespace-only input counts as empty.
-            string FlowName = tbxDesciption.Text.Trim();
+            string description = tbxDesciption.Text.Trim();
 
-            if (!string.IsNullOrEmpty(FlowName))
+            if (!string.IsNullOrEmpty(description))
             {
                 if (this.CombFlowType.SelectedIndex < 0)
                 {
@@ -116,7 +116,7 @@ namespace K9PatrolManage
 
                 FlowNameCode flowNameCode = new FlowNameCode();
                 flowNameCode.FlowID = Convert.ToInt32((this.CombFlowType.SelectedItem as ComboBoxItem).Tag);
-                flowNameCode.Description = FlowName;
+                flowNameCode.Description = description;
                 //添加至配置表
                 PatrolServiceClient patrolService = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(Session.PatrolServerURL + "/PatrolService.svc"));
 
