@@ -129,9 +129,9 @@ namespace K9PatrolManage
                     string msgTip = string.Format
                         ("执行此操作将删除已被反馈字段使用的分组“{0}”\r\n此举将导致已添加在此分组下的反馈字段也被删除。\r\n确认执行?"
                         , groupName);
-                    C1MessageBox.Show(msgTip, "警告", C1MessageBoxButton.YesNo, C1MessageBoxIcon.Warning, new Action<MessageBoxResult>((result1) =>
+                    C1MessageBox.Show(msgTip, "警告", C1MessageBoxButton.YesNo, C1MessageBoxIcon.Warning, new Action<MessageBoxResult>((result) =>
                     {
-                        if (result1 == MessageBoxResult.Yes)
+                        if (result == MessageBoxResult.Yes)
                         {
                             foreach (var item in relatedFdRows)
                             {
@@ -203,16 +203,16 @@ namespace K9PatrolManage
         //判断某项是否已存在于列表中
         private bool BeAChildOfList(string name, ListBox LIST)
         {
-            bool aDD = false;
+            bool exists = false;
             foreach (var item in LIST.Items)
             {
                 if (((ListBoxItem)item).Content.ToString() == name)
                 {
-                    aDD = true;
+                    exists = true;
                     break;
                 }
             }
-            return aDD;
+            return exists;
         }
         #endregion
 
