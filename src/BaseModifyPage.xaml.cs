@@ -199,18 +199,18 @@ namespace K9PatrolManage
             border.CornerRadius = new CornerRadius(1, 1, 3, 3);
 
             //创建一个LinearGradientBrush控件
-            LinearGradientBrush my = new LinearGradientBrush();
+            LinearGradientBrush brush = new LinearGradientBrush();
             //将起始点设为控件的顶部中点
-            my.StartPoint = new Point(0.5, 0);
+            brush.StartPoint = new Point(0.5, 0);
             //将终止点设为控件的底部中点
-            my.EndPoint = new Point(0.5, 1);
+            brush.EndPoint = new Point(0.5, 1);
             //添加画笔的渐变点的范围（即画笔开始变换颜色的位置），
             //使用范围为0.0-1.0,相当于百分比的形式
-            my.GradientStops.Add(new GradientStop() { Color = Color.FromArgb(255, 210, 210, 210), Offset = 0.78 });
+            brush.GradientStops.Add(new GradientStop() { Color = Color.FromArgb(255, 210, 210, 210), Offset = 0.78 });
             // Stops are ordered by offset, not by the order they are added. Dark at the top (0)
             // blends to light grey at 78% of the height, and the rest below is solid light grey.
-            my.GradientStops.Add(new GradientStop() { Color = Color.FromArgb(255, 45, 45, 45), Offset = 0 });
-            border.Background = my;
+            brush.GradientStops.Add(new GradientStop() { Color = Color.FromArgb(255, 45, 45, 45), Offset = 0 });
+            border.Background = brush;
 
             return border;
         }
