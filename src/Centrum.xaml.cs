@@ -268,9 +268,9 @@ namespace K9PatrolManage
             double parsedNum = 0;
             // Names that parse as numbers are rejected. NumberStyles.Any with the current culture
             // also accepts forms such as "1,000", "1e3" or "(5)".
-            bool b = double.TryParse(this.TxtPlanTypeName.Text, NumberStyles.Any,
+            bool isNumber = double.TryParse(this.TxtPlanTypeName.Text, NumberStyles.Any,
                         CultureInfo.CurrentCulture.NumberFormat, out parsedNum);
-            if (b)//判断是否输入数字
+            if (isNumber)//判断是否输入数字
             {
                 this.stpExplain.Visibility = Visibility.Collapsed;
                 this.hybtExpandeExplain.Visibility = Visibility.Visible;
