@@ -50,8 +50,7 @@ namespace K9PatrolManage
         public override string ToString()
         {
             // Two lines, each ending in CRLF: the flow ID first, then the description.
-            string text = "所属流程ID:" + FlowID + "\r\n事件描述:" + EventWord + "\r\n";
-            return text;
+            return "所属流程ID:" + FlowID + "\r\n事件描述:" + EventWord + "\r\n";
         }
        
     }

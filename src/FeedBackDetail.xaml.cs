@@ -116,8 +116,7 @@ namespace K9PatrolManage
             //生成表格面板内容
             foreach (var row in rows)
             {
-                StackPanel item = generateFeedRow(row);
-                ctclQueryResult.Children.Add(item);
+                ctclQueryResult.Children.Add(generateFeedRow(row));
             }
         }
         //生成有排查状态的行

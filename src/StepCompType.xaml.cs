@@ -123,15 +123,13 @@ namespace K9PatrolManage
                 WizardPageWords.NewFeedBackRows.ForEach(
                     row =>
                     {
-                        PatrolServices.FeedBackRow feed = FeedBackRow.ConvertToServer(row);
-                        feedBacks.Add(feed);
+                        feedBacks.Add(FeedBackRow.ConvertToServer(row));
                     });
             if (WizardPageWords.PreparedTableColumns != null &&
                 WizardPageWords.PreparedTableColumns.Count > 0)
                 WizardPageWords.PreparedTableColumns.ForEach(column =>
                 {
-                    PatrolServices.TableColumn col = TableColumn.ConvertToServer(column);
-                    tableColumns.Add(col);
+                    tableColumns.Add(TableColumn.ConvertToServer(column));
                 });
 
             patrolService.ExecuteCreateProcessAsync(
@@ -191,8 +189,7 @@ namespace K9PatrolManage
                         {
                             // "可执行" is the inverse of the has-children flag. "可反馈" is judged from
                             // the feedback rows list, not from IsNewMetaTypeNeedFeedBack.
-                            string ret = "新巡检类型名称：" + WizardPageWords.NewMetaTypeName + "\n" + "父类型：" + WizardPageWords.NewMetaTypeBaseName + "\n" + "是否可执行：" + (WizardPageWords.IsNewMetaTypeHasChildren ? "有子类，不可执行\n" : "无子类，可以执行\n") + "是否可反馈：" + ((WizardPageWords.NewFeedBackRows != null && WizardPageWords.NewFeedBackRows.Count > 0) ? "是\n" : "否\n");
-                            this.tbkResult.Text = ret;
+                            this.tbkResult.Text = "新巡检类型名称：" + WizardPageWords.NewMetaTypeName + "\n" + "父类型：" + WizardPageWords.NewMetaTypeBaseName + "\n" + "是否可执行：" + (WizardPageWords.IsNewMetaTypeHasChildren ? "有子类，不可执行\n" : "无子类，可以执行\n") + "是否可反馈：" + ((WizardPageWords.NewFeedBackRows != null && WizardPageWords.NewFeedBackRows.Count > 0) ? "是\n" : "否\n");
                         }
                         else
                         {
