@@ -17,12 +17,10 @@ namespace K9PatrolManage
         /// <returns>剔除了坐标点的轨迹类容</returns>
         public static string CutTrace(string traceStr, double angle)
         {
-            string mTraceString = traceStr;
-
             // Layers are separated by '*', points by '|', and each point is "tag,x,y" parsed with
             // the current culture. Each output layer keeps its first point, ends with "|*", and
             // any exception returns what was built so far.
-            string[] traceLayers = mTraceString.Split(new char[] { '*' });
+            string[] traceLayers = traceStr.Split(new char[] { '*' });
 
             string retStrings = string.Empty;
             try
@@ -154,12 +152,12 @@ namespace K9PatrolManage
 
             // Only the sign counts, so a tiny cross product (degrees, short segments) keeps its
             // side, and a large one (projected coordinates) cannot overflow.
-            double iTemp = startX * endY - startY * endX; 
-            if (0 == iTemp) 
+            double cross = startX * endY - startY * endX; 
+            if (0 == cross) 
                 return 0; 
-            else if (iTemp > 0) 
+            else if (cross > 0) 
                 return 1; 
-            else if (iTemp < 0) 
+            else if (cross < 0) 
                 return -1; 
             else 
                 return 0; 
@@ -181,19 +179,19 @@ namespace K9PatrolManage
                 Math.Max(ptLine1Start.Y, ptLine1End.Y) < Math.Min(ptLine2Start.Y, ptLine2End.Y) || Math.Max(ptLine2Start.Y, ptLine2End.Y) < Math.Min(ptLine1Start.Y, ptLine1End.Y))
                 return false;
             //跨立实验
-            int nTemp1 = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1Start);
-            int nTemp2 = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1End);
+            int line1StartSide = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1Start);
+            int line1EndSide = PointAtLineLeftRight(ptLine2Start, ptLine2End, ptLine1End);
             // A product above zero means both endpoints lie strictly on one side. A zero means an
             // endpoint touches the line, and it counts as intersecting.
-            if (nTemp1 * nTemp2 > 0)
+            if (line1StartSide * line1EndSide > 0)
             {
                 return false;
             }
             else
             {
-                int nTemp3 = PointAtLineLeftRight(ptLine1Start, ptLine1End, ptLine2Start);
-                int nTemp4 = PointAtLineLeftRight(ptLine1Start, ptLine1End, ptLine2End);
-                if (nTemp3 * nTemp4 > 0)
+                int line2StartSide = PointAtLineLeftRight(ptLine1Start, ptLine1End, ptLine2Start);
+                int line2EndSide = PointAtLineLeftRight(ptLine1Start, ptLine1End, ptLine2End);
+                if (line2StartSide * line2EndSide > 0)
                 {
                     return false;
                 }
