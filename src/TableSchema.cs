@@ -37,67 +37,67 @@ namespace K9PatrolManage
         /// <summary>
         /// 列名
         /// </summary>
-        private string ls;
+        private string name;
 
         public string Name
         {
-            get { return ls; }
-            set { ls = value; }
+            get { return name; }
+            set { name = value; }
         }
 
         /// <summary>
         /// 值类型
         /// </summary>
-        private string lt;
+        private string dataType;
 
         public string DataType
         {
-            get { return lt; }
-            set { lt = value; }
+            get { return dataType; }
+            set { dataType = value; }
         }
 
         /// <summary>
         /// 长度
         /// </summary>
-        private string lu;
+        private string length;
 
         public string Length
         {
-            get { return lu; }
-            set { lu = value; }
+            get { return length; }
+            set { length = value; }
         }
 
         /// <summary>
         /// 可为空
         /// </summary>
-        private bool lv;
+        private bool canBeNull;
 
         public bool CanBeNull
         {
-            get { return lv; }
-            set { lv = value; }
+            get { return canBeNull; }
+            set { canBeNull = value; }
         }
 
         /// <summary>
         /// 默认值
         /// </summary>
-        private string lw;
+        private string defaultValue;
 
         public string DefaultValue
         {
-            get { return lw; }
-            set { lw = value; }
+            get { return defaultValue; }
+            set { defaultValue = value; }
         }
 
         /// <summary>
         /// 值
         /// </summary>
-        private string lx;
+        private string value;
 
         public string Value
         {
-            get { return lx; }
-            set { lx = value; }
+            get { return value; }
+            set { this.value = value; }
         }
 
         /// <summary>
