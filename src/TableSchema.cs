@@ -190,7 +190,7 @@ namespace K9PatrolManage
 
                     // Only officers whose VisibilityProperty is currently Visible are collapsed
                     // and closed.
-                    if ((Visibility)((DependencyObject)PatrolMenInfo.Key).GetValue(PatrolMen.VisibilityProperty) == System.Windows.Visibility.Visible)
+                    if ((Visibility)PatrolMenInfo.Key.GetValue(PatrolMen.VisibilityProperty) == System.Windows.Visibility.Visible)
                     {
                         PatrolMenInfo.Key.Visibility = System.Windows.Visibility.Collapsed;
                         PatrolMenCaller.IsOpen = false;
@@ -404,7 +404,7 @@ namespace K9PatrolManage
                 {
                     KeyValuePair<PatrolMen, MapPoint> PatrolMenInfo = keyValuePair.Value;
                     if (PatrolMenInfo.Key == patrolMen)
-                        PatrolMenCaller = ((FrameworkElement)patrolMen).Parent as Popup;
+                        PatrolMenCaller = patrolMen.Parent as Popup;
 
                 }
                 return PatrolMenCaller;
