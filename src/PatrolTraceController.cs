@@ -69,12 +69,12 @@ namespace K9PatrolManage
             get { return serviceUrl; }
             set { serviceUrl = value; }
         }
-        private static PatrolTraceController kp;
+        private static PatrolTraceController instance;
 
         public static PatrolTraceController Instance
         {
-            get { return PatrolTraceController.kp; }
-            set { PatrolTraceController.kp = value; }
+            get { return PatrolTraceController.instance; }
+            set { PatrolTraceController.instance = value; }
         }
 
         private int count = 0;
@@ -372,7 +372,7 @@ namespace K9PatrolManage
                     }
                 }
                 //颜色取值
-                List<Color> traceColorList = GetMaxAbsRandomColors(TraceKeyValuePairByDate_New.Count);
+                List<Color> traceColorList = GetTraceColors(TraceKeyValuePairByDate_New.Count);
                 int iCount = 0;
                 for (int n = 0; n < TraceKeyValuePairByDate_New.Count; n++)
                 {
@@ -1064,7 +1064,7 @@ namespace K9PatrolManage
         /// <summary>
         /// 轨迹颜色取值：首条为黑色，其余依次轮换
         /// </summary>
-        private List<Color> GetMaxAbsRandomColors(int ColorCount)
+        private List<Color> GetTraceColors(int ColorCount)
         {
             List<Color> colorList = new List<Color>();
             Color[] colors = new Color[]{System.Windows.Media.Colors.Red,
