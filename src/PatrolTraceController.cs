@@ -271,9 +271,9 @@ namespace K9PatrolManage
                 if (e.Result != null && e.Result.Count > 0)
                 {
                     TraceKeyValuePairByDate = new Dictionary<DateTime, Dictionary<string, string>>();
-                    foreach (KeyValuePair<DateTime, string> pair3 in e.Result)
+                    foreach (KeyValuePair<DateTime, string> pair in e.Result)
                     {
-                        string recordStr = pair3.Value;
+                        string recordStr = pair.Value;
                         if (recordStr.Trim().Length <= 0)
                             continue;
 
@@ -284,23 +284,23 @@ namespace K9PatrolManage
                         string[] timePointArray = recordStr.Substring(0, recordStr.Length - 1).Split('|');
                         traceTime = "";
                         tracePnt = "";
-                        DateTime theDate = pair3.Key;
+                        DateTime theDate = pair.Key;
                         int i;
                         for (i = 0; i < timePointArray.Length; i++)
                         {
                             int j = timePointArray[i].IndexOf(",");
                             // A record without a comma makes Substring throw. The outer catch then
                             // shows the fetch-failure message for the whole result.
-                            DateTime time1 = Convert.ToDateTime(timePointArray[i].Substring(0, j));
+                            DateTime time = Convert.ToDateTime(timePointArray[i].Substring(0, j));
 
                             try
                             {
-                                string options1 = timePointArray[i].Substring(j + 1, timePointArray[i].Length - j - 1);
+                                string position = timePointArray[i].Substring(j + 1, timePointArray[i].Length - j - 1);
                                 // Times are written back with DateTime.ToString in the current
                                 // culture. Later Convert.ToDateTime calls read them in the same
                                 // culture.
-                                traceTime += time1.ToString() + "|";
-                                tracePnt += options1 + "|";
+                                traceTime += time.ToString() + "|";
+                                tracePnt += position + "|";
                             }
                             catch
                             {
@@ -349,25 +349,23 @@ namespace K9PatrolManage
                 {
                     // Reduces each key to its calendar day through ToShortDateString, so several
                     // entries of one day form one coloured group.
-                    DateTime date1 = Convert.ToDateTime(item.Key.ToShortDateString());
-                    if (!TraceKeyValuePairByDate_New.Keys.Contains(date1))
+                    DateTime day = Convert.ToDateTime(item.Key.ToShortDateString());
+                    if (!TraceKeyValuePairByDate_New.Keys.Contains(day))
                     {
                         Dictionary<string, string> traceTable = new Dictionary<string, string>();
-                        foreach (var traceOject in item.Value)
+                        foreach (var traceValue in item.Value)
                         {
-                            var traceValue = traceOject;
                             traceTable.Add(traceValue.Key, traceValue.Value);
                         }
-                        TraceKeyValuePairByDate_New.Add(date1, traceTable);
+                        TraceKeyValuePairByDate_New.Add(day, traceTable);
                     }
                     else
                     {
-                        foreach (var traceOject in item.Value)
+                        foreach (var traceValue in item.Value)
                         {
-                            var traceValue = traceOject;
                             // Add throws if two entries of one day carry identical time strings;
                             // the exception leaves this method.
-                            TraceKeyValuePairByDate_New[date1].Add(traceValue.Key, traceValue.Value);
+                            TraceKeyValuePairByDate_New[day].Add(traceValue.Key, traceValue.Value);
                         }
                     }
                 }
@@ -755,11 +753,9 @@ namespace K9PatrolManage
                 // the Length - 1 bound skips.
                 for (int i = 0; i < tracesStr.Length - 1; i++)
                 {
-                    string v = tracesStr[i].Split(',')[0];
-                    double d1 = Convert.ToDouble(v);
-                    string s = tracesStr[i].Split(',')[1];
-                    double d2 = Convert.ToDouble(s);
-                    dypointCollection.Add(new MapPoint(d1, d2));
+                    double x = Convert.ToDouble(tracesStr[i].Split(',')[0]);
+                    double y = Convert.ToDouble(tracesStr[i].Split(',')[1]);
+                    dypointCollection.Add(new MapPoint(x, y));
                 }
             }
             //去掉点集上一次播放完之后存留在点集合中的点
@@ -810,13 +806,13 @@ namespace K9PatrolManage
             Canvas.SetTop(onTheWayMan, ppntArr[0].Y - onTheWayMan.ToolsPanel.Height);
             //头像移动路径的X动画时间轴
             DoubleAnimationUsingKeyFrames animationX = new DoubleAnimationUsingKeyFrames();
-            long tempLong = totaltime(patrolTimeSpan);
-            animationX.Duration = new Duration(TimeSpan.FromMilliseconds(Convert.ToInt64(tempLong)));
+            long totalMilliseconds = totaltime(patrolTimeSpan);
+            animationX.Duration = new Duration(TimeSpan.FromMilliseconds(Convert.ToInt64(totalMilliseconds)));
             Storyboard.SetTarget(animationX, onTheWayMan);
             Storyboard.SetTargetProperty(animationX, new PropertyPath("(Canvas.Left)")); //获取或设置所影响范围
             //头像移动路径的Y动画时间轴
             DoubleAnimationUsingKeyFrames animationY = new DoubleAnimationUsingKeyFrames();
-            animationY.Duration = new Duration(TimeSpan.FromMilliseconds(Convert.ToInt64(tempLong)));
+            animationY.Duration = new Duration(TimeSpan.FromMilliseconds(Convert.ToInt64(totalMilliseconds)));
             Storyboard.SetTarget(animationY, onTheWayMan);
             Storyboard.SetTargetProperty(animationY, new PropertyPath("(Canvas.Top)"));
 
