@@ -807,12 +807,12 @@ namespace K9PatrolManage
             //头像移动路径的X动画时间轴
             DoubleAnimationUsingKeyFrames animationX = new DoubleAnimationUsingKeyFrames();
             long totalMilliseconds = totaltime(patrolTimeSpan);
-            animationX.Duration = new Duration(TimeSpan.FromMilliseconds(Convert.ToInt64(totalMilliseconds)));
+            animationX.Duration = new Duration(TimeSpan.FromMilliseconds(totalMilliseconds));
             Storyboard.SetTarget(animationX, onTheWayMan);
             Storyboard.SetTargetProperty(animationX, new PropertyPath("(Canvas.Left)")); //获取或设置所影响范围
             //头像移动路径的Y动画时间轴
             DoubleAnimationUsingKeyFrames animationY = new DoubleAnimationUsingKeyFrames();
-            animationY.Duration = new Duration(TimeSpan.FromMilliseconds(Convert.ToInt64(totalMilliseconds)));
+            animationY.Duration = new Duration(TimeSpan.FromMilliseconds(totalMilliseconds));
             Storyboard.SetTarget(animationY, onTheWayMan);
             Storyboard.SetTargetProperty(animationY, new PropertyPath("(Canvas.Top)"));
 
@@ -827,12 +827,12 @@ namespace K9PatrolManage
                 // The first key frame reuses the position just set, which is the first point with
                 // the same offsets.
                 keyFrameX.Value = i == 0 ? Canvas.GetLeft(onTheWayMan) : ppntArr[i].X - onTheWayMan.ToolsPanel.Width / 2;
-                keyFrameX.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(Convert.ToInt64(totalDuration)));
+                keyFrameX.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(totalDuration));
                 animationX.KeyFrames.Add(keyFrameX);
 
                 LinearDoubleKeyFrame keyFrameY = new LinearDoubleKeyFrame();
                 keyFrameY.Value = i == 0 ? Canvas.GetTop(onTheWayMan) : ppntArr[i].Y - onTheWayMan.ToolsPanel.Height;
-                keyFrameY.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(Convert.ToInt64(totalDuration)));
+                keyFrameY.KeyTime = KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(totalDuration));
                 animationY.KeyFrames.Add(keyFrameY);
                 //根据两个点坐标获取动态图头像图标
                 if (i + 1 < ppntArr.Count())
