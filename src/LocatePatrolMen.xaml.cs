@@ -4,10 +4,6 @@ namespace K9PatrolManage
 {
     public partial class LocatePatrolMen : System.Windows.Controls.UserControl
     {
-        /// <summary>
-        /// Lines below with no comment are not tied to a number; the service proxies and the map
-        /// own everything they return.
-        /// </summary>
         private MapGISClientControl.ViewManager viewManager;
 
         private Zondy.MapGIS.CIVClient.Map drawMap;
