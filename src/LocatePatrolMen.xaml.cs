@@ -186,16 +186,14 @@ namespace K9PatrolManage
                         // hide choices alone.
                         if (SessionManage.Session.PatrolMenShowFlg.Count == 0)
                         {
-                            foreach (K9PatrolManage.PatrolServices.PatrolMenMod temp in this.QueriedOutPatrolMen)
+                            foreach (K9PatrolManage.PatrolServices.PatrolMenMod curMen in this.QueriedOutPatrolMen)
                             {
-                                K9PatrolManage.PatrolServices.PatrolMenMod curMen = temp;
                                 SessionManage.Session.PatrolMenShowFlg.Add(curMen.nPTMen_ID, true);
                             }
                         }
 
-                        foreach (K9PatrolManage.PatrolServices.PatrolMenMod temp in this.QueriedOutPatrolMen)
+                        foreach (K9PatrolManage.PatrolServices.PatrolMenMod curMen in this.QueriedOutPatrolMen)
                         {
-                            K9PatrolManage.PatrolServices.PatrolMenMod curMen = temp;
                             if (!SessionManage.Session.PatrolMenShowFlg.Keys.Contains(curMen.nPTMen_ID))
                             {
                                 SessionManage.Session.PatrolMenShowFlg.Add(curMen.nPTMen_ID, true);
