@@ -513,14 +513,14 @@ namespace K9PatrolManage
             string index = "";
             if (y2 < y1)
             {
-                if (System.Math.Asin((y2 - y1) / distance) >= -0.39269908169872414)
+                if (System.Math.Asin((y2 - y1) / distance) >= -System.Math.PI / 8)
                 {
                     if (x2 > x1)
                         index = "_r";
                     else
                         index = "_l";
                 }
-                else if (System.Math.Asin((y2 - y1) / distance) >= -1.1780972450961724)
+                else if (System.Math.Asin((y2 - y1) / distance) >= -3 * System.Math.PI / 8)
                 {
                     if (x2 > x1)
                         index = "_tr";
@@ -537,14 +537,14 @@ namespace K9PatrolManage
             {
                 // Equal points give 0/0 = NaN, so both comparisons fail and the result is "_d".
                 // Straight up or down with x2 == x1 takes "_l" in the side bands.
-                if (System.Math.Asin((y2 - y1) / distance) < 0.39269908169872414)
+                if (System.Math.Asin((y2 - y1) / distance) < System.Math.PI / 8)
                 {
                     if (x2 > x1)
                         index = "_r";
                     else
                         index = "_l";
                 }
-                else if (System.Math.Asin((y2 - y1) / distance) < 1.1780972450961724)
+                else if (System.Math.Asin((y2 - y1) / distance) < 3 * System.Math.PI / 8)
                 {
                     if (x2 > x1)
                         index = "_dr";
