@@ -257,9 +257,9 @@ namespace K9PatrolManage
         {
             string name = string.Empty;
             K9PatrolManage.PatrolServices.CurLocationMod curLocationMod = new K9PatrolManage.PatrolServices.CurLocationMod();
-            string finalX = string.Empty;
-            string ss = string.Empty;
-            string sp = string.Empty;
+            string timeText = string.Empty;
+            string xText = string.Empty;
+            string yText = string.Empty;
             foreach (System.Collections.Generic.KeyValuePair<K9PatrolManage.PatrolServices.PatrolMenMod, K9PatrolManage.PatrolServices.CurLocationMod> person in this.WithLocationPatrolMen)
             {
                 K9PatrolManage.PatrolServices.PatrolMenMod patrolMan = person.Key;
@@ -282,10 +282,10 @@ namespace K9PatrolManage
                 double x, y;
                 if (fields.Length < 3 || !double.TryParse(fields[1], out x) || !double.TryParse(fields[2], out y))
                     continue;
-                finalX = curLocationMod.CurLocate.Split(',')[0].ToString();
-                ss = curLocationMod.CurLocate.Split(',')[1].ToString();
-                sp = curLocationMod.CurLocate.Split(',')[2].ToString();
-                Zondy.MapGIS.CIVClient.Geometry.MapPoint mp = new Zondy.MapGIS.CIVClient.Geometry.MapPoint(System.Convert.ToDouble(ss), System.Convert.ToDouble(sp));
+                timeText = curLocationMod.CurLocate.Split(',')[0];
+                xText = curLocationMod.CurLocate.Split(',')[1];
+                yText = curLocationMod.CurLocate.Split(',')[2];
+                Zondy.MapGIS.CIVClient.Geometry.MapPoint mp = new Zondy.MapGIS.CIVClient.Geometry.MapPoint(System.Convert.ToDouble(xText), System.Convert.ToDouble(yText));
                 // Keyed by display name, so people who share a name share one entry. Only the
                 // first position is stored here; UpdatePosition advances it.
                 if (!this.LastPositionDict.ContainsKey(copiedMan.PTMen_Name))
@@ -329,11 +329,11 @@ namespace K9PatrolManage
                     string temp_name = getmap.Value.thisMan.PTMen_Name;
                     K9PatrolManage.PatrolMen pm = null;
                     // Matches by displayed name, and the last match wins.
-                    foreach (K9PatrolManage.PatrolMen nn in SessionManage.Session.CanvasPatrolmen.Children)
+                    foreach (K9PatrolManage.PatrolMen figure in SessionManage.Session.CanvasPatrolmen.Children)
                     {
-                        if (nn.PatrolMenName.Text == temp_name)
+                        if (figure.PatrolMenName.Text == temp_name)
                         {
-                            pm = nn;
+                            pm = figure;
                         }
                     }
 
@@ -387,7 +387,7 @@ namespace K9PatrolManage
             }
 
             System.Windows.Media.Animation.Storyboard story = new System.Windows.Media.Animation.Storyboard();
-            System.Windows.Point[] temp = new System.Windows.Point[] { lastpos, newpos };
+            System.Windows.Point[] points = new System.Windows.Point[] { lastpos, newpos };
             if (SessionManage.Session.CanvasPatrolmen.Children.Count > 0)
             {
                 bool find = false;
@@ -411,36 +411,36 @@ namespace K9PatrolManage
 
             // Places the bottom centre of ToolsPanel on the point. With Width 120 and Height 130
             // at (400,300), the left edge is 340 and the top is 170.
-            System.Windows.Controls.Canvas.SetLeft(target, temp[0].X - target.ToolsPanel.Width / 2);
-            System.Windows.Controls.Canvas.SetTop(target, temp[0].Y - target.ToolsPanel.Height);
+            System.Windows.Controls.Canvas.SetLeft(target, points[0].X - target.ToolsPanel.Width / 2);
+            System.Windows.Controls.Canvas.SetTop(target, points[0].Y - target.ToolsPanel.Height);
             int interval = 3000;
 
             System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames animeX = new System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames();
             // The duration is 2 × 3000 = 6000 ms, but the last key frame is at 3000 ms. The figure
             // reaches the new point and then holds for 3 s.
-            animeX.Duration = new System.Windows.Duration(System.TimeSpan.FromMilliseconds(temp.Count() * interval));
+            animeX.Duration = new System.Windows.Duration(System.TimeSpan.FromMilliseconds(points.Count() * interval));
             System.Windows.Media.Animation.Storyboard.SetTarget(animeX, target);
             System.Windows.Media.Animation.Storyboard.SetTargetProperty(animeX, new System.Windows.PropertyPath("(Canvas.Left)"));
             System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames animeY = new System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames();
-            animeY.Duration = new System.Windows.Duration(System.TimeSpan.FromMilliseconds(temp.Count() * interval));
+            animeY.Duration = new System.Windows.Duration(System.TimeSpan.FromMilliseconds(points.Count() * interval));
             System.Windows.Media.Animation.Storyboard.SetTarget(animeY, target);
             System.Windows.Media.Animation.Storyboard.SetTargetProperty(animeY, new System.Windows.PropertyPath("(Canvas.Top)"));
 
-            this.PicturePathArray = new string[temp.Count()];
-            for (int i = 0; i < temp.Count(); i++)
+            this.PicturePathArray = new string[points.Count()];
+            for (int i = 0; i < points.Count(); i++)
             {
                 System.Windows.Media.Animation.LinearDoubleKeyFrame frameX = new System.Windows.Media.Animation.LinearDoubleKeyFrame();
-                frameX.Value = i == 0 ? System.Windows.Controls.Canvas.GetLeft(target) : temp[i].X - target.ToolsPanel.Width / 2;
+                frameX.Value = i == 0 ? System.Windows.Controls.Canvas.GetLeft(target) : points[i].X - target.ToolsPanel.Width / 2;
                 frameX.KeyTime = System.Windows.Media.Animation.KeyTime.FromTimeSpan(System.TimeSpan.FromMilliseconds(interval * i));
                 animeX.KeyFrames.Add(frameX);
                 System.Windows.Media.Animation.LinearDoubleKeyFrame frameY = new System.Windows.Media.Animation.LinearDoubleKeyFrame();
-                frameY.Value = i == 0 ? System.Windows.Controls.Canvas.GetTop(target) : temp[i].Y - target.ToolsPanel.Height;
+                frameY.Value = i == 0 ? System.Windows.Controls.Canvas.GetTop(target) : points[i].Y - target.ToolsPanel.Height;
                 frameY.KeyTime = System.Windows.Media.Animation.KeyTime.FromTimeSpan(System.TimeSpan.FromMilliseconds(interval * i));
                 animeY.KeyFrames.Add(frameY);
                 // With two points, only index 0 gets a direction suffix. Index 1 stays null and is
                 // treated as an empty suffix in the path.
-                if ((i + 1) < temp.Count())
-                    this.PicturePathArray[i] = this.SwitchPatrolMenPicture(temp[i], temp[i + 1]);
+                if ((i + 1) < points.Count())
+                    this.PicturePathArray[i] = this.SwitchPatrolMenPicture(points[i], points[i + 1]);
             }
 
             story.Children.Add(animeX);
@@ -565,13 +565,13 @@ namespace K9PatrolManage
         /// </summary>
         private string MapPointToString(Zondy.MapGIS.CIVClient.Geometry.MapPoint point)
         {
-            string ss = string.Empty;
+            string pointStr = string.Empty;
             if (point != null)
             {
-                ss = point.X + "," + point.Y;
+                pointStr = point.X + "," + point.Y;
             }
 
-            return ss;
+            return pointStr;
         }
 
         private Zondy.MapGIS.CIVClient.Geometry.MapPoint StringToMapPoint(string pointStr)
