@@ -15,7 +15,7 @@ namespace K9PatrolManage.PatrolMenControl
         /// </summary>
         private CheckBox _headerCheckBox;
         private TextBlock _headerTextBlock;
-        C1TreeViewItem ih;
+        C1TreeViewItem treeViewItem;
         /// <summary>
         /// These start values are what callers read back until they set them. -2 and -1 lie outside
         /// any non-negative ID.
@@ -132,8 +132,8 @@ namespace K9PatrolManage.PatrolMenControl
         {
             // A stored reference only. This class never assigns it, so it stays null until a
             // caller does.
-            get { return ih; }
-            set { ih = value; }
+            get { return treeViewItem; }
+            set { treeViewItem = value; }
         }
     }
 }
