@@ -65,55 +65,55 @@ namespace K9PatrolManage.PatrolMenControl
         {
             if (men.Count > 0)
             {
-                C1.Silverlight.C1TreeViewItem item = new C1.Silverlight.C1TreeViewItem();
-                ItemHeader itemheader = new ItemHeader();
+                C1.Silverlight.C1TreeViewItem companyItem = new C1.Silverlight.C1TreeViewItem();
+                ItemHeader companyHeader = new ItemHeader();
                 if (!string.IsNullOrEmpty(SessionManage.Session.CompanyName))
                 {
-                    itemheader.Text = SessionManage.Session.CompanyName;
+                    companyHeader.Text = SessionManage.Session.CompanyName;
                 }
                 else
                 {
-                    itemheader.Text = "公司";
+                    companyHeader.Text = "公司";
                 }
-                itemheader.ShowCheckBox = false;
-                itemheader.self = item;
-                item.Header = itemheader;
-                this.patrolMenTree.Items.Add(item);
-                List<string> departstr = new List<string> { };
+                companyHeader.ShowCheckBox = false;
+                companyHeader.self = companyItem;
+                companyItem.Header = companyHeader;
+                this.patrolMenTree.Items.Add(companyItem);
+                List<string> departments = new List<string> { };
                 foreach (PatrolMenMod m in men)
                 {
                     // One node per department, even when many people share it.
-                    if (!departstr.Contains(m.strPTMen_Dept) )
+                    if (!departments.Contains(m.strPTMen_Dept) )
                     {
                         // Non-admins see a department only if its name is a substring of their
                         // DepartName.
                         if (SessionManage.Session.UserInfo.IsAdmin || SessionManage.Session.UserInfo.DepartName.Contains(m.strPTMen_Dept))
                         {
-                            departstr.Add(m.strPTMen_Dept);
-                            C1.Silverlight.C1TreeViewItem item2 = new C1.Silverlight.C1TreeViewItem();
-                            ItemHeader itemheader2 = new ItemHeader();
-                            item2.Tag = "部门";
-                            itemheader2.Text = m.strPTMen_Dept;
-                            itemheader2.ShowCheckBox = false;
-                            itemheader2.self = item2;
-                            item2.Header = itemheader2;
-                            item2.IsExpanded = true;
-                            this.patrolMenTree.Items.Add(item2);
+                            departments.Add(m.strPTMen_Dept);
+                            C1.Silverlight.C1TreeViewItem departmentItem = new C1.Silverlight.C1TreeViewItem();
+                            ItemHeader departmentHeader = new ItemHeader();
+                            departmentItem.Tag = "部门";
+                            departmentHeader.Text = m.strPTMen_Dept;
+                            departmentHeader.ShowCheckBox = false;
+                            departmentHeader.self = departmentItem;
+                            departmentItem.Header = departmentHeader;
+                            departmentItem.IsExpanded = true;
+                            this.patrolMenTree.Items.Add(departmentItem);
                         }
                     }
                 }
                 // This second pass also visits the company node; only items tagged 部门 receive
                 // people.
-                foreach (C1.Silverlight.C1TreeViewItem item2 in this.patrolMenTree.Items)
+                foreach (C1.Silverlight.C1TreeViewItem treeItem in this.patrolMenTree.Items)
                 {
-                    ItemHeader itemheader2 = (ItemHeader)item2.Header;
+                    ItemHeader treeItemHeader = (ItemHeader)treeItem.Header;
                     foreach (PatrolMenMod m in men)
                     {
-                        if (m.strPTMen_Dept == itemheader2.Text && item2.Tag.ToString() == "部门")
+                        if (m.strPTMen_Dept == treeItemHeader.Text && treeItem.Tag.ToString() == "部门")
                         {
-                            C1.Silverlight.C1TreeViewItem item3 = new C1.Silverlight.C1TreeViewItem();
+                            C1.Silverlight.C1TreeViewItem manItem = new C1.Silverlight.C1TreeViewItem();
                             ItemHeader manHeader = new ItemHeader();
-                            item3.Tag = "人员";
+                            manItem.Tag = "人员";
                             manHeader.Text = m.strPTMen_Name;
 
                             // A person with no stored flag defaults to shown. The flags live in
@@ -128,9 +128,9 @@ namespace K9PatrolManage.PatrolMenControl
                             }
                             manHeader.ShowCheckBox = true;
                             manHeader.HeaderCheckBox.IsChecked = SessionManage.Session.PatrolMenShowFlg[m.nPTMen_ID];
-                            manHeader.self = item3;
+                            manHeader.self = manItem;
 
-                            item3.Header = manHeader;
+                            manItem.Header = manHeader;
                             // Before C# 5 the foreach variable is shared by all iterations, so
                             // capturing m would leave every handler with the last person's id.
                             // This local copy gives each handler its own id.
@@ -142,7 +142,7 @@ namespace K9PatrolManage.PatrolMenControl
                                 SessionManage.Session.PatrolMenShowFlg[id] = manHeader.IsChecked;
                                 TraceManager.patrolmen.Show();
                             };
-                            item2.Items.Add(item3);
+                            treeItem.Items.Add(manItem);
                         }
                     }
                 }
