@@ -46,11 +46,11 @@ namespace K9PatrolManage
       private void btnSubmit_Click(object sender, RoutedEventArgs e)
       {
           // Only the id and the trimmed reason are sent to cancel the anomaly.
-          PatrolServices.PatrolAbnormity manity = new PatrolServices.PatrolAbnormity();
-          manity.ID = this.abnormity.ID;
-          manity.ErrReason = this.tbxErrReason.Text.Trim();
+          PatrolServices.PatrolAbnormity serverAbnormity = new PatrolServices.PatrolAbnormity();
+          serverAbnormity.ID = this.abnormity.ID;
+          serverAbnormity.ErrReason = this.tbxErrReason.Text.Trim();
           PatrolServiceClient patrolServiceClient = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new System.Uri(SessionManage.Session.PatrolServerURL + "/PatrolService.svc"));
-          patrolServiceClient.ManageAbnormityAsync(manity);
+          patrolServiceClient.ManageAbnormityAsync(serverAbnormity);
           patrolServiceClient.ManageAbnormityCompleted += new System.EventHandler<ManageAbnormityCompletedEventArgs>(patrolService_ManageAbnormityCompleted);
       }
 

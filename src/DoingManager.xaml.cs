@@ -92,14 +92,14 @@ namespace K9PatrolManage
         private void locationDetail_Click(object sender, RoutedEventArgs e)
         {
             var dc = this.dgDoing.GetCellFromFrameworkElement((FrameworkElement)(sender as HyperlinkButton));
-            string zbx = (dc.Row.DataItem as DoneEvent).EventPosition;
+            string position = (dc.Row.DataItem as DoneEvent).EventPosition;
             string caseName = (dc.Row.DataItem as DoneEvent).CaseName;
             double d;
             // EventPosition must be "x,y" with both parts numeric, e.g. "114.3,30.5" gives point
             // (114.3, 30.5). Parts after the second are ignored.
-            if (zbx.IndexOf(",") >= 0 && double.TryParse(zbx.Split(',')[0], out d) && double.TryParse(zbx.Split(',')[1], out d))
+            if (position.IndexOf(",") >= 0 && double.TryParse(position.Split(',')[0], out d) && double.TryParse(position.Split(',')[1], out d))
             {
-                CurrentCenter = new Zondy.MapGIS.CIVClient.Geometry.MapPoint(Convert.ToDouble(zbx.Split(',')[0]), Convert.ToDouble(zbx.Split(',')[1]));
+                CurrentCenter = new Zondy.MapGIS.CIVClient.Geometry.MapPoint(Convert.ToDouble(position.Split(',')[0]), Convert.ToDouble(position.Split(',')[1]));
 
                 // Halving the resolution zooms in 2x. The handler attached next pans to the point
                 // on the extent change and then detaches itself.

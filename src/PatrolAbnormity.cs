@@ -9,7 +9,7 @@ namespace K9PatrolManage
     /// </summary>
     public class PatrolAbnormity
     {
-        private int iD;
+        private int id;
        /// <summary>
        /// ID
        /// </summary>
@@ -18,11 +18,11 @@ namespace K9PatrolManage
         {
             get
             {
-                return iD;
+                return id;
             }
             set
             {
-                iD = value;
+                id = value;
             }
         }
 

@@ -127,11 +127,11 @@ namespace K9PatrolManage
             {
                 string strPTMen_Name = this.txtPTManName.Text.Trim();
                 // Phone index 0 counts as no choice, and 0 is then sent as the phone id.
-                int nPTManPhoneNum = this.combxPTManPhoneNum.SelectedIndex > 0 ? Convert.ToInt32((this.combxPTManPhoneNum.SelectedValue as ComboBoxItem).Tag) : 0;//电话
+                int nPTManPhoneID = this.combxPTManPhoneNum.SelectedIndex > 0 ? Convert.ToInt32((this.combxPTManPhoneNum.SelectedValue as ComboBoxItem).Tag) : 0;//电话
 
                 PatrolServices.PatrolMenMod info = new PatrolServices.PatrolMenMod();
                 info.strPTMen_Name = strPTMen_Name;
-                info.nPTMen_PhoneID = nPTManPhoneNum;
+                info.nPTMen_PhoneID = nPTManPhoneID;
                 // man is set only by the edit constructor; its id selects the record to update.
                 info.nPTMen_ID = man.PTMen_ID;
                 try
@@ -207,22 +207,22 @@ namespace K9PatrolManage
                     {
                         string strPTMen_Name = this.txtPTManName.Text.Trim();
                         string strPTMen_Dept = ((combxPTManDept.SelectedValue as ComboBoxItem).Content).ToString();
-                        int nPTManPhoneNum = Convert.ToInt32((this.combxPTManPhoneNum.SelectedValue as ComboBoxItem).Tag);
+                        int nPTManPhoneID = Convert.ToInt32((this.combxPTManPhoneNum.SelectedValue as ComboBoxItem).Tag);
                         string strLoginName = txtLoginName.Text.Trim();
                         string strLoginPwd = txtLoginPwd.Text.Trim();
                         // The department's Tag, its id, is sent as a separate argument, while its
                         // display name goes in info.
-                        int nPTMen_Comment = Convert.ToInt32((this.combxPTManDept.SelectedValue as ComboBoxItem).Tag);//部门
+                        int nPTMen_DeptID = Convert.ToInt32((this.combxPTManDept.SelectedValue as ComboBoxItem).Tag);//部门
                         PatrolServices.PatrolMenMod info = new PatrolServices.PatrolMenMod();
                         info.strPTMen_Name = strPTMen_Name;
                         info.strPTMen_Dept = strPTMen_Dept;
-                        info.nPTMen_PhoneID = nPTManPhoneNum;
+                        info.nPTMen_PhoneID = nPTManPhoneID;
 
                         try
                         {
                             PatrolServiceClient patrolServiceClient = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(ServiceUrl));
                             patrolServiceClient.AddPatrolMenCompleted += new EventHandler<AddPatrolMenCompletedEventArgs>(patrolService_AddPatrolMenCompleted);
-                            patrolServiceClient.AddPatrolMenAsync(info, strLoginName, strLoginPwd, nPTMen_Comment);
+                            patrolServiceClient.AddPatrolMenAsync(info, strLoginName, strLoginPwd, nPTMen_DeptID);
                         }
                         catch { }
                     }

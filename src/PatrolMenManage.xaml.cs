@@ -84,9 +84,9 @@ namespace K9PatrolManage
             PatrolMenMod man = cell.Row.DataItem as PatrolMenMod;
             // Tag is expected to be the BoxPage hosting this list. It is hidden while the detail
             // popup is open, and the detail page receives it so it can close or show it again.
-            var tt = Tag as BoxPage;
-            tt.Visibility = Visibility.Collapsed;
-            viewManager.OpenModalPopupBox1(new PatrolManDetail(man, tt, null, drawMap, viewManager), man.PTMen_Name + " 的详细信息", true, PopupBoxEffect.GrowFromTopLeft, 500, 400);
+            var boxPage = Tag as BoxPage;
+            boxPage.Visibility = Visibility.Collapsed;
+            viewManager.OpenModalPopupBox1(new PatrolManDetail(man, boxPage, null, drawMap, viewManager), man.PTMen_Name + " 的详细信息", true, PopupBoxEffect.GrowFromTopLeft, 500, 400);
         }
 
         /// <summary>
@@ -105,19 +105,19 @@ namespace K9PatrolManage
         /// </summary>
         private void _dataGrid_CommittingRowEdit(object sender, DataGridEditingRowEventArgs e)
         {
-            PatrolMenMod AI = (e as DataGridRowEventArgs).Row.DataItem as PatrolMenMod;
+            PatrolMenMod man = (e as DataGridRowEventArgs).Row.DataItem as PatrolMenMod;
             try
             {
                 // A blank or whitespace-only name clears IsEdited, so no success text follows the
                 // commit.
-                if (!string.IsNullOrEmpty(AI.PTMen_Name.Trim()) == false)
+                if (!string.IsNullOrEmpty(man.PTMen_Name.Trim()) == false)
                 {
                     C1.Silverlight.C1MessageBox.Show("请确保输入了用户名！");
                     IsEdited = false;
                     return;
                 }
                 //确保存在性没有改变
-                if (AI.PTMen_Exist == false)
+                if (man.PTMen_Exist == false)
                     C1.Silverlight.C1MessageBox.Show(
                    "巡检员设置为不存在?",
                    "请检查巡检员存在状态",

@@ -112,19 +112,19 @@ namespace K9PatrolManage
 
         private void _dataGrid_CommittingRowEdit(object sender, DataGridEditingRowEventArgs e)//单行编辑完成
         {
-            PhoneMod person = (e.Row.DataItem) as PhoneMod;
+            PhoneMod phone = (e.Row.DataItem) as PhoneMod;
 
             try
             {
                 // A blank or whitespace-only number blocks the commit message and marks the edit
                 // as not submitted.
-                if (string.IsNullOrEmpty(person.Phone_Number.Trim()))
+                if (string.IsNullOrEmpty(phone.Phone_Number.Trim()))
                 {
                     C1MessageBox.Show("请确保输入了手机号！");
                     IsEdited = false;
                     return;
                 }
-                if (!person.Phone_Used)
+                if (!phone.Phone_Used)
                 {
                     C1MessageBox.Show("手持端设置为未使用?", "请检查手持端状态", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Question, result =>
                         {
@@ -183,10 +183,10 @@ namespace K9PatrolManage
 
                             // Selection is single-row, so this first row is the only one sent to
                             // DelPhoneAsync.
-                            PhoneMod person = e.DeletedRows.First().DataItem as PhoneMod;
+                            PhoneMod phone = e.DeletedRows.First().DataItem as PhoneMod;
                             PatrolServiceClient patrolService = WcfServiceClientFactory<PatrolServiceClient, IPatrolService>.CreateServiceClient(new Uri(ServiceUrl));
                             patrolService.DelPhoneCompleted += new EventHandler<DelPhoneCompletedEventArgs>(patrolService_DelPhoneCompleted);
-                            patrolService.DelPhoneAsync(person.Phone_Id);
+                            patrolService.DelPhoneAsync(phone.Phone_Id);
                         }
                     }); 
                 }
@@ -278,8 +278,8 @@ namespace K9PatrolManage
         {
             DataGridCell cell = _dataGrid.GetCellFromFrameworkElement(sender as Button);
 
-            PhoneMod person = cell.Row.DataItem as PhoneMod;
-            viewManager.OpenModalPopupBox1(new PhoneAddandEdit(this, person), "编辑 " + person.Phone_Number + " 详细信息", true, PopupBoxEffect.ScanVertical, 500, 400);
+            PhoneMod phone = cell.Row.DataItem as PhoneMod;
+            viewManager.OpenModalPopupBox1(new PhoneAddandEdit(this, phone), "编辑 " + phone.Phone_Number + " 详细信息", true, PopupBoxEffect.ScanVertical, 500, 400);
         }
     }
 }

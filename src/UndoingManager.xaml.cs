@@ -263,7 +263,7 @@ namespace K9PatrolManage
             // A null or empty position becomes "", which then fails the format check.
             string CurrentCenterPos = (currentCell.Row.DataItem as EventInfo).Event_Position != null && (currentCell.Row.DataItem as EventInfo).Event_Position != "" ? (currentCell.Row.DataItem as EventInfo).Event_Position : "";
             // When the name is missing, the case number labels the marker.
-            string m_Title = (currentCell.Row.DataItem as EventInfo).CASENAME != null && (currentCell.Row.DataItem as EventInfo).CASENAME != "" ? (currentCell.Row.DataItem as EventInfo).CASENAME : "未填写详情:" + (currentCell.Row.DataItem as EventInfo).CaseNo;
+            string title = (currentCell.Row.DataItem as EventInfo).CASENAME != null && (currentCell.Row.DataItem as EventInfo).CASENAME != "" ? (currentCell.Row.DataItem as EventInfo).CASENAME : "未填写详情:" + (currentCell.Row.DataItem as EventInfo).CaseNo;
 
             double x, y;
             // Position must read "x,y". The comma check guarantees Split returns at least two
@@ -300,7 +300,7 @@ namespace K9PatrolManage
             txt.FontFamily = new FontFamily("Verdana");
             txt.Foreground = new SolidColorBrush(Colors.Red);
             txt.FontSize = 10;
-            txt.Text = m_Title;
+            txt.Text = title;
             (DrawMap.Layers["patrolTraceLayer"] as GraphicsLayer).Graphics.Add(new Graphic()
             {
                 Geometry = CurrentCenter,

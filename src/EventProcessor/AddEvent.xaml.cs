@@ -46,7 +46,7 @@ namespace K9PatrolManage.EventProcessor
                 ci.RoadName = txtRoad.Text;
                 ci.Content = txtContent.Text;
                 Dictionary<string, byte[]> medias = new Dictionary<string, byte[]>();
-                int iii = 0;
+                int fileIndex = 0;
                 if (fbMedias.SelectedFiles != null)
                     foreach (System.IO.FileInfo file in fbMedias.SelectedFiles)
                     {
@@ -58,7 +58,7 @@ namespace K9PatrolManage.EventProcessor
                         // counter keeps keys unique for files with the same name, for example
                         // a.jpg twice gives a_0.jpg and a_1.jpg.
                         string prefix = file.Name.Substring(0, file.Name.LastIndexOf('.'));
-                        medias.Add(prefix + "_" + iii++ + file.Extension, fileBytes);
+                        medias.Add(prefix + "_" + fileIndex++ + file.Extension, fileBytes);
                     }
                 ci.Medias = medias;
                 esc.AddEventAsync(ci);
