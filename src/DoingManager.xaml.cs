@@ -46,7 +46,7 @@ namespace K9PatrolManage
         //查看详情
         protected void hyplkbtnDetail_Click(object sender, RoutedEventArgs e)
         {
-            var dc = this.dgDoing.GetCellFromFrameworkElement((FrameworkElement)(sender as HyperlinkButton));
+            var dc = this.dgDoing.GetCellFromFrameworkElement(sender as HyperlinkButton);
             Object res = (dc.Row.DataItem as DoneEvent).CaseNo;
             bem.ShowDetail(res.ToString());
         }
@@ -91,7 +91,7 @@ namespace K9PatrolManage
 
         private void locationDetail_Click(object sender, RoutedEventArgs e)
         {
-            var dc = this.dgDoing.GetCellFromFrameworkElement((FrameworkElement)(sender as HyperlinkButton));
+            var dc = this.dgDoing.GetCellFromFrameworkElement(sender as HyperlinkButton);
             string position = (dc.Row.DataItem as DoneEvent).EventPosition;
             string caseName = (dc.Row.DataItem as DoneEvent).CaseName;
             double d;

@@ -105,7 +105,7 @@ namespace K9PatrolManage
         /// </summary>
         private void _dataGrid_CommittingRowEdit(object sender, DataGridEditingRowEventArgs e)
         {
-            PatrolMenMod man = (e as DataGridRowEventArgs).Row.DataItem as PatrolMenMod;
+            PatrolMenMod man = e.Row.DataItem as PatrolMenMod;
             try
             {
                 // A blank or whitespace-only name clears IsEdited, so no success text follows the
