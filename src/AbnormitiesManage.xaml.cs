@@ -91,8 +91,7 @@ namespace K9PatrolManage
                     List<PatrolAbnormity> abnormities = new List<PatrolAbnormity>();
                     e.abnormities.ForEach(abnormity =>
                         {
-                            PatrolAbnormity abnormityTemp = PatrolAbnormity.ConvertTo(abnormity);
-                            abnormities.Add(abnormityTemp);
+                            abnormities.Add(PatrolAbnormity.ConvertTo(abnormity));
                         });
                     // 巡检异常绑定数据
                     PagedCollectionView datasourse = new PagedCollectionView(abnormities);

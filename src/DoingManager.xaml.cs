@@ -47,8 +47,7 @@ namespace K9PatrolManage
         protected void hyplkbtnDetail_Click(object sender, RoutedEventArgs e)
         {
             var dc = this.dgDoing.GetCellFromFrameworkElement(sender as HyperlinkButton);
-            Object res = (dc.Row.DataItem as DoneEvent).CaseNo;
-            bem.ShowDetail(res.ToString());
+            bem.ShowDetail((dc.Row.DataItem as DoneEvent).CaseNo.ToString());
         }
 
         #region 委托

@@ -153,7 +153,7 @@ namespace K9PatrolManage
         {
             // serverAb must not be null because every member is read from it. isExist is set
             // through the field, which has the same effect as the setter.
-            PatrolAbnormity clientAb = new PatrolAbnormity()
+            return new PatrolAbnormity()
             {
                 ID = serverAb.ID,
                 PatrolManName = serverAb.PatrolManName,
@@ -164,7 +164,6 @@ namespace K9PatrolManage
                 ErrReason = serverAb.ErrReason,
                 isExist = serverAb.IsExist
             };
-            return clientAb;
 
         }
     }

@@ -209,8 +209,7 @@ namespace K9PatrolManage
         private void Btn_MouseEnter(object sender, MouseEventArgs e)
         {
             Button btn = (Button)sender;
-            string name = btn.Name;
-            switch (name)
+            switch (btn.Name)
             {
                 // Matching is by the XAML Name, so renaming a button stops its hover image swap.
                 // Unknown names are ignored.
@@ -228,8 +227,7 @@ namespace K9PatrolManage
         private void Btn_MouseLeave(object sender, MouseEventArgs e)
         {
             Button btn = (Button)sender;
-            string name = btn.Name;
-            switch (name)
+            switch (btn.Name)
             {
                 case "InfoBtn": this.InfoImage.Source = this.patrol_detailsImg.Source;
                     break;
@@ -251,8 +249,7 @@ namespace K9PatrolManage
         private void Btn_Click(object sender, RoutedEventArgs e)
         {
             Button btn = (Button)sender;
-            string name = btn.Name;
-            switch (name)
+            switch (btn.Name)
             {
                 case "InfoBtn":
                     {

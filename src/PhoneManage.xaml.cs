@@ -174,8 +174,7 @@ namespace K9PatrolManage
                     else
                         message = "确认删除手持端 {0} ?";
                     // Two rows numbered A and B would give "确认删除手持端 A,B ?".
-                    string name = string.Format(message, string.Join(",", e.DeletedRows.Select(row => (row.DataItem as PhoneMod).Phone_Number).ToArray()));
-                    C1MessageBox.Show(name, "", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Question, result =>
+                    C1MessageBox.Show(string.Format(message, string.Join(",", e.DeletedRows.Select(row => (row.DataItem as PhoneMod).Phone_Number).ToArray())), "", C1MessageBoxButton.OKCancel, C1MessageBoxIcon.Question, result =>
                     {
                         if (result == MessageBoxResult.OK)
                         {
