@@ -13,7 +13,7 @@ namespace K9PatrolManage
         {
             InitializeComponent();
             // The binding accepts messages up to Int32.MaxValue bytes.
-            sc = new MemberServiceClient(new BasicHttpBinding() { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = 2147483647L }, new EndpointAddress(SessionManage.Session.PatrolServerURL + "/MemberService.svc"));
+            sc = new MemberServiceClient(new BasicHttpBinding() { MaxBufferSize = Int32.MaxValue, MaxReceivedMessageSize = Int32.MaxValue }, new EndpointAddress(SessionManage.Session.PatrolServerURL + "/MemberService.svc"));
             // The handler is attached once, in the constructor, so repeated OK clicks never add
             // handlers.
             sc.ChangeUserPasswordCompleted += new EventHandler<ChangeUserPasswordCompletedEventArgs>(sc_ChangeUserPasswordCompleted);
