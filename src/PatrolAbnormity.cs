@@ -9,7 +9,7 @@ namespace K9PatrolManage
     /// </summary>
     public class PatrolAbnormity
     {
-        private int iD;
+        private int id;
        /// <summary>
        /// ID
        /// </summary>
@@ -18,11 +18,11 @@ namespace K9PatrolManage
         {
             get
             {
-                return iD;
+                return id;
             }
             set
             {
-                iD = value;
+                id = value;
             }
         }
 
@@ -153,7 +153,7 @@ namespace K9PatrolManage
         {
             // serverAb must not be null because every member is read from it. isExist is set
             // through the field, which has the same effect as the setter.
-            PatrolAbnormity clientAb = new PatrolAbnormity()
+            return new PatrolAbnormity()
             {
                 ID = serverAb.ID,
                 PatrolManName = serverAb.PatrolManName,
@@ -164,7 +164,6 @@ namespace K9PatrolManage
                 ErrReason = serverAb.ErrReason,
                 isExist = serverAb.IsExist
             };
-            return clientAb;
 
         }
     }
