@@ -141,7 +141,7 @@ namespace K9PatrolManage.Tests
             return Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        // Job 1: manage inspectors.
+        // Manage inspectors.
 
         [Fact]
         public void AddedInspectorWithPhotoIsListedAndShowsThePhoto()
@@ -311,7 +311,7 @@ namespace K9PatrolManage.Tests
             }
         }
 
-        // Job 2: an inspector's detail, with the trace shown at once or replayed.
+        // An inspector's detail, with the trace shown at once or replayed.
 
         BoxPage WangWusDetail(int daysBack)
         {
@@ -362,7 +362,7 @@ namespace K9PatrolManage.Tests
             WaitForMessage(message);
         }
 
-        // Job 3: manage handsets.
+        // Manage handsets.
 
         [Fact]
         public void AddedHandsetIsListedAndEdited()
@@ -427,7 +427,7 @@ namespace K9PatrolManage.Tests
             }
         }
 
-        // Job 9: inspector work statistics.
+        // Inspector work statistics.
 
         static string Distance(C1DataGrid grid, string man)
         {

@@ -43,7 +43,7 @@ namespace K9PatrolManage.Tests
             ModuleHost.CloseAll();
         }
 
-        // Job 4: live inspector positions.
+        // Live inspector positions.
 
         [Fact]
         public void LivePositionsAreShownPolledAndHidden()
@@ -72,7 +72,7 @@ namespace K9PatrolManage.Tests
             Assert.Empty(Markers());
         }
 
-        // Job 5: which inspectors are shown.
+        // Which inspectors are shown.
 
         [Fact]
         public void UncheckedInspectorLeavesTheMapAndComesBack()
@@ -101,7 +101,7 @@ namespace K9PatrolManage.Tests
             Assert.Null(ModuleHost.Find<PatrolMenControl.ItemHeader>(choice, h => h.Text == "赵六"));
         }
 
-        // Job 6: deleting bad trace points.
+        // Deleting bad trace points.
 
         /// <summary>王五's trace points of today as stored, "time,x,y" each.</summary>
         static List<string> Stored()
@@ -263,7 +263,7 @@ namespace K9PatrolManage.Tests
             Assert.Equal(at.Y - 130, Canvas.GetTop(Walker()));        // the walk resumes from the last leg's start
         }
 
-        // Job 7: a message to an inspector.
+        // A message to an inspector.
 
         [Theory]
         [InlineData("今天检查北门泵房", "发送成功！")]
@@ -279,7 +279,7 @@ namespace K9PatrolManage.Tests
             Assert.Equal(message == "发送成功！", Box("给 王五 发送短信息") == null);
         }
 
-        // Job 8: a planned route against the actual trace.
+        // A planned route against the actual trace.
 
         /// <summary>Opens the comparison and lists the route plans (of the executor, when one is chosen first).</summary>
         C1DataGrid Routes(string executor)
