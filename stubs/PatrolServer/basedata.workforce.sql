@@ -1,4 +1,4 @@
--- Replacement server base data, part 2: two inspectors (王五 online with handset 13800000001,
+-- Replacement server base data, the workforce part: two inspectors (王五 online with handset 13800000001,
 -- 赵六 offline with 13800000002; 13800000003 free), the route plans of 管线巡检 and the valve
 -- plans 1 and 2 assigned to 王五, and what the handsets reported over the last days: positions
 -- (the day before yesterday and yesterday from 08:00 every 5 minutes, yesterday afternoon

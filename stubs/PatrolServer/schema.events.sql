@@ -1,4 +1,4 @@
--- Replacement server schema, the event service's part (SQLite; runs after schema.sql).
+-- Replacement server schema, the event service's part (SQLite).
 -- A workflow (工作流) has ordered steps (流程环节), each with the users who may take it (环节用户).
 -- A case (事件) stands at one step with one handler until it is archived; 事件步骤 keeps every step
 -- it has been at: the open row (完成时间 NULL) is the current one, its ID the work item the module

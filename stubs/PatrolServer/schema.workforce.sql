@@ -1,4 +1,4 @@
--- Replacement server schema, part 2: inspectors, handsets and what the handsets report.
+-- Replacement server schema, the workforce part: inspectors, handsets and what the handsets report.
 -- (Named so that it runs after schema.sql and its base data after basedata.sql.)
 
 -- Handsets. A handset is in use while an inspector holds it (巡检员.手持端ID).
