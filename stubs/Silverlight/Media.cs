@@ -270,15 +270,14 @@ namespace System.Windows.Media.Animation
             Stop();
             begun = DateTime.UtcNow;
             int thisRun = ++run;
-            Dispatcher d = Dispatcher.CurrentDispatcher;
-            d.BeginInvoke(new Action(() =>
+            Dispatcher.CurrentDispatcher.BeginInvoke(() =>
             {
                 if (run != thisRun || begun == null) return;
                 undo = new List<KeyValuePair<Action<object>, object>>();
                 foreach (Timeline t in Children) Apply(t, t.Target ?? Target);
                 foreach (Timeline t in Children) t.RaiseCompleted();
                 RaiseCompleted();
-            }));
+            });
         }
 
         public void Stop()

@@ -313,7 +313,7 @@ namespace System.Windows
                 Type owner = TryResolveType(XName.Get(parts[0], el.Name.NamespaceName), ctx.Root);
                 MethodInfo set = owner == null ? null : owner.GetMethod("Set" + parts[1], BindingFlags.Public | BindingFlags.Static);
                 if (set == null) return;
-                object v = children.Count > 0 ? Build(children[0], ctx, null) : (object)el.Value.Trim();
+                object v = children.Count > 0 ? Build(children[0], ctx, null) : el.Value.Trim();
                 set.Invoke(null, new[] { obj, ConvertValue(v, set.GetParameters()[1].ParameterType) });
                 return;
             }
@@ -332,7 +332,7 @@ namespace System.Windows
                 else foreach (object b in built) list.Add(b);
                 return;
             }
-            object single = children.Count > 0 ? Build(children[0], ctx, null) : (object)el.Value.Trim();
+            object single = children.Count > 0 ? Build(children[0], ctx, null) : el.Value.Trim();
             try { p.SetValue(obj, ConvertValue(single, p.PropertyType)); }
             catch (Exception e) { throw Fail(el, "Cannot set " + p.Name + " on " + obj.GetType().FullName, e is TargetInvocationException ? e.InnerException : e); }
         }
