@@ -8,7 +8,7 @@ namespace System.Windows.Documents
 
 namespace System.Windows.Ink
 {
-    public sealed class StylusPoint { }
+    public sealed class Stroke { }
 }
 
 namespace System.Windows.Resources
