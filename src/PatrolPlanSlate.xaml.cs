@@ -593,7 +593,7 @@ namespace K9PatrolManage
             }
         }
 
-        private void QueryFirstTreeItemPlans(object sender, RoutedEventArgs e)
+        private void TreeOfLife_Loaded(object sender, RoutedEventArgs e)
         {
             if (TreeOfLife.Items.Count == 0 || (TreeOfLife.Items[0] as TreeViewItem).Tag == null)
                 return;
