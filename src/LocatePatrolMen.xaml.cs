@@ -510,26 +510,26 @@ namespace K9PatrolManage
             double y2 = EndPoint.Y;
 
             double distance = System.Math.Sqrt(System.Math.Pow(x2 - x1, 2) + System.Math.Pow(y2 - y1, 2));
-            string index = "";
+            string suffix = "";
             if (y2 < y1)
             {
                 if (System.Math.Asin((y2 - y1) / distance) >= -System.Math.PI / 8)
                 {
                     if (x2 > x1)
-                        index = "_r";
+                        suffix = "_r";
                     else
-                        index = "_l";
+                        suffix = "_l";
                 }
                 else if (System.Math.Asin((y2 - y1) / distance) >= -3 * System.Math.PI / 8)
                 {
                     if (x2 > x1)
-                        index = "_tr";
+                        suffix = "_tr";
                     else
-                        index = "_tl";
+                        suffix = "_tl";
                 }
                 else
                 {
-                    index = "_t";
+                    suffix = "_t";
                 }
             }
 
@@ -540,24 +540,24 @@ namespace K9PatrolManage
                 if (System.Math.Asin((y2 - y1) / distance) < System.Math.PI / 8)
                 {
                     if (x2 > x1)
-                        index = "_r";
+                        suffix = "_r";
                     else
-                        index = "_l";
+                        suffix = "_l";
                 }
                 else if (System.Math.Asin((y2 - y1) / distance) < 3 * System.Math.PI / 8)
                 {
                     if (x2 > x1)
-                        index = "_dr";
+                        suffix = "_dr";
                     else
-                        index = "_dl";
+                        suffix = "_dl";
                 }
                 else
                 {
-                    index = "_d";
+                    suffix = "_d";
                 }
             }
 
-            return index;
+            return suffix;
         }
 
         /// <summary>
